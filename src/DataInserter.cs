@@ -1,0 +1,30 @@
+using UnityEngine;
+using System.Collections;
+
+public class DataInserter : MonoBehaviour {
+
+    private string link = "https://hosting.example:2083/cpsess0000000000/frontend/paper_lantern/filemanager/showfile.html?file=InsertData.php";
+    public string username;
+    public string password;
+    public string email;
+
+    void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Space))
+        {
+            StartCoroutine(CreateUser(username, password, email));
+        }
+    }
+
+	public IEnumerator CreateUser (string username,  string password, string email) {
+       
+        WWWForm form = new WWWForm();
+        form.AddField("username", username);
+        form.AddField("password", password);
+        form.AddField("email", email);
+
+        WWW www = new WWW(link ,form);
+        yield return www;
+        print(www.text);
+    }
+}

@@ -1,0 +1,266 @@
+using System;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Daily dice mini-game. A play is allowed once Duration_in_Mins has passed since the stored date,
+/// and the sum of three dice pays gold.
+/// </summary>
+public class MiniGameHandler : MonoBehaviour
+{
+    public Image Img_Dice_1;
+    public Image Img_Dice_2;
+    public Image Img_Dice_3;
+    public Sprite[] sprites;
+    int numb_A;
+    int numb_B;
+    int numb_C;
+
+    public GameObject  obj_tutorial;
+    public TextMeshProUGUI text;
+    string How2PlayText = string.Empty;
+
+    float timer;
+    public TextMeshProUGUI text_chest;
+    public string _s1_days = string.Empty;
+    public string _s1_hours = string.Empty;
+    public string _s1_mins = string.Empty;
+    public string _s1_seconds = string.Empty;
+    string pf_chest = "PlayDate_RewardDaileyDice";
+    int Duration_in_Mins = 1;
+    private int hours;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // 180 minutes, or 3 hours between plays. This overrides the field's default of 1.
+        Duration_in_Mins = 180;
+        firsttime();
+    }
+
+    bool bAllowedToPlay;
+
+    // Update is called once per frame
+    void Update()
+    {
+        timer += Time.deltaTime;
+      
+            if (timer >= 1f)
+            {
+            if (PlayerPrefs.GetString(pf_chest)!=null)
+            {
+                string s = PlayerPrefs.GetString(pf_chest);
+                DateTime oldDate = Convert.ToDateTime(s);
+                DateTime newDate = DateTime.Now;
+                TimeSpan difference = newDate.Subtract(oldDate);
+                // Countdown is shown as hours : mins : secs. With 30 min 20 s elapsed: hours
+                // 180/60 - 0 - 1 = 2, mins (180-30)%60 - 1 = 29, secs 60 - 20 = 40, shown as "2 :
+                // 29 : 40".
+                hours = (Duration_in_Mins / 60) - difference.Hours - 1;
+                _s1_hours = hours.ToString();
+                _s1_mins = ((Duration_in_Mins - difference.Minutes) % 60 - 1).ToString();
+                _s1_seconds = (60 - difference.Seconds).ToString();
+                if (difference.Hours >= (Duration_in_Mins / 60))
+                {
+                    _s1_hours = "0";
+                }
+                if (difference.Minutes >= Duration_in_Mins)
+                {
+                    _s1_mins = "0";
+                }
+                if (difference.Seconds >= Duration_in_Mins * 60)
+                {
+                    _s1_seconds = "0";
+                }
+                if (difference.Minutes >= Duration_in_Mins)
+                {
+                    _s1_seconds = "0";
+                }
+                text_chest.text = _s1_hours + " : " + _s1_mins + " : " + _s1_seconds;
+                timer = 0;
+            }
+               
+            }
+
+        }
+
+
+    public void ___PlayTheGame()
+    {
+        GiveRewardBasedOnTime();
+        if (bAllowedToPlay)
+        {
+            AllowedtoPlay();
+        }
+    }
+
+
+    //______________________________________ Dice
+
+    public void AllowedtoPlay()
+    {
+        // Consumes the permission, so each successful time check gives one roll.
+        bAllowedToPlay = false;
+        InvokeRepeating("AnimateDice1", 0.1f, 0.1f);
+        InvokeRepeating("AnimateDice2", 0.1f, 0.1f);
+        InvokeRepeating("AnimateDice3", 0.1f, 0.1f);
+        // Dice stop at 2, 3 and 4 s. The payout runs only after the third stops, so the sum uses
+        // each die's last shown face.
+        Invoke("StopAnimating1", 2);
+        Invoke("StopAnimating2", 3);
+        Invoke("StopAnimating3", 4);
+    }
+
+    public void AnimateDice1()
+    {
+        // The index is 0..5, so sprites needs at least six entries. The face value is index + 1.
+        numb_A = UnityEngine.Random.Range(0, 6);
+        Img_Dice_1.sprite = sprites[numb_A];
+    }
+    public void AnimateDice2()
+    {
+        numb_B = UnityEngine.Random.Range(0, 6);
+        Img_Dice_2.sprite = sprites[numb_B];
+    }
+    public void AnimateDice3()
+    {
+        numb_C = UnityEngine.Random.Range(0, 6);
+        Img_Dice_3.sprite = sprites[numb_C];
+    }
+
+    public void StopAnimating1()
+    {
+        CancelInvoke("AnimateDice1");
+    }
+    public void StopAnimating2()
+    {
+        CancelInvoke("AnimateDice2");
+    }
+    public void StopAnimating3()
+    {
+        CancelInvoke("AnimateDice3");
+        Calcute();
+    }
+   public  int finalvalue;
+    int result;
+
+    public void Calcute()
+    {
+        // The sum of three faces is always 3..18.
+        finalvalue = (numb_A + 1) + (numb_B + 1) + (numb_C + 1);
+        if (finalvalue == 0)
+        {
+            finalvalue = 1;
+        }
+
+        switch (finalvalue)
+        {
+            // Triple six pays the full MainGold_Dice.
+            case 18:
+                PlayerInfo._instance.increaseMoneyByAmount(PlayerInfo.MainGold_Dice);
+                if (PlayerPrefs.GetString("GAME_LANGUAGE") == "EN")
+                {
+                    Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_Mini_note2") + PlayerInfo.MainGold_Dice + LanguageManager.Translate("_dailey_Mini_note3"), 3f);
+                }
+                else
+                {
+                   
+                    // Outside English the amount is shown with its digits reversed by ReverseInt,
+                    // for example 120 becomes 21.
+                    Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_Mini_note2") + ReverseInt(PlayerInfo.MainGold_Dice) + LanguageManager.Translate("_dailey_Mini_note3"), 3f);
+                }
+                break;
+            default:
+                // Integer division by 19 - sum, which is 2..16 and never zero. With 1000 gold, a
+                // sum of 10 pays 1000/9 = 111 and a sum of 3 pays 1000/16 = 62.
+                int dividex = PlayerInfo.MainGold_Dice/ (19 - finalvalue);
+                PlayerInfo._instance.increaseMoneyByAmount(dividex);
+                if (PlayerPrefs.GetString("GAME_LANGUAGE") == "EN")
+                {
+                    Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_chest_note1") + LanguageManager.Translate("_dailey_chest_note2") + dividex.ToString() + LanguageManager.Translate("_dailey_chest_note3"), 3f);
+                }
+                else
+                {
+                    
+                    Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_chest_note1") + LanguageManager.Translate("_dailey_chest_note2") + ReverseInt(dividex).ToString() + LanguageManager.Translate("_dailey_chest_note3"), 3f);
+                }
+                break;
+        }
+    }
+
+
+    public void HowToPlay()
+    {
+        How2PlayText = LanguageManager.Translate("_dailey_Mini_note4");
+        obj_tutorial.gameObject.SetActive(true);
+        LanguageManager.FixTextDirection(ref text);
+        text.text = How2PlayText;
+    }
+
+    public void GiveRewardBasedOnTime()
+    {
+        try
+        {
+            // On the first run this only records the time and grants no play.
+            if (firsttime())
+            {
+                return;
+            }
+            else
+            {
+                //Reading Data
+                string s = PlayerPrefs.GetString(pf_chest);
+                DateTime oldDate = Convert.ToDateTime(s);
+                DateTime newDate = DateTime.Now;
+                TimeSpan difference = newDate.Subtract(oldDate);
+
+                // TotalMinutes counts the whole gap, so days away still qualify. The stored date
+                // resets to now only when a play is granted.
+                if (difference.TotalMinutes >= Duration_in_Mins)
+                {
+                    string currentDateTime = Convert.ToString(newDate);
+                    PlayerPrefs.SetString(pf_chest, currentDateTime);
+
+                    bAllowedToPlay = true;
+                }
+            }
+        }
+        catch (Exception EX)
+        {
+
+        }
+    }
+
+
+    /// <summary>
+    /// Returns true only when no date is stored yet, and stores the current time in that case.
+    /// </summary>
+    public bool firsttime()
+    {
+
+        if (PlayerPrefs.HasKey(pf_chest) == false)
+        {
+            //First Time Entry
+            String currentDateTime = Convert.ToString(System.DateTime.Now);
+            PlayerPrefs.SetString(pf_chest, currentDateTime);
+            return true;
+        }
+        return false;
+    }
+    /// <summary>
+    /// Reverses decimal digits, so 1230 gives 321 with trailing zeros lost. Zero or negative input
+    /// returns 0.
+    /// </summary>
+    public int ReverseInt(int num)
+    {
+        for (result = 0; num > 0; num /= 10)
+        {
+            result = (result * 10) + num % 10;
+        }
+        return result;
+    }
+
+
+
+}

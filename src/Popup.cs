@@ -1,0 +1,76 @@
+using UnityEngine;
+using TMPro;
+public class Popup : MonoBehaviour
+{
+    public TextMeshProUGUI message;
+    public PopupState _popupState;
+
+    public static Popup _popup;
+
+    private bool isShow;
+    void Awake()
+    {
+        _popup = this;
+        Disable();
+    }
+
+    void Update()
+    {
+        if(isShow)
+        {
+            return;
+        }
+
+        if (gameObject.activeSelf && _popupState == PopupState.Connect)
+        {
+
+            LanguageManager.FixTextDirection(ref message);
+            message.text = LanguageManager.Translate("Connecting");
+
+            if (PhotonNetwork.insideLobby)
+            {
+                Invoke("Disable", 1f);
+            }
+            if (PhotonNetwork.connectionState == ConnectionState.Disconnected)
+            {
+                UIManager.uiManager.GoMainMenu();
+            }
+        }
+
+
+    }
+    public void ShowPop(string key)
+    {
+        isShow = true;
+        gameObject.SetActive(true);
+
+        LanguageManager.FixTextDirection(ref message);
+        message.text = LanguageManager.Translate(key);
+        Invoke("Disable", 1f);
+    }
+
+    public void ShowPop(string key, float __timer)
+    {
+        isShow = true;
+        gameObject.SetActive(true);
+
+        LanguageManager.FixTextDirection(ref message);
+        message.text = LanguageManager.Translate(key);
+        Invoke("Disable", __timer);
+    }
+    public void ShowPop_message(string _message, float __timer)
+    {
+        isShow = true;
+        gameObject.SetActive(true);
+
+        LanguageManager.FixTextDirection(ref message);
+        message.text =_message;
+        Invoke("Disable", __timer);
+    }
+    public void Disable()
+    {
+        isShow = false;
+        this.gameObject.SetActive(false);
+    }
+
+}
