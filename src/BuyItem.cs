@@ -32,7 +32,7 @@ public class BuyItem : MonoBehaviour
         {
             if (PlayerPrefs.HasKey(PlayerInfo._instance.Prefs_s_OwnedLogos))
             {
-                if (PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwnedLogos).Contains("L" + itemNumber.ToString()))
+                if ((PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwnedLogos) + "L").Contains("L" + itemNumber.ToString() + "L"))
                 {
                     _ItemState = ItemState.disabled;
                 }
@@ -53,7 +53,7 @@ public class BuyItem : MonoBehaviour
         {
             if (PlayerPrefs.HasKey(PlayerInfo._instance.Prefs_s_OwneTokens))
             {
-                if (PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwneTokens).Contains("T" + itemNumber.ToString()))
+                if ((PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwneTokens) + "T").Contains("T" + itemNumber.ToString() + "T"))
                 {
                     _ItemState = ItemState.disabled;
                 }
@@ -88,7 +88,7 @@ public class BuyItem : MonoBehaviour
                     case ItemType.Logo:
                         if (PlayerPrefs.HasKey(PlayerInfo._instance.Prefs_s_OwnedLogos))
                         {
-                            if (!PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwnedLogos).Contains("L" + itemNumber.ToString()))
+                            if (!(PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwnedLogos) + "L").Contains("L" + itemNumber.ToString() + "L"))
                             {
                                 temp = PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwnedLogos);
                                 temp = temp + "L" + itemNumber.ToString();
@@ -110,7 +110,7 @@ public class BuyItem : MonoBehaviour
                     case ItemType.Token:
                         if (PlayerPrefs.HasKey(PlayerInfo._instance.Prefs_s_OwneTokens))
                         {
-                            if (!PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwneTokens).Contains("T" + itemNumber.ToString()))
+                            if (!(PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwneTokens) + "T").Contains("T" + itemNumber.ToString() + "T"))
                             {
                                 temp = PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwneTokens);
                                 temp = temp + "T" + itemNumber.ToString();

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using ArabicSupport;
 
 public class ChangeLanguage_Arabic : MonoBehaviour {
 

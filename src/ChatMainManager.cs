@@ -9,7 +9,7 @@ public class ChatMainManager : MonoBehaviour
     {
         // Chat objects are shown only in online games. This is set once at Start, so a later mode
         // change is not reflected.
-        if (Config.config.gameMode == GameMode.online)
+        if (Config.config.gameMode == GameMode.Online)
         {
             for (int i = 0; i < objs.Length; i++)
             {

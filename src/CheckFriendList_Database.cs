@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using TMPro;
+using ArabicSupport;
 
 /// <summary>
 /// Builds one row per database friend, two seconds after the panel opens.

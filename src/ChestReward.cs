@@ -64,17 +64,17 @@ public class ChestReward : MonoBehaviour
             TimeSpan difference = newDate.Subtract(oldDate);
 
 
-            // Example with 4 h and 1:20:10 elapsed: hours 4-1-1=2, minutes ((240-20)%60)-1=39,
-            // seconds 60-10=50, shown as "2 : 39 : 50".
-            hours = (Duration_in_Mins / 60) - (difference.Hours) - 1;
+            // Example with 4 h and 1:20:10 elapsed: 2:39:50 is left, shown as "2 : 39 : 50".
+            TimeSpan left = TimeSpan.FromMinutes(Duration_in_Mins) - difference;
+            hours = (int)left.TotalHours;
 
             _s1_hours = hours.ToString();
-            _s1_mins = (((Duration_in_Mins - difference.Minutes) % 60) - 1).ToString();
-            _s1_seconds = (60 - difference.Seconds).ToString();
+            _s1_mins = left.Minutes.ToString();
+            _s1_seconds = left.Seconds.ToString();
 
 
             // Once the full time has passed, each part shows "0".
-            if (difference.Hours >= Duration_in_Mins / 60)
+            if (difference.TotalHours >= Duration_in_Mins / 60)
             {
                 _s1_hours = "0";
             }
@@ -201,20 +201,19 @@ public class ChestReward : MonoBehaviour
     }
 
     /// <summary>
-    /// 12345 becomes 54321, but trailing zeros drop, so 15000 becomes 51. Zero or negative input
-    /// returns 0.
+    /// 12345 becomes "54321" and 15000 becomes "00051". Zero or negative input returns "".
     /// </summary>
-    public int ReverseInt(int num)
+    public string ReverseInt(int num)
     {
-        result = 0;
+        string reversed = string.Empty;
 
         while (num > 0)
         {
-            result = result * 10 + num % 10;
+            reversed = reversed + num % 10;
             num = num / 10;
         }
 
-        return result;
+        return reversed;
     }
 
 

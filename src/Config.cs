@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Photon;
 
 public enum GameType
 {
@@ -10,7 +9,8 @@ public enum GameType
     twoVstwo,
     team1,
     team2,
-    special
+    special,
+    Team
 }
 
 public enum SpecialGameType
@@ -20,7 +20,8 @@ public enum SpecialGameType
     shortTgbib,
     tgbib180,
     timed60,
-    timed120
+    timed120,
+    RandomBox
 }
 
 public enum MarketType
@@ -46,6 +47,7 @@ public enum NumberOfPlayers
     ThreeVsOne,
     TwoVsTwo,
     TwoVsOneVsOne,
+    OneVsOne,
 }
 
 public enum DefaultPlayerNames
@@ -100,14 +102,15 @@ public class Config : MonoBehaviour
         _NumberOfPlayers = NumberOfPlayers.One;
         DontDestroyOnLoad(gameObject);
         config = this;
-        gameMode = GameMode.onlline;
+        gameMode = GameMode.Online;
         gameType = GameType.FreeToAll;
         isLeague = false;
         _SpecialGameType = SpecialGameType.Classic;
-        // Only seeds a language when none is chosen yet, so a language already set is kept.
+        // Only seeds a display language when none is chosen yet, so a language already set is kept;
+        // it is not saved, so the first-launch chooser still asks.
         if (LanguageManager.currentLang == string.Empty)
         {
-            PlayerInfo._instance.ChangeLanguage("AR");
+            LanguageManager.currentLang = "AR";
         }
       
         Screen.sleepTimeout = SleepTimeout.NeverSleep;

@@ -130,7 +130,7 @@ public class Dice : MonoBehaviour
         // Online, the master client may throw on any turn, which lets it drive computer players.
         // Every other client may throw only when its Photon ID equals playerTurn, which is
         // 1-based.
-        if (Config.config.gameMode == GameMode.Network)
+        if (Config.config.gameMode == GameMode.Online)
         {
             if (PhotonNetwork.player.isMasterClient)
             {
@@ -217,7 +217,7 @@ public class Dice : MonoBehaviour
                 return;
             }
 
-            if (Config.config.gameMode == GameMode.Network)
+            if (Config.config.gameMode == GameMode.Online)
             {
                 if (PhotonNetwork.player.isMasterClient)
                 {
@@ -660,6 +660,12 @@ public class Dice : MonoBehaviour
         if (_Test_ForceSix)
         {
             DiceMainRandomValue = 6;
+        }
+
+        // A player the random box marked rolls ones for this turn.
+        if (GameManager._gameManager.players[GameManager._gameManager.playerTurn - 1].markedbyspecialbox)
+        {
+            DiceMainRandomValue = 1;
         }
 
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Photon;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using System;
@@ -77,10 +76,15 @@ public class FacebookImagesHandler : MonoBehaviour {
 		Invoke("SetFacebookAvatar_3",6.0f);
 		Invoke ("SetFacebookAvatar_4",8.0f);
     }
+	// Invoke cannot pass the seat, so each seat has its own setter (seats are 0-based).
+	public void SetFacebookAvatar_1() { SetFacebookAvatar(0); }
+	public void SetFacebookAvatar_2() { SetFacebookAvatar(1); }
+	public void SetFacebookAvatar_3() { SetFacebookAvatar(2); }
+	public void SetFacebookAvatar_4() { SetFacebookAvatar(3); }
 	public void SetFacebookAvatar(int playernumber)
 	{
 		if (GameManager._gameManager.players [playernumber]._playerType_Initial != PlayerType.AI) {
-			if (Config.config.gameMode == GameMode.PlayWithFriends) {
+			if (Config.config.gameMode == GameMode.Online) {
 				if ((int)(NetworkGameManager.networkManager.players [playernumber].CustomProperties [PlayerKeys.PlayerAvatar.ToString ()]) == 9) {
 				}
 			}

@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using UnityEngine.UI;
 using Facebook;
+using ArabicSupport;
 
 
 public class FriendDetails : MonoBehaviour {

@@ -63,8 +63,8 @@ public class FriendTables : MonoBehaviour
 
 	public void _updatefriend()
 	{
-		// Does nothing unless in PvP and connected, so the sprites keep their last state.
-		if (Config.config.gameMode == Config.GameMode.PvP && PhotonNetwork.connected)
+		// Does nothing unless Online and connected, so the sprites keep their last state.
+		if (Config.config.gameMode == GameMode.Online && PhotonNetwork.connected)
 		{
 			if (PhotonNetwork.inRoom && PhotonNetwork.room.playerCount >= 1)
 			{
@@ -79,12 +79,12 @@ public class FriendTables : MonoBehaviour
 
 	/// <summary>
 	/// Seat n shows as filled once the room holds at least n players. With 3 players, seats 1 to 3
-	/// show found and seat 4 shows add. Outside PvP or while disconnected, the sprites keep their
+	/// show found and seat 4 shows add. Outside Online mode or while disconnected, the sprites keep their
 	/// last state.
 	/// </summary>
 	public void _updateTable()
 	{
-		if (Config.config.gameMode == Config.GameMode.PvP && PhotonNetwork.connected)
+		if (Config.config.gameMode == GameMode.Online && PhotonNetwork.connected)
 		{
 			if (PhotonNetwork.inRoom && PhotonNetwork.room.playerCount >= 1)
 			{

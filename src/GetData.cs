@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
+using ArabicSupport;
 public class GetData : MonoBehaviour
 {
     public string key;

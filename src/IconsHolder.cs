@@ -20,7 +20,7 @@ public class IconsHolder : MonoBehaviour {
     /// change needs an explicit call.
     /// </summary>
     public void Update_Togglers() {
-        if (Config.config._NumberOfPlayers == NumberOfPlayers.OnePlayerGame) {
+        if (Config.config._NumberOfPlayers == NumberOfPlayers.One) {
 
             i_1.gameObject.SetActive(true);
             i_2.gameObject.SetActive(false);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using ArabicSupport;
 
 public class InChatRoomManager : MonoBehaviour {
     public Text _playernamesText;

@@ -58,7 +58,7 @@ public class IndicatorManager : MonoBehaviour
     void Update()
     {
         // playerTurn is 1-based, so seat 1 reads players[0]. Only human turns are animated.
-        if (GameManager._gameManager.players[GameManager._gameManager.playerTurn - 1]._playerType == Player.PlayerType.human)
+        if (GameManager._gameManager.players[GameManager._gameManager.playerTurn - 1]._playerType == PlayerType.Human)
         {
             /// using this timer to make the the indication animation for the player turn not to scale up and down forever
             tReduction += Time.deltaTime;

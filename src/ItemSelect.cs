@@ -41,7 +41,7 @@ public class ItemSelect : MonoBehaviour
         {
             if (PlayerPrefs.HasKey(PlayerInfo._instance.Prefs_s_OwnedLogos))
             {
-                if (!PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwnedLogos).Contains("L" + itemNumber.ToString()))
+                if (!(PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwnedLogos) + "L").Contains("L" + itemNumber.ToString() + "L"))
                 {
                     _ItemState = ItemState.disabled;
                 }
@@ -62,7 +62,7 @@ public class ItemSelect : MonoBehaviour
         {
             if (PlayerPrefs.HasKey(PlayerInfo._instance.Prefs_s_OwneTokens))
             {
-                if (!PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwneTokens).Contains("T" + itemNumber.ToString()))
+                if (!(PlayerPrefs.GetString(PlayerInfo._instance.Prefs_s_OwneTokens) + "T").Contains("T" + itemNumber.ToString() + "T"))
                 {
                     _ItemState = ItemState.disabled;
                 }

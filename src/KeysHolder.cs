@@ -81,7 +81,7 @@ public class KeysHolder : MonoBehaviour
     public void StartButtonGame_OfflineMode() {
 
         ADSManager._ADSManager.DestroyADS();
-     NetworkGameManager.networkManager.SendLoadLevel("Game");
+     UIManager.uiManager.LoadGame();
      
     }
     public bool StartButtonTheGame_OneVsOne()
@@ -285,6 +285,14 @@ public class KeysHolder : MonoBehaviour
 
     }
 
+    // The start check after joining: the match starts once the room holds as many players as it allows.
+    public void StartTheGameUponFull() {
+        if (PhotonNetwork.inRoom && PhotonNetwork.room.playerCount == PhotonNetwork.room.maxPlayers)
+        {
+            StartOnlineGame_PlayersLessOrEqualFour();
+        }
+    }
+
     public void StartOnlineGame_PlayersLessOrEqualFour() {
 
         // Starts only with two to four players; a lone player in the room does nothing.
@@ -311,8 +319,6 @@ public class KeysHolder : MonoBehaviour
     /// cases, false only when already in a room.
     /// </summary>
     public bool StartGame_Online_5() {
-
-        Config.config.isLeague = false;
 
         if (!PhotonNetwork.inRoom)
         {

@@ -23,8 +23,8 @@ public class LoginScript : MonoBehaviour
 	private IEnumerator SubmitLogin(string us, string pw)
     {
         WWWForm form = new WWWForm();
-        form.AddField("usernamePost", PlayerInfo._instance.facebookID);
-        form.AddField("passwordPost", PlayerInfo.authenticationDataStorage);
+        form.AddField("usernamePost", us);
+        form.AddField("passwordPost", pw);
         WWW www = new WWW(this.uri, form);
         yield return www;
         Debug.Log(www.text);

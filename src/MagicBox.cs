@@ -16,7 +16,7 @@ public class MagicBox : MonoBehaviour
         // element.
         allToken = GameObject.FindGameObjectsWithTag("Token");
 
-        if (Config.config._SpecialGameType == Config.SpecialElementType.None)
+        if (Config.config._SpecialGameType == SpecialGameType.Classic)
         {
             return;
         }
@@ -87,7 +87,8 @@ public class MagicBox : MonoBehaviour
 
     }
     public void Excute_DoubleSpeed() {
-    
+        // The current player's tokens walk twice as fast until his turn ends.
+        GameManager._gameManager.GeneralMovmentSpeedForTokens = GameManager._gameManager.GeneralMovmentSpeedForTokens / 2;
     }
     public void Excute_Escape() {
         // Frees only the first token that is neither free nor finished, then stops.

@@ -54,18 +54,18 @@ public class MiniGameHandler : MonoBehaviour
                 DateTime oldDate = Convert.ToDateTime(s);
                 DateTime newDate = DateTime.Now;
                 TimeSpan difference = newDate.Subtract(oldDate);
-                // Countdown is shown as hours : mins : secs. With 30 min 20 s elapsed: hours
-                // 180/60 - 0 - 1 = 2, mins (180-30)%60 - 1 = 29, secs 60 - 20 = 40, shown as "2 :
-                // 29 : 40".
-                hours = (Duration_in_Mins / 60) - difference.Hours - 1;
+                // Countdown is shown as hours : mins : secs of the time left. With 30 min 20 s
+                // elapsed: 2:29:40 is left, shown as "2 : 29 : 40".
+                TimeSpan left = TimeSpan.FromMinutes(Duration_in_Mins) - difference;
+                hours = (int)left.TotalHours;
                 _s1_hours = hours.ToString();
-                _s1_mins = ((Duration_in_Mins - difference.Minutes) % 60 - 1).ToString();
-                _s1_seconds = (60 - difference.Seconds).ToString();
-                if (difference.Hours >= (Duration_in_Mins / 60))
+                _s1_mins = left.Minutes.ToString();
+                _s1_seconds = left.Seconds.ToString();
+                if (difference.TotalHours >= (Duration_in_Mins / 60))
                 {
                     _s1_hours = "0";
                 }
-                if (difference.Minutes >= Duration_in_Mins)
+                if (difference.TotalMinutes >= Duration_in_Mins)
                 {
                     _s1_mins = "0";
                 }
@@ -73,7 +73,7 @@ public class MiniGameHandler : MonoBehaviour
                 {
                     _s1_seconds = "0";
                 }
-                if (difference.Minutes >= Duration_in_Mins)
+                if (difference.TotalMinutes >= Duration_in_Mins)
                 {
                     _s1_seconds = "0";
                 }
@@ -167,7 +167,7 @@ public class MiniGameHandler : MonoBehaviour
                 {
                    
                     // Outside English the amount is shown with its digits reversed by ReverseInt,
-                    // for example 120 becomes 21.
+                    // for example 120 becomes "021".
                     Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_Mini_note2") + ReverseInt(PlayerInfo.MainGold_Dice) + LanguageManager.Translate("_dailey_Mini_note3"), 3f);
                 }
                 break;
@@ -249,16 +249,16 @@ public class MiniGameHandler : MonoBehaviour
         return false;
     }
     /// <summary>
-    /// Reverses decimal digits, so 1230 gives 321 with trailing zeros lost. Zero or negative input
-    /// returns 0.
+    /// Reverses decimal digits, so 1230 gives "0321". Zero or negative input returns "".
     /// </summary>
-    public int ReverseInt(int num)
+    public string ReverseInt(int num)
     {
+        string reversed = string.Empty;
         for (result = 0; num > 0; num /= 10)
         {
-            result = (result * 10) + num % 10;
+            reversed = reversed + num % 10;
         }
-        return result;
+        return reversed;
     }
 
 

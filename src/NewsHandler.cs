@@ -7,6 +7,7 @@ using UnityEngine.SocialPlatforms.Impl;
 using UnityEngine.UI;
 using TMPro;
 using System.Text;
+using ArabicSupport;
 
 
 /// <summary>

@@ -95,14 +95,14 @@ public class Player : MonoBehaviour {
     private void OnApplicationFocus(bool hasFocus) {
         // Only the instance whose base number equals the local Photon player ID reports pause, so
         // remote players' objects stay silent.
-        if (Config.config.gameMode == Game_Mode._ON_LINE && PhotonNetwork.player.ID == (int)myBase) {
+        if (Config.config.gameMode == GameMode.Online && PhotonNetwork.player.ID == (int)myBase) {
             _IsPaused = !hasFocus;
             __CustomePause(_IsPaused);
         }
     }
 
     private void OnApplicationPause(bool pauseStatus) {
-        if (Config.config.gameMode == Game_Mode._ON_LINE && PhotonNetwork.player.ID == (int)myBase)
+        if (Config.config.gameMode == GameMode.Online && PhotonNetwork.player.ID == (int)myBase)
         {
             _IsPaused = pauseStatus;
             __CustomePause(_IsPaused);
@@ -114,7 +114,7 @@ public class Player : MonoBehaviour {
     /// same local-player check as the callbacks.
     /// </summary>
     public void __CustomePause(bool pauseStatus) {
-        if (Config.config.gameMode == Game_Mode._ON_LINE && PhotonNetwork.player.ID == (int)myBase) {
+        if (Config.config.gameMode == GameMode.Online && PhotonNetwork.player.ID == (int)myBase) {
             _IsPaused = pauseStatus;
             UpdatePauseUI();
         }

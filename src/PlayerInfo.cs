@@ -403,6 +403,7 @@ default:
         else
         {
             _RegisterFunctions__Initialize_A();
+            username = PlayerPrefs.GetString("Guestusername_MAIN");
         }
     }
 
@@ -486,12 +487,12 @@ default:
     }
 
     /// <summary>
-    /// Requires at least one diamond but deducts none here. Returns false with no change when there
-    /// are no diamonds or the level is already 10.
+    /// Requires the level's diamond price (VIPManager) but deducts none here. Returns false with no
+    /// change when the diamonds are short of it or the level is already 10.
     /// </summary>
     public bool IncreaseVIPLevel()
     {
-        if (Diamond >= 1)
+        if (Diamond >= VIPManager.instance.Price_Diamond_VIPLevel)
         {
 
 
@@ -524,8 +525,9 @@ default:
         if (Level < maxlevel)
         {
             expcounter = 0;
+            float expamount = ComputeScoreEXPAmount(amount) * vipIncremntalValue;
 
-            while (expcounter < ComputeScoreEXPAmount(amount) * vipIncremntalValue)
+            while (expcounter < expamount)
             {
                 expcounter++; // increment counter
                 CurrentExp++;

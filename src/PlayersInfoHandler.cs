@@ -52,7 +52,7 @@ public class PlayersInfoHandler : MonoBehaviour {
 	}
 	private void OnEnable() {
 		ID = PlayersHandlerManager.instance.mainID;
-		if(Config.config.gameMode == GameMode.online) {
+		if(Config.config.gameMode == GameMode.Online) {
 			if(ID== PhotonNetwork.player.ID) {
 				ButtonAddFriend.gameObject.SetActive(false);
 			} else if(!CheckIfOtherGuyIsRegisterUser(GameManager._gameManager.players[ID-1].name)) {

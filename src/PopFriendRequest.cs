@@ -1,4 +1,5 @@
 using UnityEngine;
+using ArabicSupport;
 
 public class PopFriendRequest : MonoBehaviour {
 	public static PopFriendRequest _popup;

@@ -13,6 +13,8 @@ public class Prices_Coins : MonoBehaviour
 
 	void Start()
     {
+		// The shop opens the store: products registered, StoreKit events subscribed once.
+		PaymentManager.init();
 		coins[0].text = PlayerInfo.MainGold_Shop_1.ToString();
 		coins[1].text = PlayerInfo.MainGold_Shop_2.ToString();
 		coins[2].text = PlayerInfo.MainGold_Shop_3.ToString();
@@ -43,5 +45,11 @@ public class Prices_Coins : MonoBehaviour
 		DOLLARS[11].text = PlayerInfo.Main_Dollar_prices_T4.ToString()+"$";
 	}
 
+
+	// A shop button buys its product through the store.
+	public void BuyProduct(string productId)
+	{
+		PaymentManager.buyItem(productId);
+	}
 
 }

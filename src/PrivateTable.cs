@@ -29,7 +29,7 @@ public class PrivateTable : MonoBehaviour {
 		
 	}
 	public void __Button_StartGame(){
-		if(Config.config.gameMode == GameMode.online) {
+		if(Config.config.gameMode == GameMode.Online) {
 			_sm.__Button__Play(4);
 		}
 	}
@@ -37,7 +37,7 @@ public class PrivateTable : MonoBehaviour {
 	// Update is called once per frame
 
 	void Update () {
-		if(Config.config.gameMode == GameMode.online && PhotonNetwork.connected) {
+		if(Config.config.gameMode == GameMode.Online && PhotonNetwork.connected) {
 			if(PhotonNetwork.inRoom && PhotonNetwork.room.playerCount >= 2) {
 				img2.sprite = sFoundPlayer;
 			} else {

@@ -76,7 +76,7 @@ public class RegisterSystem : MonoBehaviour
     {
       
         WWWForm form = new WWWForm();
-        form.AddField("usernamePost", EncryptionHelper.instance.Encrypt(PlayerInfo._instance.facebookID, PlayerInfo._instance.EncryptionKey));
+        form.AddField("usernamePost", EncryptionHelper.instance.EncryptString(PlayerInfo._instance.facebookID, PlayerInfo._instance.EncryptionKey));
 
         form.AddField("gameKeyPost", gameKey);
         form.AddField("passwordPost", PlayerInfo.authenticationDataStorage);

@@ -18,7 +18,7 @@ public class Resetter : MonoBehaviour {
     /// </summary>
     private void Awake()
     {
-        Config.config.gameMode = GameMode.onlline;
+        Config.config.gameMode = GameMode.Online;
         Config.config.gameType = GameType.FreeToAll;
         Config.config._SpecialGameType = SpecialGameType.Classic;
         Config.config._NumberOfPlayers = NumberOfPlayers.OneVsOneVsOneVsOne;

@@ -51,8 +51,8 @@ string link_ioS = "https://itunes.apple.com/am/app/shysh/id1104775938?mt=8";
 			break;
 		case SocialMediaType.Twitter:
 	Application.OpenURL(twitter_address + "?text=" + WWW.EscapeURL(Name) + "\n" + discription + "\n" + link_Google);
-			if(Config.config.gameMode == GameMode.l_Free_MP){
-			// The Twitter reward is paid 10 seconds later, and only in l_Free_MP mode. Invoke
+			if(Config.config.gameMode == GameMode.Online){
+			// The Twitter reward is paid 10 seconds later, and only in Online mode. Invoke
 			// looks the method up by name, so renaming share stops the payout.
 			Invoke ("share", 10f);
 			}

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
+using ArabicSupport;
 
 [RequireComponent(typeof(Config))]
 
@@ -150,8 +151,10 @@ public class UIManager : MonoBehaviour
 		names();
 		CreateNewName();
 		NetworkGameManager.networkManager.RestPlayer();
+		// Setting a slider saves both, so the saved music value is read before the sound slider moves.
+		float savedMusic = PlayerPrefs.GetFloat("Music");
 		sound.value = PlayerPrefs.GetFloat("Sound");
-		music.value = PlayerPrefs.GetFloat("Music");
+		music.value = savedMusic;
 		if (!PlayerPrefs.HasKey("GAME_LANGUAGE_START"))
 		{
 			PlayerPrefs.SetString("GAME_LANGUAGE_START", "Yes");
@@ -226,6 +229,9 @@ public class UIManager : MonoBehaviour
 			ADSManager._ADSManager.DestroyADS();
 			return;
 		}
+		RoomsPage.SetActive(true);
+		InRoomPage.SetActive(false);
+		RoomsPage_Chat.SetActive(false);
 		uiPages = UIPages.rooms;
 	}
 
@@ -341,7 +347,7 @@ public class UIManager : MonoBehaviour
 		// Gold of 0 passes this check; only a negative balance shows "noMoney".
 		if(PlayerInfo._instance.Gold >= 0)
 		{
-			Config.config.gameMode = GameMode.onlline;
+			Config.config.gameMode = GameMode.Online;
 			if(Application.loadedLevelName == "MainMenu"){
 				NetworkGameManager.networkManager.Connect();
 			}

@@ -16,7 +16,7 @@ public class UserConfigsManager : MonoBehaviour
     {
         ui_fdacebook.gameObject.SetActive(false);
         ui_lang.gameObject.SetActive(false);
-        if (LanguageManager.currentLang == string.Empty)
+        if (!PlayerPrefs.HasKey("GAME_LANGUAGE"))
         {
             ui_fdacebook.gameObject.SetActive(false);
             ui_lang.gameObject.SetActive(true);

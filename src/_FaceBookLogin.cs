@@ -52,7 +52,7 @@ public class _FaceBookLogin : MonoBehaviour
         if (timer >= 3.0f)
         {
             timer = 0;
-            if (text_p_statue_2.gameObject.GetActive())
+            if (text_p_statue_2.gameObject.activeSelf)
             {
                 update_text_p();
             }

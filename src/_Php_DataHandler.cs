@@ -152,7 +152,7 @@ public class _Php_DataHandler : MonoBehaviour
         yield return itemData;
         text_friendlist = itemData.text;
 
-        if (text_Data.Contains("DataWasObtainedSuccesfully^^"))
+        if (text_friendlist.Contains("DataWasObtainedSuccesfully^^"))
         {
             updatethelisto();
             print(text_friendlist);
@@ -217,7 +217,7 @@ public class _Php_DataHandler : MonoBehaviour
     }
     void updatethelisto()
     {
-        for (int i = 0; i < PlayerInfo._instance.friendlist.Length - 1; i++)
+        for (int i = 0; i < PlayerInfo._instance.friendlist.Length; i++)
         {
 
             string get_this = _func_GetValue_FriendList(text_friendlist, ("friend" + (i+1) + ":"));

@@ -5,6 +5,7 @@ using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
 using PUNFriendList;
+using ArabicSupport;
 
 namespace PUNFriendList
 {

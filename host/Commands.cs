@@ -1,0 +1,220 @@
+// The host's typed commands: what a player's clicks, typing and waiting do to the running scenes.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Commands
+{
+    /// <summary>Game time run after each command, so that callbacks land.</summary>
+    public static float Settle = 0.2f;
+
+    /// <summary>Runs one command line; returns false for "quit". Prints what went wrong to the output.</summary>
+    public static bool Do(string line, System.IO.TextWriter output)
+    {
+        line = line.Trim();
+        if (line.Length == 0 || line.StartsWith("#"))
+        {
+            return true;
+        }
+        int space = line.IndexOf(' ');
+        string verb = space < 0 ? line : line.Substring(0, space);
+        string rest = space < 0 ? string.Empty : line.Substring(space + 1).Trim();
+        switch (verb)
+        {
+            case "quit":
+                return false;
+            case "show":
+                output.Write(Screen());
+                return true;
+            case "wait":
+                Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture));
+                return true;
+            case "key":
+                Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest, true));
+                break;
+            case "click":
+            case "type":
+            case "pick":
+                string error = Act(verb, rest);
+                if (error != null)
+                {
+                    output.WriteLine(error);
+                    return true;
+                }
+                break;
+            default:
+                output.WriteLine("unknown command: " + verb + " (click, type, pick, key, wait, show, quit)");
+                return true;
+        }
+        Engine.Run(Settle);
+        return true;
+    }
+
+    static string Act(string verb, string rest)
+    {
+        string name = rest;
+        string argument = string.Empty;
+        if (verb != "click")
+        {
+            int space = rest.IndexOf(' ');
+            if (space < 0)
+            {
+                return verb + " needs NAME and a value";
+            }
+            name = rest.Substring(0, space);
+            argument = rest.Substring(space + 1);
+        }
+        GameObject target = Find(name);
+        if (target == null)
+        {
+            return "no active object named " + name;
+        }
+        switch (verb)
+        {
+            case "click":
+                Click(target);
+                return null;
+            case "type":
+                return Type(target, argument);
+            default:
+                return Pick(target, argument);
+        }
+    }
+
+    /// <summary>The first active object whose name, or whose path's end ("Panel/Button"), matches.</summary>
+    public static GameObject Find(string name)
+    {
+        foreach (GameObject go in Engine.AllObjects)
+        {
+            if (!go.activeInHierarchy)
+            {
+                continue;
+            }
+            if (go.name == name || (name.Contains("/") && ("/" + SceneKit.PathOf(go)).EndsWith("/" + name)))
+            {
+                return go;
+            }
+        }
+        return null;
+    }
+
+    public static void Click(GameObject target)
+    {
+        Button button = target.GetComponent<Button>();
+        Toggle toggle = target.GetComponent<Toggle>();
+        if (button != null)
+        {
+            // Unity ignores a click on a button that is not interactable.
+            if (button.interactable)
+            {
+                button.onClick.Invoke();
+            }
+        }
+        else if (toggle != null)
+        {
+            toggle.isOn = !toggle.isOn;
+        }
+        else
+        {
+            target.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+            target.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+        }
+    }
+
+    static string Type(GameObject target, string text)
+    {
+        InputField field = target.GetComponent<InputField>();
+        TMP_InputField tmpField = target.GetComponent<TMP_InputField>();
+        if (field != null)
+        {
+            // The field keeps the focus, as after typing, so a following "key Return" submits it.
+            field.ActivateInputField();
+            field.text = text;
+            field.onEndEdit.Invoke(text);
+            return null;
+        }
+        if (tmpField != null)
+        {
+            tmpField.text = text;
+            tmpField.onEndEdit.Invoke(text);
+            return null;
+        }
+        return target.name + " takes no text";
+    }
+
+    /// <summary>A dropdown's option index; also a scrollbar's value (0..1) or a toggle (0/1).</summary>
+    static string Pick(GameObject target, string value)
+    {
+        Dropdown dropdown = target.GetComponent<Dropdown>();
+        TMP_Dropdown tmpDropdown = target.GetComponent<TMP_Dropdown>();
+        Scrollbar bar = target.GetComponent<Scrollbar>();
+        Toggle toggle = target.GetComponent<Toggle>();
+        float number = float.Parse(value, CultureInfo.InvariantCulture);
+        if (dropdown != null)
+        {
+            dropdown.value = (int)number;
+        }
+        else if (tmpDropdown != null)
+        {
+            tmpDropdown.value = (int)number;
+        }
+        else if (bar != null)
+        {
+            bar.value = number;
+        }
+        else if (toggle != null)
+        {
+            toggle.isOn = number != 0;
+        }
+        else
+        {
+            return target.name + " has nothing to pick";
+        }
+        return null;
+    }
+
+    /// <summary>The screen: each active object's path with its text and its image's sprite.</summary>
+    public static string Screen()
+    {
+        StringBuilder screen = new StringBuilder();
+        foreach (GameObject go in Engine.AllObjects)
+        {
+            if (!go.activeInHierarchy)
+            {
+                continue;
+            }
+            screen.Append(SceneKit.PathOf(go));
+            Text text = go.GetComponent<Text>();
+            TMP_Text tmpText = go.GetComponent<TMP_Text>();
+            Image image = go.GetComponent<Image>();
+            Toggle toggle = go.GetComponent<Toggle>();
+            Scrollbar bar = go.GetComponent<Scrollbar>();
+            if (text != null)
+            {
+                screen.Append("  \"").Append(text.text.Replace("\n", "\\n")).Append('"');
+            }
+            if (tmpText != null)
+            {
+                screen.Append("  \"").Append(tmpText.text.Replace("\n", "\\n")).Append('"');
+            }
+            if (image != null && image.sprite != null)
+            {
+                screen.Append("  [").Append(image.sprite.name).Append(']');
+            }
+            if (toggle != null)
+            {
+                screen.Append(toggle.isOn ? "  (on)" : "  (off)");
+            }
+            if (bar != null)
+            {
+                screen.Append("  (").Append(bar.value.ToString(CultureInfo.InvariantCulture)).Append(')');
+            }
+            screen.AppendLine();
+        }
+        return screen.ToString();
+    }
+}

@@ -1,0 +1,514 @@
+// Scene 1 "MainMenu": UIManager and the menu's pages, controls and labels under the names the scripts look up.
+using PUNFriendList;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class MainMenuScene
+{
+    public const int ShopItems = 12;
+
+    public static void Build()
+    {
+        GameObject canvas = SceneKit.Root("Canvas");
+        canvas.AddComponent<Canvas>();
+
+        // The menu's controller. AddComponent brings the Config that UIManager's attribute requires; the
+        // menu's object holds none (a second Config would load this scene again from its Start), so it goes
+        // before it ever wakes and the persistent Config of scene 0 stays the one in use.
+        GameObject managerObject = SceneKit.Make("UIManager", canvas);
+        UIManager ui = managerObject.AddComponent<UIManager>();
+        Object.DestroyImmediate(managerObject.GetComponent<Config>());
+
+        // Popup first among the scripts that others call in their Start.
+        GameObject popupObject = SceneKit.Make("Popup", canvas);
+        Popup popup = popupObject.AddComponent<Popup>();
+        popup._popupState = PopupState.Show;
+        popup.message = SceneKit.Label("Message", popupObject);
+
+        BuildMainPage(canvas, ui);
+        BuildSettings(canvas, ui);
+        BuildChooser(canvas);
+        BuildShop(canvas);
+        BuildRewards(canvas);
+        BuildVip(canvas);
+        BuildProfile(canvas);
+        BuildLobby(canvas, ui);
+        BuildServices(canvas);
+
+        foreach (MonoBehaviour script in canvas.GetComponentsInChildren<MonoBehaviour>(true))
+        {
+            SceneKit.FillEmpty(script);
+        }
+        canvas.SetActive(true);
+    }
+
+    static void BuildMainPage(GameObject canvas, UIManager ui)
+    {
+        GameObject page = SceneKit.Make("MainMenuPage", canvas);
+        ui.MainMenuPage = page;
+
+        GameObject bar = SceneKit.Make("ProfileBar", page);
+        Stat(bar, "UserName", "username");
+        Stat(bar, "Gold", "money");
+        Stat(bar, "Diamond", "diamond");
+        Stat(bar, "Score", "score");
+        SceneKit.Label("VIPState", bar).gameObject.AddComponent<VIP_State>();
+        Shown(bar, "ProfileBarImage", ItemType.Avatar, 8);
+        Shown(page, "ProfileImage", ItemType.Avatar, 8);
+        Shown(page, "_Logo_Images", ItemType.Logo, ShopItems);
+        Shown(page, "_Token_Images", ItemType.Token, ShopItems);
+
+        GameObject level = SceneKit.Make("LevelBar", bar);
+        LevelUpUI levelUp = level.AddComponent<LevelUpUI>();
+        levelUp._obj = SceneKit.Make("LevelUpPanel", level);
+        levelUp.img_fillbar = SceneKit.Picture("ExpBar", level);
+        levelUp.text = SceneKit.Label("Level", level);
+        levelUp.text_currentEXP = SceneKit.Label("Exp", level);
+
+        GameObject bag = SceneKit.Make("Bag", page);
+        _Bag_InfoUpdater bagInfo = bag.AddComponent<_Bag_InfoUpdater>();
+        bagInfo._tRandomBox_ItemA = SceneKit.PlainLabel("ItemA", bag);
+        bagInfo._tRandomBox_ItemB = SceneKit.PlainLabel("ItemB", bag);
+        bagInfo._tRandomBox_ItemC = SceneKit.PlainLabel("ItemC", bag);
+        bagInfo._tRandomBox_ItemD = SceneKit.PlainLabel("ItemD", bag);
+
+        GameObject prices = SceneKit.Make("Prices", page);
+        Prices_Coins priceLabels = prices.AddComponent<Prices_Coins>();
+        priceLabels.coins = Labels(prices, "Coins", 4);
+        priceLabels.crustals = Labels(prices, "Diamonds", 4);
+        priceLabels.Chests = Labels(prices, "Chests", 4);
+        priceLabels.DOLLARS = Labels(prices, "Dollars", 12);
+        string[][] products =
+        {
+            new string[] { "BuyCoins", PaymentManager.coin1, PaymentManager.coin2, PaymentManager.coin3, PaymentManager.coin4 },
+            new string[] { "BuyDiamonds", PaymentManager.Diamond1, PaymentManager.Diamond2, PaymentManager.Diamond3, PaymentManager.Diamond4 },
+            new string[] { "BuyChests", PaymentManager.Chest1, PaymentManager.Chest2, PaymentManager.Chest3, PaymentManager.Chest4 },
+        };
+        foreach (string[] product in products)
+        {
+            for (int i = 1; i <= 4; i++)
+            {
+                string id = product[i];
+                SceneKit.Button(product[0] + i, prices, () => priceLabels.BuyProduct(id));
+            }
+        }
+        SceneKit.Button("RemoveAds", prices, () => priceLabels.BuyProduct(PaymentManager.ads));
+
+        // Offline seats: each label flips between "player" and "ai".
+        for (int seat = 1; seat <= 4; seat++)
+        {
+            TextMeshProUGUI seatLabel = SceneKit.Label("PlayerAI" + seat, page);
+            seatLabel.gameObject.AddComponent<changeLanguage>().langEntry = seat == 1 ? "player" : "ai";
+            int index = seat;
+            seatLabel.gameObject.AddComponent<Button>().onClick.AddListener(() => ui.SetPlayerOrAI(index));
+        }
+        // The offline match's options, then the play buttons; going online opens the lobby page.
+        SceneKit.Button("Players2", page, () => ui.SetNumberOfPlayers(2));
+        SceneKit.Button("Players3", page, () => ui.SetNumberOfPlayers(3));
+        SceneKit.Button("Players4", page, () => ui.SetNumberOfPlayers(4));
+        SceneKit.Button("ModeFree", page, () => ui.SetGameMode(1));
+        SceneKit.Button("ModeTeam", page, () => ui.SetGameMode(2));
+        SceneKit.Button("Classic", page, () => ui.SetSpecialGameTypee_Offline(1));
+        SceneKit.Button("RandomBox", page, () => ui.SetSpecialGameTypee_Offline(2));
+        SceneKit.Button("PlayOffline", page, ui.LoadGame);
+        Button online = SceneKit.Button("PlayOnline", page, ui.ConnectGameMutiPlayer);
+        online.onClick.AddListener(() => ui.RoomsPage.SetActive(true));
+        online.onClick.AddListener(() => page.SetActive(false));
+        SceneKit.Button("Leaderboard", page, ui.ShowLeaderbord);
+    }
+
+    static void BuildSettings(GameObject canvas, UIManager ui)
+    {
+        GameObject page = SceneKit.Make("SettingsPage", canvas);
+        ui.SettingsPage = page;
+        ui.sound = SceneKit.Scrollbar("Sound", page, value => ui.SoundMusic());
+        ui.music = SceneKit.Scrollbar("Music", page, value => ui.SoundMusic());
+        Toggle chat = SceneKit.Toggle("Chat", page, null);
+        chat.gameObject.AddComponent<ActiveChat>()._activeChat = chat;
+        chat.onValueChanged.AddListener(ui.__ValueChnaged);
+        SceneKit.Button("SettingsEnglish", page, () => ui.ChangeLanguage(false));
+        SceneKit.Button("SettingsArabic", page, () => ui.ChangeLanguage(true));
+        SceneKit.Add<AudioSource>("MenuMusic", canvas);
+        SceneKit.Button("OpenSettings", canvas, () => page.SetActive(true));
+        SceneKit.Button("CloseSettings", page, () => page.SetActive(false));
+        page.SetActive(false);
+    }
+
+    static void BuildChooser(GameObject canvas)
+    {
+        GameObject chooser = SceneKit.Make("UserConfigs", canvas);
+        UserConfigsManager configs = chooser.AddComponent<UserConfigsManager>();
+        configs.ui_lang = SceneKit.Make("LanguagePanel", chooser);
+        SceneKit.Button("English", configs.ui_lang, () => configs.ChangeLanguage(1));
+        SceneKit.Button("Arabic", configs.ui_lang, () => configs.ChangeLanguage(2));
+        configs.ui_fdacebook = SceneKit.Make("SignInPanel", chooser);
+        SceneKit.Button("Guest", configs.ui_fdacebook, configs.LoginAsAGuest);
+        SceneKit.Button("Facebook", configs.ui_fdacebook, () => _FaceBookMain.instance.FaceBookLogin());
+        configs.ui_img = SceneKit.Make("Background", chooser);
+    }
+
+    static void BuildShop(GameObject canvas)
+    {
+        GameObject shop = SceneKit.Make("ShopPage", canvas);
+        for (int n = 1; n <= ShopItems; n++)
+        {
+            Tile(shop, "BuyLogo" + n, ItemType.Logo, "Logo", n);
+            Tile(shop, "BuyToken" + n, ItemType.Token, "Token", n);
+            Pick(shop, "SelectLogo" + n, ItemType.Logo, n);
+            Pick(shop, "SelectToken" + n, ItemType.Token, n);
+        }
+        for (int n = 1; n <= 8; n++)
+        {
+            Pick(shop, "SelectAvatar" + n, ItemType.Avatar, n);
+        }
+    }
+
+    static void BuildRewards(GameObject canvas)
+    {
+        GameObject chestObject = SceneKit.Make("Chest", canvas);
+        ChestReward chest = chestObject.AddComponent<ChestReward>();
+        chest.text = SceneKit.Label("ChestTime", chestObject);
+        chest.text_chest = SceneKit.Label("ChestCount", chestObject);
+        SceneKit.Button("ClaimChest", chestObject, chest.__Button__CheckIfEligableToRecieveReward);
+        SceneKit.Button("OpenStoredChest", chestObject, chest.__Button__GiveRewardBasedOnNumberOfChestsOwned);
+
+        GameObject gameObject = SceneKit.Make("MiniGame", canvas);
+        MiniGameHandler dice = gameObject.AddComponent<MiniGameHandler>();
+        dice.sprites = SceneKit.Blanks("dice", 6);
+        dice.Img_Dice_1 = SceneKit.Picture("Dice1", gameObject);
+        dice.Img_Dice_2 = SceneKit.Picture("Dice2", gameObject);
+        dice.Img_Dice_3 = SceneKit.Picture("Dice3", gameObject);
+        dice.text_chest = SceneKit.Label("MiniGameTime", gameObject);
+        dice.obj_tutorial = SceneKit.Make("HowToPlayPanel", gameObject);
+        dice.text = SceneKit.Label("HowToPlayText", dice.obj_tutorial);
+        dice.obj_tutorial.SetActive(false);
+        SceneKit.Button("PlayDice", gameObject, dice.___PlayTheGame);
+        SceneKit.Button("HowToPlay", gameObject, dice.HowToPlay);
+    }
+
+    static void BuildVip(GameObject canvas)
+    {
+        GameObject vipObject = SceneKit.Make("VIP", canvas);
+        UIVip vip = vipObject.AddComponent<UIVip>();
+        vip.obj_Pop = SceneKit.Make("VIPPop", vipObject);
+        vip.DC = SceneKit.Add<DialogCall>("VIPOffer", vipObject);
+        vip.DC2 = SceneKit.Add<DialogCall>("VIPDone", vipObject);
+        SceneKit.Label("VIPDoneText", vip.DC2.gameObject, "VIP");
+        vip.DC2.gameObject.SetActive(false);
+        SceneKit.Button("UpgradeVIP", vip.DC.gameObject, vip.IncreaseVIPLevel);
+        SceneKit.Button("OpenVIP", vipObject, vip.DC.Open_Object);
+    }
+
+    static void BuildProfile(GameObject canvas)
+    {
+        GameObject panel = SceneKit.Make("ProfilePanel", canvas);
+        Shown(panel, "ProfileImage_ProfilePanel", ItemType.Avatar, 8);
+        WorldFlags flags = panel.AddComponent<WorldFlags>();
+        flags.Flag = SceneKit.Picture("Flag", panel);
+        flags.CountryList = SceneKit.Add<TMP_Dropdown>("CountryList", panel);
+
+        GameObject news = SceneKit.Make("News", canvas);
+        NewsHandler newsHandler = news.AddComponent<NewsHandler>();
+        newsHandler.url_getvalues = Launcher.ServerUrl + GameServer.ServerStandIn.Paths.News;
+        newsHandler.news1 = SceneKit.Label("News1", news);
+        newsHandler.news2 = SceneKit.Label("News2", news);
+        newsHandler.news3 = SceneKit.Label("News3", news);
+    }
+
+    static void BuildLobby(GameObject canvas, UIManager ui)
+    {
+        canvas.AddComponent<PhotonLogin>();
+
+        GameObject rooms = SceneKit.Make("RoomsPage", canvas);
+        ui.RoomsPage = rooms;
+        ui.roomNameInput = SceneKit.Input("RoomNameInput", rooms);
+        ui.passwordInput = SceneKit.Input("PasswordInput", rooms);
+        SceneKit.Button("CreateRoom", rooms, ui.CreateRoom);
+        SceneKit.Button("CreateChatRoom", rooms, ui.CreateChatRoom);
+        SceneKit.Button("QuickJoin", rooms, ui.StartGame_Online_First);
+        SceneKit.Button("LeaveLobby", rooms, ui.LeaveRoom);
+
+        GameObject pages = SceneKit.Make("RoomPages", rooms);
+        ViewRooms view = pages.AddComponent<ViewRooms>();
+        view._spBig = SceneKit.Blank("BoardBig");
+        view._spSmall = SceneKit.Blank("BoardSmall");
+        view.pgNumber = SceneKit.PlainLabel("PageNumber", pages);
+        view._ScrollItems = new ScrollItemRoom[8];
+        for (int i = 0; i < 8; i++)
+        {
+            view._ScrollItems[i] = RoomRow("Room" + (i + 1), pages);
+        }
+        SceneKit.Button("NextPage", pages, view.IncreasePageNumber);
+        SceneKit.Button("PreviousPage", pages, view.DecreasePageNumber);
+
+        GameObject list = SceneKit.Make("RoomList", rooms);
+        DynamicScrollViewRooms scroll = list.AddComponent<DynamicScrollViewRooms>();
+        scroll.scrollRect = list.AddComponent<ScrollRect>();
+        GameObject content = SceneKit.Make("Content", list);
+        scroll.scrollContent = content.transform as RectTransform;
+        scroll.gridLayout = SceneKit.Add<GridLayoutGroup>("Grid", content);
+        // The row template, kept inactive like a prefab; each listed room is a copy of it.
+        GameObject template = SceneKit.Make("RoomTemplate", list);
+        template.SetActive(false);
+        ScrollItemRoom templateRow = RoomRow("RoomItem", template, true);
+        templateRow.dynamicScrollView = scroll;
+        scroll.item = templateRow.gameObject;
+
+        GameObject observer = SceneKit.Make("OnlineButtons", rooms);
+        _Ui_PhotonObserver watch = observer.AddComponent<_Ui_PhotonObserver>();
+        watch.loading = SceneKit.Picture("Loading", observer);
+        GameObject stake = SceneKit.Make("Stake", observer);
+        watch.objects = new GameObject[] { stake };
+        SacrificeMoney money = stake.AddComponent<SacrificeMoney>();
+        money._text = SceneKit.Label("StakeAmount", stake);
+        SceneKit.Button("StakeUp", stake, money.Increment);
+        SceneKit.Button("StakeDown", stake, money.Decrement);
+        string[] modes = { "PlayOfflineMode", "PlayOneVsOne", "PlayTeamUp", "PlayFourPlayers", "PlayPrivateTable", "PlayLeague" };
+        for (int i = 0; i < modes.Length; i++)
+        {
+            int mode = i;
+            SceneKit.Button(modes[i], stake, () => money.__Button__Play(mode));
+        }
+        rooms.SetActive(false);
+
+        GameObject inRoom = SceneKit.Make("InRoomPage", canvas);
+        ui.InRoomPage = inRoom;
+        ui.roomName = SceneKit.PlainLabel("RoomName", inRoom);
+        ui._TempRoomName = SceneKit.PlainLabel("TempRoomName", inRoom);
+        ui.chatInRoomText = SceneKit.PlainLabel("ChatText", inRoom);
+        ui.toggleTeamMode = SceneKit.Toggle("TeamMode", inRoom, null);
+        ui.toggleTeamMode.onValueChanged.AddListener(on => ui.SetTeamModeOnlline());
+        _InRoomManager teams = SceneKit.Add<_InRoomManager>("TeamImages", inRoom);
+        teams.toggle = ui.toggleTeamMode;
+        ui.teamsObject = new GameObject[] { teams.gameObject };
+        ui.modeObject = SceneKit.Make("ModeObject", inRoom);
+        ui.modeObject2 = SceneKit.Make("ModeObject2", inRoom);
+        InputField chatInput = SceneKit.Input("ChatInput", inRoom);
+        chatInput.onEndEdit.AddListener(text => NetworkGameManager.networkManager.SendChatMessageInRoom(text, false, false));
+        SceneKit.Button("StartGame", inRoom, ui.StartGame_Online);
+        SceneKit.Button("LeaveRoom", inRoom, ui.LeaveRoom);
+        inRoom.SetActive(false);
+
+        GameObject chatRoom = SceneKit.Make("RoomsPage_Chat", canvas);
+        ui.RoomsPage_Chat = chatRoom;
+        InChatRoomManager chatManager = chatRoom.AddComponent<InChatRoomManager>();
+        chatManager._playernamesText = SceneKit.PlainLabel("ChatPlayers", chatRoom);
+        chatManager._ChatRoom = SceneKit.PlainLabel("ChatRoomName", chatRoom);
+        ui.chatInRoomText_Chat = SceneKit.PlainLabel("ChatRoomText", chatRoom);
+        InputField chatRoomInput = SceneKit.Input("ChatRoomInput", chatRoom);
+        chatRoomInput.onEndEdit.AddListener(text => NetworkGameManager.networkManager.SendChatMessageInRoom_Chat(text));
+        SceneKit.Button("LeaveChatRoom", chatRoom, ui.LeaveRoom);
+        chatRoom.SetActive(false);
+
+        GameObject popUpPage = SceneKit.Make("PopUpPage", canvas);
+        ui.PopUpPage = popUpPage;
+        popUpPage.SetActive(false);
+
+        GameObject passwordObject = SceneKit.Make("PopUpPassword", canvas);
+        PopUpPassword password = passwordObject.AddComponent<PopUpPassword>();
+        password.password = SceneKit.Input("RoomPassword", passwordObject);
+        password.worngPassword = SceneKit.Label("WrongPassword", passwordObject, "wrong password").gameObject;
+        SceneKit.Button("CheckPassword", passwordObject, password.CheckPassword);
+        SceneKit.Button("ClosePassword", passwordObject, password.Disable);
+
+        GameObject friends = SceneKit.Make("FriendList", canvas);
+        FriendListGUI friendList = friends.AddComponent<FriendListGUI>();
+        friendList.FriendListName = "FriendList";
+        friendList.FriendCanvas = friends.AddComponent<Canvas>();
+        friendList.ToggleCanvas = SceneKit.Add<Canvas>("FriendToggle", friends);
+        SceneKit.Button("ShowFriends", friendList.ToggleCanvas.gameObject, friendList.HideShowList);
+        friendList._GUI = SceneKit.Make("FriendPanel", friends);
+        friendList.ListBox = SceneKit.Make("ListBox", friendList._GUI).transform;
+        friendList.FriendInputField = SceneKit.Input("FriendName", friendList._GUI);
+        SceneKit.Button("AddFriend", friendList._GUI, () => friendList.AddNewFriend(friendList.FriendInputField));
+        friendList.FriendCount = SceneKit.PlainLabel("FriendCount", friendList._GUI);
+        friendList.ViewPanelFriendCount = SceneKit.PlainLabel("ViewFriendCount", friendList._GUI);
+        friendList.PlayerNameTop = SceneKit.PlainLabel("PlayerNameTop", friendList._GUI);
+        friendList.AvatarMenu = SceneKit.Make("AvatarMenu", friendList._GUI);
+        friendList.AvatarSlot = SceneKit.Picture("AvatarSlot", friendList._GUI).gameObject;
+        friendList.Avatar = SceneKit.Blanks("FriendAvatar", 4);
+        // The friend row template: a name tagged "FriendName" (AddNewFriend looks them up), its state, join.
+        GameObject plateHolder = SceneKit.Make("FriendPlateTemplate", friends);
+        plateHolder.SetActive(false);
+        GameObject plate = SceneKit.Make("FriendPlate", plateHolder);
+        plate.AddComponent<Image>();
+        FriendDetails details = plate.AddComponent<FriendDetails>();
+        details.NameTxt = SceneKit.PlainLabel("FriendNameText", plate);
+        details.NameTxt.gameObject.tag = "FriendName";
+        details.StatTxt = SceneKit.PlainLabel("FriendState", plate);
+        details.ButJoin = Relay("JoinFriend", plate, details, "JoinFriend");
+        Relay("RemoveFriend", plate, details, "RemoveFriend");
+        details.img = SceneKit.Picture("FriendAvatar", plate);
+        friendList.FriendPlate = plate;
+    }
+
+    static void BuildServices(GameObject canvas)
+    {
+        GameObject messages = SceneKit.Make("Messages", canvas);
+        MessagesHandler mail = messages.AddComponent<MessagesHandler>();
+        mail.objNewMessageIcon_1 = SceneKit.Picture("NewMessageIcon1", messages);
+        mail.objNewMessageIcon_2 = SceneKit.Picture("NewMessageIcon2", messages);
+        mail.sActive = SceneKit.Blank("NewMessageActive");
+
+        GameObject facebook = SceneKit.Make("FacebookPanel", canvas);
+        _FaceBookLogin login = facebook.AddComponent<_FaceBookLogin>();
+        login.UserConfig = GameObject.Find("UserConfigs") ?? canvas.transform.Find("UserConfigs").gameObject;
+        login.Button_Obj_Login = SceneKit.Button("FacebookLogin", facebook, login.FaceBookLogin).gameObject;
+        SceneKit.Button("FacebookLogout", facebook, login.FaceBookLogOut);
+        login.text_p_LoggedIn = SceneKit.Label("FacebookLoggedIn", facebook);
+        login.text_p_statue_1 = SceneKit.Label("FacebookState1", facebook);
+        login.text_p_statue_2 = SceneKit.Label("FacebookState2", facebook);
+        login.text_p_statue_cp = SceneKit.Label("FacebookStateCp", facebook);
+        login.obj_facebookButtons = SceneKit.Make("FacebookButtons", facebook);
+        SceneKit.Button("FacebookInvite", login.obj_facebookButtons, login._AppRequest_InviteFriends);
+        SceneKit.Button("FacebookShare", login.obj_facebookButtons, login._Share);
+        SceneKit.Button("FacebookAppInvite", login.obj_facebookButtons, login._FaceBookInvite_MobileAppStore);
+        SceneKit.Button("FacebookFriends", login.obj_facebookButtons, login._GeyFriendsPlayingTheGame);
+        login.img1 = SceneKit.Picture("FacebookAvatar1", facebook);
+        login.img2 = SceneKit.Picture("FacebookAvatar2", facebook);
+        login.img3 = SceneKit.Picture("FacebookAvatar3", facebook);
+        login.img_cp_avatar = SceneKit.Picture("FacebookCpAvatar", facebook);
+        login._useitem_prof = canvas.transform.Find("MainMenuPage/ProfileImage").GetComponent<UseItem>();
+        login._useitem_bar = canvas.transform.Find("MainMenuPage/ProfileBar/ProfileBarImage").GetComponent<UseItem>();
+        login.Player_FaceBook_sfaceBook = SceneKit.Blank("FacebookPicture");
+        login.img_facebook = SceneKit.Blank("FacebookImage");
+        SceneKit.Button("FacebookInviteCode", facebook, login._AppRequest_InviteFriends_Code);
+        facebook.AddComponent<faceBookInviteHandler>().obj = SceneKit.Button("FacebookInviteButton", facebook, login._AppRequest_InviteFriends).gameObject;
+
+        GameObject videoObject = SceneKit.Make("VideoReward", canvas);
+        VideoReward video = videoObject.AddComponent<VideoReward>();
+        video._text = SceneKit.Label("VideoRewardMinutes", videoObject);
+        SceneKit.Button("WatchVideo", videoObject, video.RewardVideo);
+
+        GameObject play = SceneKit.Make("GooglePlay", canvas);
+        GooglePlayUiManager playManager = play.AddComponent<GooglePlayUiManager>();
+        playManager.text = SceneKit.Label("GooglePlayText", play);
+        playManager.img_loginHolder = SceneKit.Picture("GooglePlayIcon", play);
+        playManager.sp_loggedin = SceneKit.Blank("GooglePlayLoggedIn");
+        playManager.sp_loggedOut = SceneKit.Blank("GooglePlayLoggedOut");
+        SceneKit.Button("GooglePlaySignIn", play, playManager.ToggleSignIn);
+        SceneKit.Button("GooglePlayLeaderboard", play, playManager.LeaderBoardUI);
+        SceneKit.Button("GooglePlayAchievements", play, playManager.AchivmentsUI);
+        SceneKit.Button("RateUs", play, playManager.RateUs);
+
+        // The database friend list: rows are copies of an inactive template.
+        GameObject friends = SceneKit.Make("DatabaseFriends", canvas);
+        CheckFriendList_Database friendList = friends.AddComponent<CheckFriendList_Database>();
+        friendList.ParentObj = SceneKit.Make("DatabaseFriendRows", friends);
+        friendList.loading = SceneKit.Picture("DatabaseFriendsLoading", friends);
+        GameObject row = SceneKit.Make("DatabaseFriendRow", friends);
+        row.SetActive(false);
+        SceneKit.Label("DatabaseFriendName", row);
+        inviteButton_Database invite = row.AddComponent<inviteButton_Database>();
+        invite.img_Onlinestatue = SceneKit.Picture("DatabaseFriendOnline", row);
+        invite.sprite_offline = SceneKit.Blank("FriendOffline");
+        invite.spriteOnline = SceneKit.Blank("FriendOnline");
+        Relay("FriendInfo", row, invite, "DisplayInfo");
+        Relay("FriendRemove", row, invite, "RemoveFriend");
+        Relay("FriendSendCode", row, invite, "_________ShareFacebookCode");
+        friendList._Prefab = row;
+        SceneKit.Button("CloseDatabaseFriends", friends, () => friends.SetActive(false));
+        friends.SetActive(false);
+        SceneKit.Button("OpenDatabaseFriends", canvas, () => friends.SetActive(true));
+
+        GameObject infoObject = SceneKit.Make("FriendInfo", canvas);
+        FriendcustomInfo info = infoObject.AddComponent<FriendcustomInfo>();
+        info.window = SceneKit.Make("FriendInfoWindow", infoObject);
+        info.window.SetActive(false);
+        SceneKit.Button("CloseFriendInfo", infoObject, info._Close);
+
+        GameObject data = SceneKit.Make("DataServices", canvas);
+        data.AddComponent<LoginScript>().uri = Launcher.ServerUrl + GameServer.ServerStandIn.Paths.Login;
+        data.AddComponent<DataLoader>();
+        data.AddComponent<DataInserter>();
+        canvas.AddComponent<MainMenuHandler>();
+    }
+
+    // ---- small makers
+
+    static void Stat(GameObject parent, string name, string key)
+    {
+        SceneKit.Label(name, parent).gameObject.AddComponent<GetData>().key = key;
+    }
+
+    static TextMeshProUGUI[] Labels(GameObject parent, string prefix, int count)
+    {
+        TextMeshProUGUI[] labels = new TextMeshProUGUI[count];
+        for (int i = 0; i < count; i++)
+        {
+            labels[i] = SceneKit.Label(prefix + (i + 1), parent);
+        }
+        return labels;
+    }
+
+    /// <summary>An image showing the selected avatar, logo or token (UseItem), with one sprite per item.</summary>
+    static void Shown(GameObject parent, string name, ItemType type, int count)
+    {
+        Image image = SceneKit.Picture(name, parent);
+        UseItem use = image.gameObject.AddComponent<UseItem>();
+        use._itemPlace = ItemPlace.MainMenu;
+        use._itemType = type;
+        use.images = SceneKit.Blanks(type + "_", count);
+    }
+
+    /// <summary>A shop tile: the item's picture in a child "Image" and its price label.</summary>
+    static void Tile(GameObject parent, string name, ItemType type, string itemName, int number)
+    {
+        GameObject tile = SceneKit.Make(name, parent);
+        SceneKit.Picture("Image", tile);
+        SceneKit.Label("Price", tile);
+        BuyItem buy = tile.AddComponent<BuyItem>();
+        buy._ItemType = type;
+        buy.itemName = itemName;
+        buy.itemNumber = number;
+        buy.price = 1000 * number;
+        tile.AddComponent<Button>().onClick.AddListener(buy.Click);
+    }
+
+    static void Pick(GameObject parent, string name, ItemType type, int number)
+    {
+        Image image = SceneKit.Picture(name, parent);
+        ItemSelect select = image.gameObject.AddComponent<ItemSelect>();
+        select._ItemType = type;
+        select.itemName = type.ToString();
+        select.itemNumber = number;
+        image.gameObject.AddComponent<Button>().onClick.AddListener(select.Click);
+    }
+
+    /// <summary>A button in a row template: each copy's button calls its own copy's script.</summary>
+    static GameObject Relay(string name, GameObject parent, MonoBehaviour target, string method)
+    {
+        GameObject go = SceneKit.Button(name, parent, null).gameObject;
+        Relay(go, target, method);
+        return go;
+    }
+
+    static void Relay(GameObject go, MonoBehaviour target, string method)
+    {
+        ClickTo relay = go.AddComponent<ClickTo>();
+        relay.target = target;
+        relay.method = method;
+    }
+
+    static ScrollItemRoom RoomRow(string name, GameObject parent, bool template = false)
+    {
+        GameObject rowObject = SceneKit.Make(name, parent);
+        ScrollItemRoom row = rowObject.AddComponent<ScrollItemRoom>();
+        row.RoomName = SceneKit.PlainLabel("RoomName", rowObject);
+        row.RoomPlayers = SceneKit.PlainLabel("RoomPlayers", rowObject);
+        row.RoomState = SceneKit.PlainLabel("RoomState", rowObject);
+        row.RoomLock = SceneKit.Picture("RoomLock", rowObject).gameObject;
+        row.BoardSize = SceneKit.Picture("BoardSize", rowObject);
+        Button button = rowObject.AddComponent<Button>();
+        if (template)
+        {
+            Relay(rowObject, row, "OnRemoveMe");
+        }
+        else
+        {
+            button.onClick.AddListener(row.OnRemoveMe);
+        }
+        return row;
+    }
+}

@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ArabicSupport;
+using Facebook.Unity;
+using GameServer;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+// The jobs that talk to the game's own server: the refused key check, the account behind it, profile sync,
+// database friends, the data-storage calls, the news and the daily login gold, each on a fresh server stand-in.
+[Collection("Engine")]
+public class ServerTests : IDisposable
+{
+    readonly string prefs = Path.GetTempFileName();
+
+    public ServerTests()
+    {
+        File.Delete(prefs);
+        Engine.PrefsPath = prefs;
+        ServerStandIn.Stop();
+    }
+
+    public void Dispose()
+    {
+        File.Delete(prefs);
+    }
+
+    void Launch()
+    {
+        Launcher.Boot();
+        Engine.Run(1f);
+    }
+
+    static void Do(string command)
+    {
+        Commands.Do(command, TextWriter.Null);
+    }
+
+    static Dictionary<string, string> Sent(string path)
+    {
+        return ServerStandIn.Requests.FindLast(r => r.Path == path).Fields;
+    }
+
+    // A sign-in ends at the refused key check (the app asks to quit). The try goes on behind that check.
+    void SignInBehindTheKeyCheck()
+    {
+        Launch();
+        Do("click English");
+        FB.StandInUser = "1001:Sam";
+        Do("click Facebook");
+        Engine.Run(1f);
+        Assert.True(Engine.QuitRequested);
+        Assert.Equal("YOUR_GAME_KEY", Sent(ServerStandIn.Paths.Key)["gameKeyPost"]);
+        Engine.QuitRequested = false;
+    }
+
+    static void Register()
+    {
+        RegisterSystem.instance.StartCoroutine("Register");
+        Engine.Run(0.3f);
+    }
+
+    [Fact]
+    public void J7_AccountIsCreatedThenLoggedInWithItsStoredData()
+    {
+        SignInBehindTheKeyCheck();
+        Register();
+        PlayerInfo p = PlayerInfo._instance;
+        Assert.Equal(1, p.GlobalID);
+        Assert.Equal("1001", EncryptionHelper.instance.DecryptString(Sent(ServerStandIn.Paths.Register)["usernamePost"], p.EncryptionKey));
+        Engine.Run(3.5f);
+        Assert.Equal("10000", Sent(ServerStandIn.Paths.PostData)["GoldPost"]);
+        p.Gold = 3;
+        p.GlobalID = -1;
+        Register();
+        Assert.Equal(1, p.GlobalID);
+        Assert.Equal(10000, p.Gold);
+    }
+
+    [Fact]
+    public void J8_PostedProfileComesBackUnchanged()
+    {
+        SignInBehindTheKeyCheck();
+        Register();
+        PlayerInfo p = PlayerInfo._instance;
+        p.Level = 7; p.Gold = 4321; p.Diamond = 5; p.GamesWon = 3; p.GamesLost = 2; p.Score = 88; p.Score_League = 2600;
+        p.PlayerRank = "Silver"; PlayerInfo.VIP_Level = 4; p.CountryCode = 12; p.CurrentExp = 40; p.NumberOfChests = 6;
+        PlayerPrefs.SetString(p.Prefs_s_OwneTokens, "T1T3");
+        PlayerPrefs.SetString(p.Prefs_s_OwnedLogos, "L2");
+        _Php_DataHandler._instance._MaionFunction_Post_UserData();
+        Engine.Run(3.5f);
+        p.Level = p.Gold = p.Diamond = p.GamesWon = p.GamesLost = p.Score = p.Score_League = p.CountryCode = p.CurrentExp = p.NumberOfChests = 1;
+        p.PlayerRank = "Bronze"; PlayerInfo.VIP_Level = 0;
+        PlayerPrefs.SetString(p.Prefs_s_OwneTokens, "");
+        PlayerPrefs.SetString(p.Prefs_s_OwnedLogos, "");
+        _Php_DataHandler._instance._MaionFunction_Fetch_UserData();
+        Engine.Run(0.3f);
+        Assert.Fail(string.Join("\n", ServerStandIn.Requests.ConvertAll(r => r.Path + " " + string.Join(",", r.Fields))) + " GID " + p.GlobalID);
+        Assert.Equal(new[] { 7, 4321, 5, 3, 2, 88, 2600, 4, 12, 40, 6 },
+            new[] { p.Level, p.Gold, p.Diamond, p.GamesWon, p.GamesLost, p.Score, p.Score_League, PlayerInfo.VIP_Level, p.CountryCode, p.CurrentExp, p.NumberOfChests });
+        Assert.Equal("Silver", p.PlayerRank);
+        Assert.Equal("T1T3", PlayerPrefs.GetString(p.Prefs_s_OwneTokens));
+        Assert.Equal("L2", PlayerPrefs.GetString(p.Prefs_s_OwnedLogos));
+    }
+
+    [Fact]
+    public void ProfileFetchRetriesUntilTheServerHasTheData()
+    {
+        SignInBehindTheKeyCheck();
+        Register();
+        _Php_DataHandler._instance._MaionFunction_Fetch_UserData();
+        Engine.Run(0.3f);
+        Assert.False(_Php_DataHandler._instance.dataobtainfromdatabase_playerdata);
+        PlayerInfo._instance.Gold = 1;
+        Engine.Run(3.5f);
+        Assert.True(_Php_DataHandler._instance.dataobtainfromdatabase_playerdata);
+        Assert.Equal(10000, PlayerInfo._instance.Gold);
+    }
+
+    [Fact]
+    public void J11_DataStorageAndDebugPostsReachTheServerWithTheirFields()
+    {
+        Launch();
+        Dictionary<string, string> login = Sent(ServerStandIn.Paths.ShadowLogin);
+        Assert.Equal(Config.authenticationDataStorage, login["APP_key"]);
+        Assert.Equal(Config.gameKeyDataStorage, login["gameKEY"]);
+        Assert.Equal("", login["shadow_username"]);
+        Assert.Equal("1", PlayerPrefs.GetString("id"));
+        Assert.Equal("0", Sent(ServerStandIn.Paths.SetScore)["newscore"]);
+        PlayerInfo._instance.Gold = 640;
+        DataStorgeApi._DataStorgeApi.StartCoroutine(DataStorgeApi._DataStorgeApi.LoadMoneyFromServer());
+        Engine.Run(0.2f);
+        Assert.Equal("640", Sent(ServerStandIn.Paths.SetMoney)["newmoney"]);
+        GameObject services = Commands.Find("DataServices");
+        Assert.Equal(4, services.GetComponent<DataLoader>().items.Length);
+        Assert.StartsWith("ID:L1|", services.GetComponent<DataLoader>().items[0]);
+        DataInserter inserter = services.GetComponent<DataInserter>();
+        inserter.username = "zed";
+        inserter.password = "pw";
+        inserter.email = "zed@mail.example";
+        Engine.PressKey(KeyCode.Space);
+        Engine.Run(0.2f);
+        Assert.Equal("zed@mail.example", Sent(ServerStandIn.Paths.InsertData)["email"]);
+        LoginScript script = services.GetComponent<LoginScript>();
+        script.username = "zed";
+        script.pass = "pw";
+        Engine.PressKey(KeyCode.F7);
+        Engine.Run(0.2f);
+        Assert.Equal("zed", Sent(ServerStandIn.Paths.Login)["usernamePost"]);
+        Assert.Equal("pw", Sent(ServerStandIn.Paths.Login)["passwordPost"]);
+    }
+
+    [Fact]
+    public void J12_NewsShowsThreeLinesInTheSavedLanguage()
+    {
+        Launch();
+        Do("click English");
+        Launch();
+        Assert.Equal("Welcome to the board", Commands.Find("News1").GetComponent<TMP_Text>().text);
+        Assert.Equal("Weekend double gold", Commands.Find("News3").GetComponent<TMP_Text>().text);
+        PlayerInfo._instance.ChangeLanguage("AR");
+        Launch();
+        Assert.Equal(Arabic.Parse("قطع جديدة في المتجر"), Commands.Find("News2").GetComponent<TMP_Text>().text);
+    }
+
+    [Fact]
+    public void J14_DailyLoginGoldIsPaidOnceADayAfterTheDataLoaded()
+    {
+        PlayerPrefs.SetString("PlayDate", Convert.ToString(DateTime.Now.AddHours(-23)));
+        SignInBehindTheKeyCheck();
+        Register();
+        int gold = PlayerInfo._instance.Gold;
+        Engine.Run(5f);
+        Assert.Equal(gold, PlayerInfo._instance.Gold);
+        PlayerPrefs.SetString("PlayDate", Convert.ToString(DateTime.Now.AddDays(-1).AddMinutes(-1)));
+        UIManager.uiManager.dayCheck();
+        Assert.Equal(gold + PlayerInfo.MainGold_DaileyLogin, PlayerInfo._instance.Gold);
+        Assert.Equal(LanguageManager.Translate("reward"), Popup._popup.message.text);
+        UIManager.uiManager.dayCheck();
+        Assert.Equal(gold + PlayerInfo.MainGold_DaileyLogin, PlayerInfo._instance.Gold);
+    }
+}
