@@ -81,7 +81,7 @@ public class GameManager : MonoBehaviour
     private float aiTimer;
     private int stalls;
     private int aiDepth;
-    private float normalTokenSpeed;
+    private float speedBeforeBox = -1;
     private List<string> chatLines = new List<string>();
     private Dictionary<Token, int> lastPoints = new Dictionary<Token, int>();
 
@@ -92,7 +92,6 @@ public class GameManager : MonoBehaviour
 
     void Start()
     {
-        normalTokenSpeed = GeneralMovmentSpeedForTokens;
         SeatPlayers();
 
         TeamIdentfier _teamIdentfier = FindObjectOfType<TeamIdentfier>();
@@ -125,7 +124,12 @@ public class GameManager : MonoBehaviour
     // -------------------------------------------------------------
     void SeatPlayers()
     {
+        // Offline a match not set otherwise seats four; online, the players of the room.
         int count = 4;
+        if (Config.config.gameMode == GameMode.Online && Config.config._NumberOfPlayers == NumberOfPlayers.One)
+        {
+            count = System.Math.Max(2, NetworkGameManager.networkManager.players.Length);
+        }
         if (Config.config._NumberOfPlayers == NumberOfPlayers.OneVsOne)
         {
             count = 2;
@@ -190,7 +194,7 @@ public class GameManager : MonoBehaviour
                     {
                         p.name = names[i];
                     }
-                    else if (i == LocalSeat() - 1)
+                    else if (i == System.Array.IndexOf(isAI, false))
                     {
                         p.name = PlayerInfo._instance.getUserName_Game();
                     }
@@ -202,23 +206,19 @@ public class GameManager : MonoBehaviour
             }
             p._playerType_Initial = p._playerType;
 
-            if (playersNames != null && i < playersNames.Length)
-            {
-                playersNames[i].text = p.name;
-            }
+            playersNames[i].text = p.name;
             for (int j = 0; j < p.myTokens.Length; j++)
             {
                 lastPoints[p.myTokens[j]] = p.myTokens[j].currentPoint;
             }
         }
 
-        // The local player's seat shows the avatar chosen in the shop.
+        // The local player's seat shows the avatar chosen in the shop (past the list: his Facebook
+        // picture, which FacebookImagesHandler shows).
         int avatar = PlayerPrefs.GetInt("Selected_Avatar");
-        int local = LocalSeat();
-        if (Config.config.gameMode != GameMode.Online && playersProfileImage != null && local - 1 < playersProfileImage.Length
-            && Avatars != null && avatar >= 1 && avatar <= Avatars.Length)
+        if (Config.config.gameMode != GameMode.Online && avatar >= 1 && avatar <= Avatars.Length)
         {
-            playersProfileImage[local - 1].sprite = Avatars[avatar - 1];
+            playersProfileImage[LocalSeat() - 1].sprite = Avatars[avatar - 1];
         }
     }
 
@@ -239,7 +239,7 @@ public class GameManager : MonoBehaviour
     /// The seat whose result this device records: its Photon seat online, otherwise the first
     /// human seat, or seat 1 when the computer plays every seat.
     /// </summary>
-    public int LocalSeat()
+    int LocalSeat()
     {
         if (Config.config.gameMode == GameMode.Online)
         {
@@ -277,7 +277,7 @@ public class GameManager : MonoBehaviour
         return Config.config.gameType == GameType.Team && !players[Partner(seat) - 1].CheckIfAllTokensFinished();
     }
 
-    public int Partner(int seat)
+    int Partner(int seat)
     {
         return (seat + 1) % 4 + 1;
     }
@@ -514,8 +514,20 @@ public class GameManager : MonoBehaviour
         t_MasterAutoPlay = 0;
         aiTimer = 0;
         stalls = 0;
-        GeneralMovmentSpeedForTokens = normalTokenSpeed;
+        if (speedBeforeBox >= 0)
+        {
+            GeneralMovmentSpeedForTokens = speedBeforeBox;
+            speedBeforeBox = -1;
+        }
         lastTokenPressedname = string.Empty;
+        // A token that captured sits out the rest of that turn only.
+        for (int i = 0; i < players.Length; i++)
+        {
+            for (int j = 0; j < players[i].myTokens.Length; j++)
+            {
+                players[i].myTokens[j].isAttack = false;
+            }
+        }
 
         if (Config.config.gameMode == GameMode.Online)
         {
@@ -542,16 +554,16 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Online, the device whose seat has the turn drives it, and the master client drives the
-    /// computer's seats.
+    /// Online, the device whose seat has the turn drives it (also while the computer plays it for
+    /// him), and the master client drives the computer's seats and the seats it took over.
     /// </summary>
     bool IsMyTurnToDrive()
     {
-        if (players[playerTurn - 1]._playerType == PlayerType.AI)
+        if (players[playerTurn - 1]._playerType_Initial == PlayerType.Human)
         {
-            return PhotonNetwork.isMasterClient;
+            return true;
         }
-        return PhotonNetwork.player.ID == playerTurn;
+        return players[playerTurn - 1]._playerType == PlayerType.AI && PhotonNetwork.isMasterClient;
     }
 
     // -------------------------------------------------------------
@@ -604,7 +616,7 @@ public class GameManager : MonoBehaviour
         if (current._playerType == PlayerType.Human)
         {
             // An idle human is played for until he takes the seat back.
-            if (t_AutoPlay >= mark_AutoPlay && (!online || PhotonNetwork.player.ID == playerTurn))
+            if (t_AutoPlay >= mark_AutoPlay)
             {
                 current._playerType = PlayerType.AI;
                 current.numberofturnsIdle++;
@@ -631,7 +643,7 @@ public class GameManager : MonoBehaviour
             return;
         }
 
-        if (current._playerType != PlayerType.AI || (online && !PhotonNetwork.isMasterClient))
+        if (current._playerType != PlayerType.AI || (online && !IsMyTurnToDrive()))
         {
             return;
         }
@@ -737,6 +749,10 @@ public class GameManager : MonoBehaviour
         }
         else if (item == 2)
         {
+            if (speedBeforeBox < 0)
+            {
+                speedBeforeBox = GeneralMovmentSpeedForTokens;
+            }
             magicBox.Excute_DoubleSpeed();
             _MessageManager._messaage._UsedItem_C_Method();
         }

@@ -91,8 +91,8 @@ public class KeysHolder : MonoBehaviour
             for (int i = 0; i < PhotonNetwork.GetRoomList().Length; i++)
             {
                 // First pass prefers rooms whose name carries the same reward value, e.g.
-                // "OneVsOne" + reward, so players with equal stakes meet.
-                if (PhotonNetwork.GetRoomList()[i].Name.Contains(roomName_OneVsOne +PlayerInfo.MainGold_GameFinalReward) && lookRoom_Single(i))
+                // "OneVsOne" + reward + "_", so players with equal stakes meet.
+                if (PhotonNetwork.GetRoomList()[i].Name.Contains(roomName_OneVsOne +PlayerInfo.MainGold_GameFinalReward + "_") && lookRoom_Single(i))
                 {
                     return true;
                 }
@@ -112,9 +112,9 @@ public class KeysHolder : MonoBehaviour
         if (!PhotonNetwork.inRoom)
         {
 
-            // Room name is prefix + reward + key, matching the first-pass search above; returns
+            // Room name is prefix + reward + "_" + key, matching the first-pass search above; returns
             // false even though a room is being created.
-            NetworkGameManager.networkManager.CreateRoom(roomName_OneVsOne + PlayerInfo.MainGold_GameFinalReward + instance.GetGeneralKey().ToString(),string.Empty);
+            NetworkGameManager.networkManager.CreateRoom(roomName_OneVsOne + PlayerInfo.MainGold_GameFinalReward + "_" + instance.GetGeneralKey().ToString(),string.Empty);
             
         }
 
@@ -285,9 +285,10 @@ public class KeysHolder : MonoBehaviour
 
     }
 
-    // The start check after joining: the match starts once the room holds as many players as it allows.
+    // The start check after joining: the match starts once the room is full. Every room allows four
+    // players, but a league match is one against one, so a league room is full with two.
     public void StartTheGameUponFull() {
-        if (PhotonNetwork.inRoom && PhotonNetwork.room.playerCount == PhotonNetwork.room.maxPlayers)
+        if (PhotonNetwork.inRoom && PhotonNetwork.room.playerCount == (PhotonNetwork.room.name.Contains(roomName_League) ? 2 : PhotonNetwork.room.maxPlayers))
         {
             StartOnlineGame_PlayersLessOrEqualFour();
         }

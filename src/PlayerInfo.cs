@@ -394,8 +394,8 @@ default:
             facebookID = string.Empty;
             CountryCode = PlayerPrefs.GetInt(guestprefs_CountryCode);
             GamesLost = PlayerPrefs.GetInt(guestprefs_GamesLost);
-            // A loaded guest always starts at VIP level 0, whatever was saved under the VIP key.
-            VIP_Level = 0;
+            // The VIP level bought with diamonds comes back from its guest key.
+            VIP_Level = PlayerPrefs.GetInt(guestprefs_VIPLevel);
 
             _Php_DataHandler._instance.dataobtainfromdatabase_playerdata = true;
 

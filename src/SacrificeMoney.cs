@@ -62,8 +62,7 @@ public class SacrificeMoney : MonoBehaviour {
 
         CheckDecrementValue();
 
-        // Only Decrement writes the stake to MainGold_GameFinalReward. Increment updates
-        // DecrementValue and the label only.
+        // CheckDecrementValue has already written the stake to MainGold_GameFinalReward.
         PlayerInfo.MainGold_GameFinalReward = DecrementValue;
     }
 
@@ -100,6 +99,7 @@ public class SacrificeMoney : MonoBehaviour {
             default:
                 break;
         }
+        PlayerInfo.MainGold_GameFinalReward = DecrementValue;
 
         // The value is still updated when no label is assigned.
         if (_text != null)

@@ -388,7 +388,7 @@ public class Token : MonoBehaviour
                     wasMoved = true;
                 }
 
-                else
+                else if (DiceNumber <= totalEndPoint)
                 {
                     if (Config.config.gameMode == GameMode.Online)
                     {
@@ -603,6 +603,9 @@ public class Token : MonoBehaviour
                     TokensOrgnizer._manager.MasterOrgnizer();
                 }
 
+        // A count larger than the squares left moves nothing; the token must not stay marked as
+        // moving, or every later move waits for it.
+        beingmoved = false;
         yield return null;
     }
 

@@ -317,9 +317,9 @@ public class UIManager : MonoBehaviour
 				&& PhotonNetwork.GetRoomList()[i].PlayerCount == 1)
 			{
 				NetworkGameManager.networkManager.JoinRoom(PhotonNetwork.GetRoomList()[i].name) ;
-				NetworkGameManager.networkManager.SendGameModeFreeOrTeame ();
 				ADSManager._ADSManager.DestroyADS();
-				NetworkGameManager.networkManager.SendLoadLevel("Game");
+				// The join completes on a later frame; StartGame_Online then sends the load and the mode.
+				Invoke("StartGame_Online", 1f);
 				return; 
 			}
 		}

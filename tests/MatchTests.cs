@@ -27,7 +27,7 @@ public class MatchTests : IDisposable
         Commands.Do(command, TextWriter.Null);
     }
 
-    /// <summary>Launches as a guest, seats the match from the menu's Config and starts it with the offline button.</summary>
+    /// <summary>Launches as a guest, sets the seats, players, mode and board on the menu and starts the offline match.</summary>
     void Start(bool[] ai, NumberOfPlayers count = NumberOfPlayers.OneVsOneVsOneVsOne, GameType type = GameType.FreeToAll,
         SpecialGameType special = SpecialGameType.Classic)
     {
@@ -43,13 +43,17 @@ public class MatchTests : IDisposable
             Do("click Guest");
             Engine.Run(1.5f);
         }
-        Config.config.isPlayer1AI = ai[0];
-        Config.config.isPlayer2AI = ai[1];
-        Config.config.isPlayer3AI = ai[2];
-        Config.config.isPlayer4AI = ai[3];
-        Config.config._NumberOfPlayers = count;
-        Config.config.gameType = type;
-        Config.config._SpecialGameType = special;
+        bool[] seats = { Config.config.isPlayer1AI, Config.config.isPlayer2AI, Config.config.isPlayer3AI, Config.config.isPlayer4AI };
+        for (int i = 0; i < 4; i++)
+        {
+            if (seats[i] != ai[i])
+            {
+                Do("click PlayerAI" + (i + 1));
+            }
+        }
+        Do("click Players" + (count == NumberOfPlayers.OneVsOne ? 2 : count == NumberOfPlayers.OneVsOneVsOne ? 3 : 4));
+        Do(type == GameType.Team ? "click ModeTeam" : "click ModeFree");
+        Do(special == SpecialGameType.RandomBox ? "click RandomBox" : "click Classic");
         Do("click PlayOffline");
         Engine.Frame();
         gm = GameManager._gameManager;
@@ -243,6 +247,13 @@ public class MatchTests : IDisposable
         Engine.Frame();
         Assert.Contains("2", GameObject.Find("PlayerTurnText").GetComponent<Text>().text);
         Assert.True(GameObject.Find("DiceMark_P2") != null && GameObject.Find("DiceMark_P1") == null);
+
+        // A computer seat's avatar opens the kick panel; the kick takes the seat and its tokens out.
+        Do("click Avatar_P2");
+        Do("click KickButton");
+        Assert.Equal(PlayerType.NONE, gm.players[1]._playerType);
+        Assert.Null(GameObject.Find("P2_Token1"));
+        Assert.Equal(3, gm.playerTurn);
     }
 
     [Fact]
@@ -322,6 +333,9 @@ public class MatchTests : IDisposable
         Play("P1_Token1");
         Assert.Equal(2, t.totalEndPoint);
         Assert.Equal(5, gm.dice.DiceValue_1);
+        TokensMovmentOrgnizer.instance.MoveTheToken(t, false, 4);
+        Engine.Run(0.5f);
+        Assert.False(t.beingmoved);
         Do("click P1_Token1");
         Do("click PopupDice2");
         Engine.Run(1f);

@@ -7,7 +7,6 @@ using Xunit;
 
 // The launch, the first-launch chooser, settings, the guest profile, shop, chests, the dice game and VIP,
 // played through the host's scenes and commands.
-[Collection("Engine")]
 public class MenuTests : IDisposable
 {
     readonly string prefs = Path.GetTempFileName();
@@ -233,5 +232,21 @@ public class MenuTests : IDisposable
         int gold = PlayerInfo._instance.Gold;
         PlayerInfo._instance.increaseMoneyByAmount(1000);
         Assert.Equal(gold + 1200, PlayerInfo._instance.Gold);
+        LaunchAsGuest();
+        Assert.Equal(1, PlayerInfo.VIP_Level);
+        Assert.Equal(1, PlayerInfo._instance.Diamond);
+    }
+
+    [Fact]
+    public void APopupShownAgainKeepsItsOwnTime()
+    {
+        Launch();
+        Popup._popup.ShowPop("bought");
+        Engine.Run(0.5f);
+        Popup._popup.ShowPop_message("gift", 3f);
+        Engine.Run(1f);
+        Assert.NotNull(Commands.Find("Popup"));
+        Engine.Run(2.2f);
+        Assert.Null(Commands.Find("Popup"));
     }
 }

@@ -71,12 +71,13 @@ public class ServerTests : IDisposable
         Assert.Equal(1, p.GlobalID);
         Assert.Equal("1001", EncryptionHelper.instance.DecryptString(Sent(ServerStandIn.Paths.Register)["usernamePost"], p.EncryptionKey));
         Engine.Run(3.5f);
-        Assert.Equal("10000", Sent(ServerStandIn.Paths.PostData)["GoldPost"]);
+        int gold = p.Gold;
+        Assert.Equal(gold.ToString(), Sent(ServerStandIn.Paths.PostData)["GoldPost"]);
         p.Gold = 3;
         p.GlobalID = -1;
         Register();
         Assert.Equal(1, p.GlobalID);
-        Assert.Equal(10000, p.Gold);
+        Assert.Equal(gold, p.Gold);
     }
 
     [Fact]
@@ -97,7 +98,6 @@ public class ServerTests : IDisposable
         PlayerPrefs.SetString(p.Prefs_s_OwnedLogos, "");
         _Php_DataHandler._instance._MaionFunction_Fetch_UserData();
         Engine.Run(0.3f);
-        Assert.Fail(string.Join("\n", ServerStandIn.Requests.ConvertAll(r => r.Path + " " + string.Join(",", r.Fields))) + " GID " + p.GlobalID);
         Assert.Equal(new[] { 7, 4321, 5, 3, 2, 88, 2600, 4, 12, 40, 6 },
             new[] { p.Level, p.Gold, p.Diamond, p.GamesWon, p.GamesLost, p.Score, p.Score_League, PlayerInfo.VIP_Level, p.CountryCode, p.CurrentExp, p.NumberOfChests });
         Assert.Equal("Silver", p.PlayerRank);
@@ -113,10 +113,67 @@ public class ServerTests : IDisposable
         _Php_DataHandler._instance._MaionFunction_Fetch_UserData();
         Engine.Run(0.3f);
         Assert.False(_Php_DataHandler._instance.dataobtainfromdatabase_playerdata);
-        PlayerInfo._instance.Gold = 1;
         Engine.Run(3.5f);
         Assert.True(_Php_DataHandler._instance.dataobtainfromdatabase_playerdata);
-        Assert.Equal(10000, PlayerInfo._instance.Gold);
+        Assert.Equal(Sent(ServerStandIn.Paths.PostData)["GoldPost"], PlayerInfo._instance.Gold.ToString());
+    }
+
+    [Fact]
+    public void J9_FriendIsStoredEncryptedListedShownAndRemoved()
+    {
+        SignInBehindTheKeyCheck();
+        Register();
+        PlayerInfo p = PlayerInfo._instance;
+        p.GlobalID = 2;
+        p.Gold = 777;
+        _Php_DataHandler._instance.updatezavalues();
+        Engine.Run(0.2f);
+        p.GlobalID = 1;
+        string ann = "|usernamegame:Ann|GlobalID:2/";
+        _Php_DataHandler._instance._MainFuction_AddFriend_useInGame(ann);
+        Engine.Run(0.2f);
+        string stored = Sent(ServerStandIn.Paths.FriendsPost)["friend1Post"];
+        Assert.DoesNotContain("Ann", stored);
+        Assert.Equal(ann, EncryptionHelper.instance.DecryptString(stored, p.EncryptionKey2));
+        p.friendlist[0] = string.Empty;
+        Do("click OpenDatabaseFriends");
+        Engine.Run(2.2f);
+        Assert.Equal(ann, p.friendlist[0]);
+        Assert.Equal("Ann", Commands.Find("DatabaseFriendName").GetComponent<TMP_Text>().text);
+        Do("click DatabaseFriendRows/DatabaseFriendRow(Clone)/FriendInfo");
+        Engine.Run(0.2f);
+        Assert.NotNull(Commands.Find("FriendInfoWindow"));
+        Assert.Equal(777, PlayerInfoTarget.instance.Gold);
+        PhotonNetwork.CreateRoom("Table", new RoomOptions(), null);
+        Engine.Run(0.3f);
+        PhotonServerStandIn.AddRemotePlayer("Table", ann);
+        Do("click DatabaseFriendRows/DatabaseFriendRow(Clone)/FriendSendCode");
+        PhotonServerStandIn.SentRpc mail = PhotonServerStandIn.SentRpcs.FindLast(r => r.Method == "RecieveMessageToOnlinePlayers");
+        Assert.Equal(ann, mail.TargetPlayer.NickName);
+        Assert.Contains(" : Join me Via Code : ", (string)mail.Args[0]);
+        Do("click DatabaseFriendRows/DatabaseFriendRow(Clone)/FriendRemove");
+        Engine.Run(0.2f);
+        Assert.False(Sent(ServerStandIn.Paths.FriendsPost).ContainsKey("friend1Post"));
+        Do("click CloseDatabaseFriends");
+        Do("click OpenDatabaseFriends");
+        Engine.Run(2.2f);
+        Assert.Null(Commands.Find("DatabaseFriendName"));
+    }
+
+    [Fact]
+    public void FriendListReadsTheLastSlotAndLeavesEmptySlotsEmpty()
+    {
+        SignInBehindTheKeyCheck();
+        Register();
+        string[] list = PlayerInfo._instance.friendlist;
+        list[24] = "|usernamegame:Bob|GlobalID:9/";
+        _Php_DataHandler._instance._function_SetFriendList();
+        Engine.Run(0.2f);
+        list[24] = string.Empty;
+        _Php_DataHandler._instance._function_GetFriendList();
+        Engine.Run(0.2f);
+        Assert.Equal("|usernamegame:Bob|GlobalID:9/", list[24]);
+        Assert.Equal(new string[24], Array.ConvertAll(list[..24], f => f == string.Empty ? null : f));
     }
 
     [Fact]

@@ -45,7 +45,9 @@ public class ServicesTests : IDisposable
 
     static void Do(string command)
     {
-        Commands.Do(command, TextWriter.Null);
+        StringWriter output = new StringWriter();
+        Commands.Do(command, output);
+        Assert.Equal(string.Empty, output.ToString());
     }
 
     static TextMeshProUGUI Label(string name)
@@ -134,6 +136,21 @@ public class ServicesTests : IDisposable
         Assert.False(Engine.QuitRequested);
         Assert.StartsWith("Guest", PlayerInfo._instance.username);
         Assert.Null(Commands.Find("FacebookButtons"));
+    }
+
+    [Fact]
+    public void J10_ChoosingACountrySetsItsCodeAndShowsItsFlag()
+    {
+        LaunchAsGuest();
+        TMP_Dropdown list = Commands.Find("CountryList").GetComponent<TMP_Dropdown>();
+        Assert.Equal(Enum.GetNames(typeof(CountriesFlags.CountriesNames)).Length, list.options.Count);
+        Assert.Equal("Zimbabwe", list.options[list.options.Count - 1].image.name);
+        Do("pick CountryList 5");
+        Assert.Equal(5, PlayerInfo._instance.CountryCode);
+        Assert.Equal("Andorra", PlayerInfo._instance.GetCountryName());
+        Assert.Equal("Andorra", Commands.Find("Flag").GetComponent<Image>().sprite.name);
+        LaunchAsGuest();
+        Assert.Equal("Andorra", Commands.Find("Flag").GetComponent<Image>().sprite.name);
     }
 
     [Fact]

@@ -343,9 +343,11 @@ public static class GameScene
         ChatMainManager chatManager = SceneKit.Make("ChatMainManager", canvas).AddComponent<ChatMainManager>();
         chatManager.objs = new GameObject[] { chat, emojiPanel };
 
-        GameObject friendPopup = SceneKit.Make("PopFriendRequest", canvas);
-        friendPopup.AddComponent<PopFriendRequest>().message = SceneKit.PlainLabel("FriendRequestText", friendPopup);
         AddFriendsCustom friends = SceneKit.Make("AddFriendsCustom", canvas).AddComponent<AddFriendsCustom>();
         friends._mm = messageManager;
+        GameObject friendPopup = SceneKit.Make("PopFriendRequest", canvas);
+        friendPopup.AddComponent<PopFriendRequest>().message = SceneKit.PlainLabel("FriendRequestText", friendPopup);
+        SceneKit.Button("AcceptFriend", friendPopup, friends.AcceptFriendList___Here);
+        SceneKit.Button("BlockFriend", friendPopup, friends._Block);
     }
 }

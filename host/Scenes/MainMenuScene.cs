@@ -35,6 +35,7 @@ public static class MainMenuScene
         BuildProfile(canvas);
         BuildLobby(canvas, ui);
         BuildServices(canvas);
+        BuildExtras(canvas);
 
         foreach (MonoBehaviour script in canvas.GetComponentsInChildren<MonoBehaviour>(true))
         {
@@ -111,6 +112,18 @@ public static class MainMenuScene
         SceneKit.Button("ModeTeam", page, () => ui.SetGameMode(2));
         SceneKit.Button("Classic", page, () => ui.SetSpecialGameTypee_Offline(1));
         SceneKit.Button("RandomBox", page, () => ui.SetSpecialGameTypee_Offline(2));
+        GameNameHandler names = page.AddComponent<GameNameHandler>();
+        TMP_InputField[] nameFields = new TMP_InputField[4];
+        for (int seat = 1; seat <= 4; seat++)
+        {
+            int index = seat;
+            nameFields[seat - 1] = SceneKit.Add<TMP_InputField>("PlayerName" + seat, page);
+            nameFields[seat - 1].onEndEdit.AddListener(text => names.ChangeName(index));
+        }
+        names.text1 = nameFields[0];
+        names.text2 = nameFields[1];
+        names.text3 = nameFields[2];
+        names.text4 = nameFields[3];
         SceneKit.Button("PlayOffline", page, ui.LoadGame);
         Button online = SceneKit.Button("PlayOnline", page, ui.ConnectGameMutiPlayer);
         online.onClick.AddListener(() => ui.RoomsPage.SetActive(true));
@@ -270,6 +283,13 @@ public static class MainMenuScene
             int mode = i;
             SceneKit.Button(modes[i], stake, () => money.__Button__Play(mode));
         }
+        BuildModes(stake, money);
+        JoinedRoom joined = SceneKit.Add<JoinedRoom>("SearchPlayers", rooms);
+        joined.obj = SceneKit.Make("SearchPlayersCount", joined.gameObject);
+        joined.text = SceneKit.Label("SearchPlayersText", joined.obj);
+        Loadinghandler loading = SceneKit.Add<Loadinghandler>("RoomLoading", rooms);
+        loading.obj = SceneKit.Picture("RoomLoadingIcon", loading.gameObject).gameObject;
+        loading.obj_target = rooms;
         rooms.SetActive(false);
 
         GameObject inRoom = SceneKit.Make("InRoomPage", canvas);
@@ -343,6 +363,115 @@ public static class MainMenuScene
         friendList.FriendPlate = plate;
     }
 
+    /// <summary>The lobby's match modes around the stake: private table, friend table, rewards, info, icons.</summary>
+    static void BuildModes(GameObject stake, SacrificeMoney money)
+    {
+        GameObject friendTableObject = SceneKit.Make("FriendTables", stake);
+        FriendTables friendTable = friendTableObject.AddComponent<FriendTables>();
+        friendTable.obj_friend = SceneKit.Make("FriendTable", friendTableObject);
+        friendTable.obj_table = SceneKit.Make("TableSeats", friendTableObject);
+        friendTable.t_codefriend = SceneKit.Label("FriendCode", friendTable.obj_friend);
+        friendTable.t_codetext = SceneKit.Label("TableCodeShown", friendTable.obj_table);
+        friendTable.sAdd = SceneKit.Blank("SeatFree");
+        friendTable.sFoundPlayer = SceneKit.Blank("SeatTaken");
+        friendTable.img1 = SceneKit.Picture("TableSeat1", friendTable.obj_table);
+        friendTable.img2 = SceneKit.Picture("TableSeat2", friendTable.obj_table);
+        friendTable.img3 = SceneKit.Picture("TableSeat3", friendTable.obj_table);
+        friendTable.img4 = SceneKit.Picture("TableSeat4", friendTable.obj_table);
+        friendTable.img1_friend = SceneKit.Picture("FriendSeat1", friendTable.obj_friend);
+        friendTable.img2_friend = SceneKit.Picture("FriendSeat2", friendTable.obj_friend);
+
+        GameObject tableObject = SceneKit.Make("PrivateTable", stake);
+        PrivateTable table = tableObject.AddComponent<PrivateTable>();
+        table._sm = money;
+        table.FT = friendTable;
+        table.sAdd = friendTable.sAdd;
+        table.sFoundPlayer = friendTable.sFoundPlayer;
+        table.TeamCodeText = SceneKit.Label("TableCode", tableObject);
+        table.img2 = SceneKit.Picture("PrivateSeat2", tableObject);
+        table.img3 = SceneKit.Picture("PrivateSeat3", tableObject);
+        table.img4 = SceneKit.Picture("PrivateSeat4", tableObject);
+        SceneKit.Button("GenerateTableCode", tableObject, table.GenerateTeamCode);
+        SceneKit.Button("SendTableCode", tableObject, table.SendCode);
+        SceneKit.Button("StartTable", tableObject, table.__Button_StartGame);
+        table.DC = SceneKit.Add<DialogCall>("JoinTableDialog", tableObject);
+        table._inputField = SceneKit.Add<TMP_InputField>("TableCodeInput", table.DC.gameObject);
+        SceneKit.Button("JoinTable", table.DC.gameObject, table.JoinRoom);
+        SceneKit.Button("OpenJoinTable", tableObject, table.DC.Open_Object);
+
+        RewardPanel rewards = stake.AddComponent<RewardPanel>();
+        rewards.Panel = SceneKit.Make("RewardsPanel", stake);
+        rewards.Reward1 = SceneKit.Label("Reward1", rewards.Panel);
+        rewards.Reward2 = SceneKit.Label("Reward2", rewards.Panel);
+        rewards.Reward3 = SceneKit.Label("Reward3", rewards.Panel);
+        rewards.Reward4 = SceneKit.Label("Reward4", rewards.Panel);
+        SceneKit.Button("ShowRewards", stake, rewards.ShowPanel);
+
+        InfoPanel info = stake.AddComponent<InfoPanel>();
+        info.Panel = SceneKit.Make("InfoPanel", stake);
+        info._gameType = SceneKit.Label("InfoGameType", info.Panel);
+        info._teamUp = SceneKit.Label("InfoTeamUp", info.Panel);
+        info.Zero_gameType = SceneKit.Label("InfoGameTypeTitle", info.Panel);
+        info.Zero_teamUp = SceneKit.Label("InfoTeamUpTitle", info.Panel);
+        SceneKit.Button("ShowInfo", stake, info.ShowPanel);
+
+        IconsHolder icons = SceneKit.Add<IconsHolder>("PlayerIcons", stake);
+        icons.i_1 = SceneKit.Picture("PlayerIcon1", icons.gameObject).gameObject;
+        icons.i_2 = SceneKit.Picture("PlayerIcon2", icons.gameObject).gameObject;
+        icons.i_3 = SceneKit.Picture("PlayerIcon3", icons.gameObject).gameObject;
+        icons.i_4 = SceneKit.Picture("PlayerIcon4", icons.gameObject).gameObject;
+
+        UIMainModeHandler titles = SceneKit.Add<UIMainModeHandler>("ModeTitles", stake);
+        titles.tHolder = SceneKit.Make("ModeTitle", titles.gameObject);
+        titles.tInfoText = SceneKit.Label("ModeTitleText", titles.tHolder);
+        for (int i = 1; i <= 6; i++)
+        {
+            int mode = i;
+            SceneKit.Button("ModeTitle" + i, titles.gameObject, () => titles.SetText(mode));
+        }
+        SceneKit.Button("CloseModeTitle", titles.tHolder, titles.TurnOff);
+    }
+
+    /// <summary>Language, sharing and small menu pieces.</summary>
+    static void BuildExtras(GameObject canvas)
+    {
+        GameObject extras = SceneKit.Make("Extras", canvas);
+        Tutorial tutorial = SceneKit.Add<Tutorial>("Tutorial", extras);
+        tutorial.english = SceneKit.Label("TutorialEnglish", tutorial.gameObject, "How to play").gameObject;
+        tutorial.arabic = SceneKit.Label("TutorialArabic", tutorial.gameObject).gameObject;
+        Text arabicLabel = SceneKit.PlainLabel("ArabicLabel", extras);
+        arabicLabel.gameObject.AddComponent<ChangeLanguage_Arabic>().textline = "ai";
+
+        ShareSocial twitter = SceneKit.Add<ShareSocial>("ShareTwitter", extras);
+        twitter._socialMediaType = ShareSocial.SocialMediaType.Twitter;
+        ShareSocial instagram = SceneKit.Add<ShareSocial>("ShareInstagram", extras);
+        instagram._socialMediaType = ShareSocial.SocialMediaType.Instagram;
+        ShareSocial facebook = SceneKit.Add<ShareSocial>("ShareFacebook", extras);
+        facebook._socialMediaType = ShareSocial.SocialMediaType.facebook;
+        foreach (ShareSocial share in new ShareSocial[] { twitter, instagram, facebook })
+        {
+            share.gameObject.AddComponent<Button>().onClick.AddListener(share.OpenPage);
+        }
+        SceneKit.Add<Toggle>("TwitterRewardReceived", extras).gameObject.AddComponent<RecievedReward>();
+        OpenUrl openTwitter = SceneKit.Add<OpenUrl>("OpenTwitter", extras);
+        openTwitter._socialMediaType = OpenUrl.SocialMediaType.Twitter;
+        OpenUrl openInstagram = SceneKit.Add<OpenUrl>("OpenInstagram", extras);
+        openInstagram._socialMediaType = OpenUrl.SocialMediaType.Instagram;
+        openTwitter.gameObject.AddComponent<Button>().onClick.AddListener(openTwitter.OpenPage);
+        openInstagram.gameObject.AddComponent<Button>().onClick.AddListener(openInstagram.OpenPage);
+
+        // The flag sample: a 2D flag, a 3D flag and a country dropdown.
+        Example sample = SceneKit.Add<Example>("FlagSample", extras);
+        sample.Flag = SceneKit.Picture("SampleFlag", sample.gameObject);
+        sample._3DFlag = SceneKit.Add<SkinnedMeshRenderer>("SampleFlag3D", sample.gameObject);
+        sample.CountryList = SceneKit.Add<Dropdown>("SampleCountryList", sample.gameObject);
+
+        ButtonMainMenu_Back back = SceneKit.Add<ButtonMainMenu_Back>("BackToMenu", extras);
+        Transform vip = canvas.transform.Find("VIP");
+        back.dialo = new DialogCall[] { vip.Find("VIPOffer").GetComponent<DialogCall>(), vip.Find("VIPDone").GetComponent<DialogCall>() };
+        back.gameObject.AddComponent<Button>().onClick.AddListener(back.Closeobjects_ALL);
+    }
+
     static void BuildServices(GameObject canvas)
     {
         GameObject messages = SceneKit.Make("Messages", canvas);
@@ -353,7 +482,7 @@ public static class MainMenuScene
 
         GameObject facebook = SceneKit.Make("FacebookPanel", canvas);
         _FaceBookLogin login = facebook.AddComponent<_FaceBookLogin>();
-        login.UserConfig = GameObject.Find("UserConfigs") ?? canvas.transform.Find("UserConfigs").gameObject;
+        login.UserConfig = canvas.transform.Find("UserConfigs").gameObject;
         login.Button_Obj_Login = SceneKit.Button("FacebookLogin", facebook, login.FaceBookLogin).gameObject;
         SceneKit.Button("FacebookLogout", facebook, login.FaceBookLogOut);
         login.text_p_LoggedIn = SceneKit.Label("FacebookLoggedIn", facebook);

@@ -35,7 +35,6 @@ namespace GameServer
         public class Request
         {
             public string Path;
-            public string Query;
             public Dictionary<string, string> Fields;
         }
 
@@ -43,7 +42,6 @@ namespace GameServer
         public static List<Request> Requests = new List<Request>();
 
         static HttpListener listener;
-        static Thread thread;
 
         /// <summary>Starts the server on a free loopback port (once) and returns "http://127.0.0.1:PORT/".</summary>
         public static string Start()
@@ -59,7 +57,7 @@ namespace GameServer
                 listener.Prefixes.Add(BaseUrl);
                 listener.Start();
                 HttpListener own = listener;
-                thread = new Thread(() => Serve(own));
+                Thread thread = new Thread(() => Serve(own));
                 thread.IsBackground = true;
                 thread.Start();
             }
@@ -140,7 +138,6 @@ namespace GameServer
         {
             Request request = new Request();
             request.Path = http.Url.AbsolutePath;
-            request.Query = http.Url.Query.TrimStart('?');
             request.Fields = new Dictionary<string, string>();
             string body = string.Empty;
             if (http.HasEntityBody)

@@ -50,12 +50,10 @@ public class GK_Score
 
 public class GK_Leaderboard
 {
-    public string Id { get; private set; }
     internal GK_Score CurrentPlayerScore;
 
     public GK_Leaderboard(string id)
     {
-        Id = id;
         CurrentPlayerScore = new GK_Score(id, 0, 0);
     }
 

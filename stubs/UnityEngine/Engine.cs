@@ -10,13 +10,21 @@ namespace UnityEngine
     public static class Engine
     {
         static string prefsPath = Environment.GetEnvironmentVariable("GAME_PREFS") ?? "game.prefs";
+        // Where WWW sends a URL whose host ends in ".example" (the game's own server).
         public static string Backend = Environment.GetEnvironmentVariable("GAME_BACKEND");
+        // Seeds UnityEngine.Random at Reset.
         public static int Seed = ParseSeed(Environment.GetEnvironmentVariable("GAME_SEED"));
+        // Builds a scene's objects; called with the build index once the old scene's objects are gone.
         public static Action<int> SceneBuilder;
+        // The build settings: index -> scene name.
         public static string[] SceneNames = { "Start", "MainMenu", "Game" };
+        // Game seconds one Frame lasts.
         public static float FrameTime = 0.05f;
+        // Set by Application.Quit.
         public static bool QuitRequested;
+        // Silences Debug.Log and its kin.
         public static bool Quiet;
+        // Every address Application.OpenURL was given.
         public static readonly List<string> OpenedUrls = new List<string>();
 
         static readonly List<GameObject> objects = new List<GameObject>();
@@ -35,7 +43,6 @@ namespace UnityEngine
         internal static int loadedLevel = -1;
         internal static double time;
         internal static double unscaledTime;
-        internal static double levelLoadTime;
         internal static float deltaTime;
         internal static float timeScale = 1f;
         internal static int frameCount;
@@ -56,8 +63,10 @@ namespace UnityEngine
             }
         }
 
+        // Every live GameObject, roots and children, active or not.
         public static IEnumerable<GameObject> AllObjects { get { return LiveObjects(); } }
 
+        // Destroys everything without messages and starts again: time 0, no scene, prefs reread from PrefsPath.
         public static void Reset()
         {
             foreach (GameObject go in objects)
@@ -86,7 +95,6 @@ namespace UnityEngine
             loadedLevel = -1;
             time = 0;
             unscaledTime = 0;
-            levelLoadTime = 0;
             deltaTime = 0f;
             timeScale = 1f;
             frameCount = 0;
@@ -96,6 +104,7 @@ namespace UnityEngine
             Random.InitState(Seed);
         }
 
+        // Loads scene 0, as the player does at launch (Unity sends no OnLevelWasLoaded for it).
         public static void LoadFirstScene()
         {
             LoadScene(0, false);
@@ -108,6 +117,7 @@ namespace UnityEngine
             SendToAll("OnApplicationPause", paused);
         }
 
+        // Runs frames until that much game time has passed (or the game quits).
         public static void Run(float seconds)
         {
             int frames = (int)Math.Ceiling(seconds / FrameTime - 1e-4);
@@ -117,11 +127,14 @@ namespace UnityEngine
             }
         }
 
+        // Input.GetKeyDown(key) is true during the next frame.
         public static void PressKey(KeyCode key)
         {
             keysNext.Add(key);
         }
 
+        // Calls the method on every enabled behaviour of an active object that has it (PUN's callbacks): a method
+        // with no parameters gets none, one taking object[] gets args as the array.
         public static void Broadcast(string method, params object[] args)
         {
             if (args == null)
@@ -137,7 +150,7 @@ namespace UnityEngine
                 foreach (Component c in go.components.ToArray())
                 {
                     MonoBehaviour mb = c as MonoBehaviour;
-                    if (mb == null || !mb.enabledFlag)
+                    if (mb == null || !mb.enabledFlag || mb.destroyed)
                     {
                         continue;
                     }
@@ -163,6 +176,8 @@ namespace UnityEngine
             }
         }
 
+        // One frame: Start for new behaviours, FixedUpdate, Update, due Invokes, coroutines, LateUpdate,
+        // end-of-frame coroutines, due Destroys, then a requested scene load.
         public static void Frame()
         {
             if (inFrame)
@@ -170,73 +185,59 @@ namespace UnityEngine
                 return;
             }
             inFrame = true;
-            frameCount++;
-            deltaTime = FrameTime * timeScale;
-            time += deltaTime;
-            unscaledTime += FrameTime;
-            keysNow = keysNext;
-            keysNext = new HashSet<KeyCode>();
-            WaitForReplies();
-
-            List<MonoBehaviour> all = Behaviours();
-            foreach (MonoBehaviour mb in all)
+            try
             {
-                if (!mb.destroyed && mb.enableSent && !mb.started)
+                frameCount++;
+                deltaTime = FrameTime * timeScale;
+                time += deltaTime;
+                unscaledTime += FrameTime;
+                keysNow = keysNext;
+                keysNext = new HashSet<KeyCode>();
+                WaitForReplies();
+
+                List<MonoBehaviour> all = Behaviours();
+                foreach (MonoBehaviour mb in all)
                 {
-                    mb.started = true;
-                    IEnumerator routine = Send(mb, "Start") as IEnumerator;
-                    if (routine != null)
+                    if (!mb.destroyed && mb.enableSent && !mb.started)
                     {
-                        StartCoroutine(mb, routine, "Start");
+                        mb.started = true;
+                        IEnumerator routine = Send(mb, "Start") as IEnumerator;
+                        if (routine != null)
+                        {
+                            StartCoroutine(mb, routine, "Start");
+                        }
                     }
                 }
-            }
-            foreach (MonoBehaviour mb in all)
-            {
-                if (!mb.destroyed && mb.enableSent && mb.started)
+                SendFrameMessage(all, 0);
+                SendFrameMessage(all, 1);
+                RunInvokes();
+                foreach (Coroutine co in coroutines.ToArray())
                 {
-                    Send(mb, "FixedUpdate");
+                    if (Ready(co))
+                    {
+                        Step(co);
+                    }
                 }
-            }
-            foreach (MonoBehaviour mb in all)
-            {
-                if (!mb.destroyed && mb.enableSent && mb.started)
+                SendFrameMessage(all, 2);
+                foreach (Coroutine co in coroutines.ToArray())
                 {
-                    Send(mb, "Update");
+                    if (!co.done && co.waitFor is WaitForEndOfFrame && !co.owner.destroyed)
+                    {
+                        Step(co);
+                    }
                 }
-            }
-            RunInvokes();
-            foreach (Coroutine co in coroutines.ToArray())
-            {
-                if (Ready(co))
+                coroutines.RemoveAll(c => c.done);
+                List<KeyValuePair<Object, double>> due = destroys.FindAll(d => d.Value <= time + 1e-6);
+                destroys.RemoveAll(d => d.Value <= time + 1e-6);
+                foreach (KeyValuePair<Object, double> d in due)
                 {
-                    Step(co);
-                }
-            }
-            foreach (MonoBehaviour mb in all)
-            {
-                if (!mb.destroyed && mb.enableSent && mb.started)
-                {
-                    Send(mb, "LateUpdate");
-                }
-            }
-            foreach (Coroutine co in coroutines.ToArray())
-            {
-                if (!co.done && co.waitFor is WaitForEndOfFrame && !co.owner.destroyed)
-                {
-                    Step(co);
-                }
-            }
-            coroutines.RemoveAll(c => c.done);
-            foreach (KeyValuePair<Object, double> d in destroys.ToArray())
-            {
-                if (d.Value <= time + 1e-6)
-                {
-                    destroys.Remove(d);
                     DestroyNow(d.Key);
                 }
             }
-            inFrame = false;
+            finally
+            {
+                inFrame = false;
+            }
             if (pendingScene >= 0)
             {
                 int index = pendingScene;
@@ -245,6 +246,38 @@ namespace UnityEngine
             }
             keysNow.Clear();
             objects.RemoveAll(o => o.destroyed);
+        }
+
+        static readonly Dictionary<Type, MethodInfo[]> frameMethods = new Dictionary<Type, MethodInfo[]>();
+
+        // FixedUpdate (0), Update (1), LateUpdate (2) to every started, enabled behaviour of an active object.
+        static void SendFrameMessage(List<MonoBehaviour> all, int which)
+        {
+            foreach (MonoBehaviour mb in all)
+            {
+                if (mb.destroyed || !mb.enableSent || !mb.started)
+                {
+                    continue;
+                }
+                MethodInfo[] table;
+                Type type = mb.GetType();
+                if (!frameMethods.TryGetValue(type, out table))
+                {
+                    table = new MethodInfo[] { FindMethod(type, "FixedUpdate", 0), FindMethod(type, "Update", 0), FindMethod(type, "LateUpdate", 0) };
+                    frameMethods[type] = table;
+                }
+                if (table[which] != null)
+                {
+                    try
+                    {
+                        table[which].Invoke(mb, null);
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        Debug.LogException(e.InnerException ?? e);
+                    }
+                }
+            }
         }
 
         // ---- objects ----
@@ -259,11 +292,18 @@ namespace UnityEngine
             return objects.FindAll(o => !o.destroyed).ToArray();
         }
 
+        // The live list itself, for lookups that change nothing while they walk it.
+        internal static List<GameObject> Objects { get { return objects; } }
+
         static List<MonoBehaviour> Behaviours()
         {
             List<MonoBehaviour> list = new List<MonoBehaviour>();
-            foreach (GameObject go in LiveObjects())
+            foreach (GameObject go in objects)
             {
+                if (go.destroyed)
+                {
+                    continue;
+                }
                 foreach (Component c in go.components)
                 {
                     if (c is MonoBehaviour)
@@ -295,12 +335,9 @@ namespace UnityEngine
             }
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type t in new Type[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                if (go.GetComponent(req.m_Type0) == null)
                 {
-                    if (t != null && go.GetComponent(t) == null)
-                    {
-                        AddComponent(go, t);
-                    }
+                    AddComponent(go, req.m_Type0);
                 }
             }
             Component c = (Component)Activator.CreateInstance(type, true);
@@ -375,10 +412,14 @@ namespace UnityEngine
                 foreach (Component c in g.components.ToArray())
                 {
                     MonoBehaviour mb = c as MonoBehaviour;
-                    if (mb != null && mb.enableSent)
+                    if (mb == null)
+                    {
+                        continue;
+                    }
+                    StopCoroutines(mb, co => true);
+                    if (mb.enableSent)
                     {
                         mb.enableSent = false;
-                        StopCoroutines(mb, co => true);
                         Send(mb, "OnDisable");
                     }
                 }
@@ -426,12 +467,26 @@ namespace UnityEngine
             destroys.Add(new KeyValuePair<Object, double>(obj, time + Math.Max(0f, t)));
         }
 
+        static readonly HashSet<Object> dying = new HashSet<Object>();
+
         internal static void DestroyNow(Object obj)
         {
-            if (obj.destroyed)
+            if (obj.destroyed || !dying.Add(obj))
             {
                 return;
             }
+            try
+            {
+                Kill(obj);
+            }
+            finally
+            {
+                dying.Remove(obj);
+            }
+        }
+
+        static void Kill(Object obj)
+        {
             GameObject go = obj as GameObject;
             Component comp = obj as Component;
             if (go != null)
@@ -511,13 +566,13 @@ namespace UnityEngine
             if (mb != null)
             {
                 StopCoroutines(mb, co => true);
-                invokes.RemoveAll(i => i.target == mb);
+                CancelInvokes(mb, null);
             }
         }
 
         // ---- Instantiate ----
 
-        internal static Object Clone(Object original, Transform parent, bool placed, Vector3 position, Quaternion rotation)
+        internal static Object Clone(Object original, Transform parent, bool placed, Vector3 position, Quaternion rotation, bool worldStays = false)
         {
             if (original == null)
             {
@@ -546,9 +601,14 @@ namespace UnityEngine
                 {
                     CopyFields(pair[0], pair[1], map);
                 }
+                if (worldStays)
+                {
+                    copy.transform.position = source.transform.position;
+                    copy.transform.rotation = source.transform.rotation;
+                }
                 if (parent != null)
                 {
-                    copy.transform.SetParent(parent, placed);
+                    copy.transform.SetParent(parent, placed || worldStays);
                 }
                 if (placed)
                 {
@@ -568,7 +628,7 @@ namespace UnityEngine
                 }
                 foreach (Component c in g.components)
                 {
-                    if (c is MonoBehaviour && !pendingWake.Contains((MonoBehaviour)c))
+                    if (c is MonoBehaviour)
                     {
                         Wake((MonoBehaviour)c);
                     }
@@ -584,7 +644,6 @@ namespace UnityEngine
             GameObject g = new GameObject(source.name, source.transform is RectTransform);
             g.activeFlag = source.activeFlag;
             g.tag = source.tag;
-            g.layer = source.layer;
             g.transform.CopyLocal(source.transform);
             if (g.transform is RectTransform)
             {
@@ -808,6 +867,7 @@ namespace UnityEngine
             public string name;
             public double due;
             public float repeat;
+            public bool gone;
         }
 
         internal static void AddInvoke(MonoBehaviour mb, string name, float delay, float repeat)
@@ -817,7 +877,14 @@ namespace UnityEngine
 
         internal static void CancelInvokes(MonoBehaviour mb, string name)
         {
-            invokes.RemoveAll(i => i.target == (object)mb && (name == null || i.name == name));
+            foreach (InvokeCall call in invokes)
+            {
+                if (call.target == (object)mb && (name == null || call.name == name))
+                {
+                    call.gone = true;
+                }
+            }
+            invokes.RemoveAll(i => i.gone);
         }
 
         internal static bool HasInvoke(MonoBehaviour mb, string name)
@@ -829,25 +896,24 @@ namespace UnityEngine
         {
             foreach (InvokeCall call in invokes.ToArray())
             {
-                if (!invokes.Contains(call) || call.due > time + 1e-6)
+                if (call.gone || call.due > time + 1e-6)
                 {
                     continue;
                 }
-                if (call.target.destroyed)
+                if (call.target.destroyed || call.repeat < 0f)
                 {
-                    invokes.Remove(call);
-                    continue;
-                }
-                if (call.repeat < 0f)
-                {
-                    invokes.Remove(call);
+                    call.gone = true;
                 }
                 else
                 {
                     call.due = Math.Max(call.due + call.repeat, time + 1e-4);
                 }
-                Call(call.target, call.name);
+                if (!call.target.destroyed)
+                {
+                    Call(call.target, call.name);
+                }
             }
+            invokes.RemoveAll(i => i.gone);
         }
 
         // ---- coroutines ----
@@ -907,10 +973,6 @@ namespace UnityEngine
             if (w is Coroutine)
             {
                 return ((Coroutine)w).done;
-            }
-            if (w is AsyncOperation)
-            {
-                return ((AsyncOperation)w).isDone;
             }
             return true;
         }
@@ -1047,7 +1109,6 @@ namespace UnityEngine
                 }
             }
             loadedLevel = index;
-            levelLoadTime = time;
             deferDepth++;
             try
             {

@@ -19,13 +19,6 @@ namespace UnityEngine
             set { objectName = value; }
         }
 
-        public HideFlags hideFlags { get; set; }
-
-        public int GetInstanceID()
-        {
-            return instanceId;
-        }
-
         public override string ToString()
         {
             return name + " (" + GetType().FullName + ")";
@@ -97,10 +90,16 @@ namespace UnityEngine
             {
                 go = ((Component)target).gameObject;
             }
-            if (go != null)
+            if (go == null)
             {
-                go.transform.root.gameObject.keptOnLoad = true;
+                return;
             }
+            if (go.transform.parent != null)
+            {
+                Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
+                return;
+            }
+            go.keptOnLoad = true;
         }
 
         public static Object Instantiate(Object original)
@@ -115,8 +114,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
         {
-            Object copy = Engine.Clone(original, parent, false, Vector3.zero, Quaternion.identity);
-            return copy;
+            return Engine.Clone(original, parent, false, Vector3.zero, Quaternion.identity, instantiateInWorldSpace);
         }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -179,7 +177,7 @@ namespace UnityEngine
         public static Object[] FindObjectsOfType(Type type)
         {
             List<Object> found = new List<Object>();
-            foreach (GameObject go in Engine.LiveObjects())
+            foreach (GameObject go in Engine.Objects)
             {
                 if (!go.activeInHierarchy)
                 {
@@ -199,19 +197,6 @@ namespace UnityEngine
             }
             return found.ToArray();
         }
-    }
-
-    public enum HideFlags
-    {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
-        HideAndDontSave = 61
     }
 
     public enum SendMessageOptions

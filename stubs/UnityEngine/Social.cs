@@ -14,47 +14,22 @@ namespace UnityEngine
         {
             Debug.Log("Social: leaderboard UI is not available (not signed in)");
         }
-
-        public static void ShowAchievementsUI()
-        {
-            Debug.Log("Social: achievements UI is not available (not signed in)");
-        }
-
-        public static void ReportScore(long score, string board, Action<bool> callback)
-        {
-            if (callback != null)
-            {
-                callback(false);
-            }
-        }
     }
 }
 
 namespace UnityEngine.SocialPlatforms
 {
-    public interface IUserProfile
-    {
-        string userName { get; }
-        string id { get; }
-    }
-
-    public interface ILocalUser : IUserProfile
+    public interface ILocalUser
     {
         bool authenticated { get; }
         void Authenticate(Action<bool> callback);
-        void Authenticate(Action<bool, string> callback);
     }
 }
 
 namespace UnityEngine.SocialPlatforms.Impl
 {
-    public class UserProfile : IUserProfile
-    {
-        public string userName { get { return ""; } }
-        public string id { get { return "0"; } }
-    }
-
-    public class LocalUser : UserProfile, ILocalUser
+    // The platform's game service here: nobody is signed in, and signing in fails.
+    public class LocalUser : ILocalUser
     {
         public bool authenticated { get { return false; } }
 
@@ -63,14 +38,6 @@ namespace UnityEngine.SocialPlatforms.Impl
             if (callback != null)
             {
                 callback(false);
-            }
-        }
-
-        public void Authenticate(Action<bool, string> callback)
-        {
-            if (callback != null)
-            {
-                callback(false, "not signed in");
             }
         }
     }

@@ -135,8 +135,7 @@ namespace UnityEngine.UI
         public Vector2 spacing = Vector2.zero;
     }
 
-    // Focused from ActivateInputField until DeactivateInputField, which ends the edit (onEndEdit with the text),
-    // or until another field takes the focus.
+    // Focused from ActivateInputField until another field takes the focus.
     public class InputField : Selectable
     {
         [Serializable]
@@ -157,16 +156,6 @@ namespace UnityEngine.UI
         public void ActivateInputField()
         {
             s_Focused = this;
-        }
-
-        public void DeactivateInputField()
-        {
-            if (s_Focused != this)
-            {
-                return;
-            }
-            s_Focused = null;
-            onEndEdit.Invoke(text);
         }
     }
 

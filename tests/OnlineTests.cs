@@ -1,0 +1,258 @@
+using System;
+using System.IO;
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using Hashtable = ExitGames.Client.Photon.Hashtable;
+
+// The online jobs: lobby, room list, rooms, chat, matchmaking with a stake, friends and in-match friend
+// requests, played through the host's scenes against the Photon server stand-in.
+[Collection("Engine")]
+public class OnlineTests : IDisposable
+{
+    readonly string prefs = Path.GetTempFileName();
+
+    public OnlineTests()
+    {
+        File.Delete(prefs);
+    }
+
+    public void Dispose()
+    {
+        File.Delete(prefs);
+    }
+
+    static void Do(string command)
+    {
+        Commands.Do(command, TextWriter.Null);
+    }
+
+    static string Shown(string name)
+    {
+        GameObject go = Commands.Find(name);
+        return go.GetComponent<TMP_Text>() != null ? go.GetComponent<TMP_Text>().text : go.GetComponent<Text>().text;
+    }
+
+    static Hashtable Listed(string password)
+    {
+        return new Hashtable { { "Password", password }, { "State", "Waiting" } };
+    }
+
+    static PhotonPlayer RemoteRoom(string name, string password)
+    {
+        return PhotonServerStandIn.CreateRemoteRoom(name, 4, Listed(password), new[] { "Password", "State" }, "Bob");
+    }
+
+    static int ViewID
+    {
+        get { return NetworkGameManager.ScenePhotonView.viewID; }
+    }
+
+    void LaunchOnline()
+    {
+        Engine.PrefsPath = prefs;
+        Launcher.Boot();
+        Engine.Run(1f);
+        if (Commands.Find("English") != null)
+        {
+            Do("click English");
+        }
+        Do("click Guest");
+        Engine.Run(1.5f);
+        Do("click PlayOnline");
+        Engine.Run(3f);
+    }
+
+    [Fact]
+    public void J20_PlayOnlineConnectsWithTheFullNameAndShowsTheLobbyControls()
+    {
+        LaunchOnline();
+        Assert.True(PhotonNetwork.insideLobby);
+        Assert.Equal(PlayerInfo._instance.getFULLUserName(), PhotonNetwork.player.NickName);
+        Assert.NotNull(Commands.Find("PlayOneVsOne"));
+        Assert.NotNull(Commands.Find("CreateRoom"));
+    }
+
+    [Fact]
+    public void J21_TheRoomListShowsEachRoomAndAsksForAPassword()
+    {
+        LaunchOnline();
+        RemoteRoom("Locked", "p");
+        RemoteRoom("Open", "");
+        Engine.Run(3.5f);
+        Assert.Equal("1 / 4", Shown("Locked/RoomPlayers"));
+        Assert.Equal("Waiting", Shown("Locked/RoomState"));
+        Assert.NotNull(Commands.Find("Locked/RoomLock"));
+        Assert.Null(Commands.Find("Open/RoomLock"));
+        Do("click Locked");
+        Assert.NotNull(Commands.Find("PopUpPassword"));
+        Assert.False(PhotonNetwork.inRoom);
+        Do("click ClosePassword");
+        Do("click Open");
+        Assert.Equal("Open", PhotonNetwork.room.name);
+    }
+
+    [Fact]
+    public void J22_CreateWithAPasswordLeaveAndJoinOnlyWithTheRightOne()
+    {
+        LaunchOnline();
+        Do("type RoomNameInput A");
+        Do("type PasswordInput p");
+        Do("click CreateRoom");
+        Assert.True(PhotonNetwork.isMasterClient);
+        Assert.Equal("p", PhotonNetwork.room.CustomProperties["Password"]);
+        Do("click TeamMode");
+        Assert.Equal(false, PhotonNetwork.room.CustomProperties["GameMode"]);
+        Assert.Equal(GameType.Team, Config.config.gameType);
+        string name = PhotonNetwork.room.name;
+        PhotonServerStandIn.AddRemotePlayer(name, "Bob");
+        Do("click LeaveRoom");
+        Engine.Run(3.5f);
+        Assert.True(PhotonNetwork.insideLobby);
+        Commands.Click(Engine.AllObjects.First(go => go.name == name && go.activeInHierarchy));
+        Do("type RoomPassword x");
+        Do("click CheckPassword");
+        Assert.NotNull(Commands.Find("WrongPassword"));
+        Assert.False(PhotonNetwork.inRoom);
+        Do("type RoomPassword p");
+        Do("click CheckPassword");
+        Assert.Equal(name, PhotonNetwork.room.name);
+    }
+
+    [Fact]
+    public void JoiningAFullOrUnknownRoomIsRefusedAndBringsBackTheLobby()
+    {
+        LaunchOnline();
+        PhotonServerStandIn.CreateRemoteRoom("Full", 1, Listed(""), new[] { "Password", "State" }, "Bob");
+        foreach (string room in new[] { "Full", "Nowhere" })
+        {
+            NetworkGameManager.networkManager.JoinRoom(room);
+            Engine.Run(0.5f);
+            Assert.False(PhotonNetwork.inRoom);
+            Assert.StartsWith("Error: Can't join room", NetworkGameManager.networkManager.ErrorDialog);
+            Assert.NotNull(Commands.Find("RoomsPage"));
+        }
+    }
+
+    [Fact]
+    public void J23_ARoomMessageShowsOnlyWhileChatIsOn()
+    {
+        LaunchOnline();
+        Do("click CreateChatRoom");
+        Assert.StartsWith("ChatRoom", PhotonNetwork.room.name);
+        PhotonPlayer bob = PhotonServerStandIn.AddRemotePlayer(PhotonNetwork.room.name, "Bob");
+        Do("type ChatRoomInput hello");
+        PhotonServerStandIn.DeliverRpc(bob, ViewID, "ReceiveChatMessageInRoomChat", "hi from Bob");
+        Engine.Run(0.2f);
+        Assert.Contains("hello", Shown("ChatRoomText"));
+        Assert.Contains("hi from Bob", Shown("ChatRoomText"));
+        Do("click OpenSettings");
+        Do("click Chat");
+        Do("click CloseSettings");
+        Do("type ChatRoomInput dropped");
+        Assert.DoesNotContain("dropped", Shown("ChatRoomText"));
+        Assert.Contains(PhotonServerStandIn.SentRpcs, r => r.Args.Contains("dropped"));
+        Config.config._ChatActive = true;
+        PhotonServerStandIn.DeliverRpc(bob, ViewID, "RecieveMessageToOnlinePlayers", "mail from Bob");
+        NetworkGameManager.networkManager.SendMailToFriend("Bob", "mail to Bob");
+        Engine.Run(0.2f);
+        Assert.Contains("mail from Bob\n", MessagesHandler.instance.chatLines);
+        Assert.Same(bob, PhotonServerStandIn.SentRpcs.Last().TargetPlayer);
+    }
+
+    [Fact]
+    public void J24_OneAgainstOneWithAStakeJoinsTheSameStakeRoomAndLoadsTheMatch()
+    {
+        LaunchOnline();
+        int gold = PlayerInfo._instance.Gold;
+        RemoteRoom("OneVsOne5000_1", "");
+        RemoteRoom("OneVsOne500_1", "");
+        Engine.Run(0.2f);
+        Do("click PlayOneVsOne");
+        Assert.Equal("OneVsOne500_1", PhotonNetwork.room.name);
+        Engine.Run(2.5f);
+        Assert.Equal("Game", Application.loadedLevelName);
+        Assert.Equal(gold - 500, PlayerInfo._instance.Gold);
+        Assert.Contains(PhotonServerStandIn.SentRpcs, r => r.Method == "GetReduceMoney" && r.Target == PhotonTargets.OthersBuffered);
+        Assert.Equal("Playing", PhotonNetwork.room.CustomProperties["State"]);
+    }
+
+    [Fact]
+    public void QuickJoinLoadsTheMatchOnlyOnceItsJoinIsDone()
+    {
+        LaunchOnline();
+        RemoteRoom("OneVsOne500_1", "");
+        Engine.Run(0.2f);
+        Do("click QuickJoin");
+        Assert.Equal("OneVsOne500_1", PhotonNetwork.room.name);
+        Engine.Run(1f);
+        Assert.Equal("Game", Application.loadedLevelName);
+        Assert.Contains(PhotonServerStandIn.SentRpcs, r => r.Method == "ReceiveLoadLevel");
+    }
+
+    [Fact]
+    public void TheStakeModesNameTheirRoomsAndTheOfflineModeNeedsNoRoom()
+    {
+        LaunchOnline();
+        Do("click PlayOneVsOne");
+        Assert.Matches("^OneVsOne500_[0-9]+$", PhotonNetwork.room.name);
+        NetworkGameManager.networkManager.LeaveRoom();
+        Engine.Run(0.5f);
+        Do("click PlayLeague");
+        Assert.StartsWith(KeysHolder.roomName_League, PhotonNetwork.room.name);
+        Assert.True(Config.config.isLeague);
+        NetworkGameManager.networkManager.LeaveRoom();
+        Engine.Run(0.5f);
+        Do("click PlayOfflineMode");
+        Assert.Equal("Game", Application.loadedLevelName);
+        Assert.Equal(GameMode.offline, Config.config.gameMode);
+    }
+
+    [Fact]
+    public void J25_FriendsAreSavedShowTheirStateAndCanBeJoined()
+    {
+        LaunchOnline();
+        RemoteRoom("BobsRoom", "");
+        Do("click ShowFriends");
+        Do("type FriendName Bob");
+        Do("click AddFriend");
+        Engine.Run(0.5f);
+        Assert.Contains("Bob", PlayerPrefs.GetString(PUNFriendList.FriendListGUI.Instance.FriendSaveKey));
+        Assert.Equal("(Online)", Shown("FriendState"));
+        Do("click JoinFriend");
+        Assert.Equal("BobsRoom", PhotonNetwork.room.name);
+    }
+
+    [Fact]
+    public void J26_AFriendRequestInTheMatchPopsUpAndAcceptAddsTheName()
+    {
+        LaunchOnline();
+        PhotonPlayer bob = RemoteRoom("OneVsOne500_1", "");
+        Do("click PlayOneVsOne");
+        Engine.Run(3f);
+        Assert.Equal("Game", Application.loadedLevelName);
+        PhotonServerStandIn.DeliverRpc(bob, ViewID, "PopRequest", "Bob", PhotonNetwork.player.ID, bob.ID);
+        Engine.Run(0.2f);
+        Assert.Contains("Bob", Shown("FriendRequestText"));
+        Do("click AcceptFriend");
+        Assert.Contains("Bob", AddFriendsCustom._fRequest.Friends);
+    }
+
+    [Fact]
+    public void BufferedRpcsReachALateJoinerButAnOthersRpcRunsNothingHere()
+    {
+        LaunchOnline();
+        PhotonPlayer bob = RemoteRoom("Late", "");
+        PhotonServerStandIn.DeliverBufferedRpc(bob, ViewID, "GetRewardMoneyValue", 25000);
+        PhotonServerStandIn.DeliverRpc(bob, ViewID, "GetRewardMoneyValue", 1);
+        Engine.Run(0.2f);
+        Assert.NotEqual(1, PlayerInfo.MainGold_GameFinalReward);
+        NetworkGameManager.networkManager.JoinRoom("Late");
+        Engine.Run(0.2f);
+        Assert.Equal(25000, PlayerInfo.MainGold_GameFinalReward);
+        NetworkGameManager.networkManager.SendSetRewardMoneyMoney(100);
+        Assert.Equal(25000, PlayerInfo.MainGold_GameFinalReward);
+    }
+}
