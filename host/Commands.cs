@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
+using ExitGames.Client.Photon;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -33,6 +34,14 @@ public static class Commands
             case "wait":
                 Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture));
                 return true;
+            case "remote":
+                string remoteError = Remote(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+                if (remoteError != null)
+                {
+                    output.WriteLine(remoteError);
+                    return true;
+                }
+                break;
             case "key":
                 Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest, true));
                 break;
@@ -47,11 +56,106 @@ public static class Commands
                 }
                 break;
             default:
-                output.WriteLine("unknown command: " + verb + " (click, type, pick, key, wait, show, quit)");
+                output.WriteLine("unknown command: " + verb + " (click, type, pick, key, wait, show, remote, quit)");
                 return true;
         }
         Engine.Run(Settle);
         return true;
+    }
+
+    /// <summary>Other players, who exist here only through the Photon stand-in's hooks, by nickname.</summary>
+    public static readonly Dictionary<string, PhotonPlayer> Remotes = new Dictionary<string, PhotonPlayer>();
+
+    /// <summary>
+    /// What other players do: "room NAME [PASSWORD]" (a listed room made by "Remote"), "join NICK [ROOM]"
+    /// (default: the player's room), "leave NICK", "rpc NICK METHOD ARGS..." (to the NetworkGameManager's
+    /// view; arguments read as int, float, bool, else text), "friend NAME [ROOM]" (online, in that room).
+    /// </summary>
+    static string Remote(string[] words)
+    {
+        if (words.Length < 2)
+        {
+            return "remote room|join|leave|rpc|friend ...";
+        }
+        PhotonPlayer player;
+        switch (words[0])
+        {
+            case "room":
+                Hashtable props = new Hashtable();
+                props.Add("Password", words.Length > 2 ? words[2] : string.Empty);
+                props.Add("State", "Waiting");
+                props.Add("GameMode", true);
+                props.Add("BoardSize", "True");
+                props.Add("SpecialGameType", "True");
+                player = PhotonServerStandIn.CreateRemoteRoom(words[1], 4, props, new string[] { "Password", "State", "GameMode", "BoardSize", "SpecialGameType" }, "Remote");
+                Joined("Remote", player);
+                return null;
+            case "join":
+                string room = words.Length > 2 ? words[2] : (PhotonNetwork.room == null ? null : PhotonNetwork.room.name);
+                player = room == null ? null : PhotonServerStandIn.AddRemotePlayer(room, words[1]);
+                if (player == null)
+                {
+                    return "no room to join";
+                }
+                Joined(words[1], player);
+                return null;
+            case "leave":
+                if (!Remotes.TryGetValue(words[1], out player))
+                {
+                    return "no remote player " + words[1];
+                }
+                PhotonServerStandIn.RemoveRemotePlayer(player);
+                Remotes.Remove(words[1]);
+                return null;
+            case "rpc":
+                if (words.Length < 3 || !Remotes.TryGetValue(words[1], out player))
+                {
+                    return "remote rpc NICK METHOD ARGS...";
+                }
+                object[] args = new object[words.Length - 3];
+                for (int i = 0; i < args.Length; i++)
+                {
+                    args[i] = Argument(words[i + 3]);
+                }
+                PhotonServerStandIn.DeliverRpc(player, NetworkGameManager.ScenePhotonView.viewID, words[2], args);
+                return null;
+            case "friend":
+                PhotonServerStandIn.SetFriendOnline(words[1], true, words.Length > 2 ? words[2] : null);
+                return null;
+        }
+        return "remote room|join|leave|rpc|friend ...";
+    }
+
+    /// <summary>A joining client sets its own player properties, as NetworkGameManager does on join.</summary>
+    static void Joined(string nick, PhotonPlayer player)
+    {
+        Hashtable props = new Hashtable();
+        props.Add("PlayerAvatar", 1);
+        props.Add("PlayerToken", 1);
+        props.Add("PlayerLogo", 1);
+        props.Add("ExclusiveID", nick);
+        PhotonServerStandIn.SetRemotePlayerProperties(player, props);
+        Remotes[nick] = player;
+    }
+
+    static object Argument(string word)
+    {
+        int whole;
+        float number;
+        bool flag;
+        if (int.TryParse(word, NumberStyles.Integer, CultureInfo.InvariantCulture, out whole))
+        {
+            return whole;
+        }
+        if (float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+        {
+            return number;
+        }
+        if (bool.TryParse(word, out flag))
+        {
+            return flag;
+        }
+        return word;
     }
 
     static string Act(string verb, string rest)
@@ -85,7 +189,10 @@ public static class Commands
         }
     }
 
-    /// <summary>The first active object whose name, or whose path's end ("Panel/Button"), matches.</summary>
+    /// <summary>
+    /// The first active object whose name (spaces around it aside: a typed room is named "A "), or whose
+    /// path's end ("Panel/Button"), matches.
+    /// </summary>
     public static GameObject Find(string name)
     {
         foreach (GameObject go in Engine.AllObjects)
@@ -94,7 +201,7 @@ public static class Commands
             {
                 continue;
             }
-            if (go.name == name || (name.Contains("/") && ("/" + SceneKit.PathOf(go)).EndsWith("/" + name)))
+            if (go.name.Trim() == name || (name.Contains("/") && ("/" + SceneKit.PathOf(go)).EndsWith("/" + name)))
             {
                 return go;
             }
@@ -146,21 +253,16 @@ public static class Commands
         return target.name + " takes no text";
     }
 
-    /// <summary>A dropdown's option index; also a scrollbar's value (0..1) or a toggle (0/1).</summary>
+    /// <summary>A dropdown's option index (TMP_Dropdown is one too); also a scrollbar's value (0..1) or a toggle (0/1).</summary>
     static string Pick(GameObject target, string value)
     {
         Dropdown dropdown = target.GetComponent<Dropdown>();
-        TMP_Dropdown tmpDropdown = target.GetComponent<TMP_Dropdown>();
         Scrollbar bar = target.GetComponent<Scrollbar>();
         Toggle toggle = target.GetComponent<Toggle>();
         float number = float.Parse(value, CultureInfo.InvariantCulture);
         if (dropdown != null)
         {
             dropdown.value = (int)number;
-        }
-        else if (tmpDropdown != null)
-        {
-            tmpDropdown.value = (int)number;
         }
         else if (bar != null)
         {

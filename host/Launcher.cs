@@ -15,6 +15,7 @@ public static class Launcher
         Engine.Reset();
         PhotonServerStandIn.Reset();
         ServicesStandIn.Reset();
+        Commands.Remotes.Clear();
         ResetGameStatics();
         if (Engine.Backend == null)
         {

@@ -14,9 +14,17 @@ public static class Program
         string line;
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {
-            if (!Commands.Do(line, Console.Out))
+            try
             {
-                break;
+                if (!Commands.Do(line, Console.Out))
+                {
+                    break;
+                }
+            }
+            catch (Exception e)
+            {
+                // A bad command (an unknown key, a number that does not parse) is reported; play goes on.
+                Console.WriteLine(e.GetType().Name + ": " + e.Message);
             }
         }
         return 0;

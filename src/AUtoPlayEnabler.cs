@@ -49,7 +49,7 @@ public class AUtoPlayEnabler : MonoBehaviour {
 		{
 			// Online, the object shows only on this seat's turn and only to the client owning it
 			// (Photon ID minus 1).
-			if(GameManager._gameManager.playerTurn==value)
+			if(GameManager._gameManager.playerTurn-1==value)
 			{
 				if((PhotonNetwork.player.ID-1)==value)
 				{

@@ -70,6 +70,10 @@ public class FriendTables : MonoBehaviour
 			{
 				img1_friend.sprite = sFoundPlayer;
 			}
+			if (PhotonNetwork.inRoom && PhotonNetwork.room.playerCount >= 2)
+			{
+				img2_friend.sprite = sFoundPlayer;
+			}
 			else
 			{
 				img2_friend.sprite = sAdd;

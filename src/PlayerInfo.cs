@@ -525,7 +525,7 @@ default:
         if (Level < maxlevel)
         {
             expcounter = 0;
-            float expamount = ComputeScoreEXPAmount(amount) * vipIncremntalValue;
+            float expamount = (int)(ComputeScoreEXPAmount(amount) * vipIncremntalValue);
 
             while (expcounter < expamount)
             {

@@ -46,6 +46,7 @@ public class Popup : MonoBehaviour
 
         LanguageManager.FixTextDirection(ref message);
         message.text = LanguageManager.Translate(key);
+        CancelInvoke("Disable");
         Invoke("Disable", 1f);
     }
 
@@ -56,6 +57,7 @@ public class Popup : MonoBehaviour
 
         LanguageManager.FixTextDirection(ref message);
         message.text = LanguageManager.Translate(key);
+        CancelInvoke("Disable");
         Invoke("Disable", __timer);
     }
     public void ShowPop_message(string _message, float __timer)
@@ -65,6 +67,7 @@ public class Popup : MonoBehaviour
 
         LanguageManager.FixTextDirection(ref message);
         message.text =_message;
+        CancelInvoke("Disable");
         Invoke("Disable", __timer);
     }
     public void Disable()

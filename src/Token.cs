@@ -292,7 +292,7 @@ public class Token : MonoBehaviour
                 if (currentPoint == allToken[i].GetComponent<Token>().currentPoint)
                     if (myBase != allToken[i].GetComponent<Token>().myBase)
                     {
-                        if (CheckPosition_ExitLogic(i)) return;
+                        if (CheckPosition_ExitLogic(i)) continue;
 
                         // A piece that has entered its home stretch (fewer than 6 squares left)
                         // cannot be captured, even if its index matches this square.

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -7,42 +6,15 @@ using Xunit;
 // The offline match: a computer match played to its end, a human's turn, team mode, the random box, the match
 // display, and the rules they rest on, played through the host's scenes and commands.
 [Collection("Engine")]
-public class MatchTests : IDisposable
+public class MatchTests : Boot
 {
-    readonly string prefs = Path.GetTempFileName();
     GameManager gm;
-
-    public MatchTests()
-    {
-        File.Delete(prefs);
-    }
-
-    public void Dispose()
-    {
-        File.Delete(prefs);
-    }
-
-    static void Do(string command)
-    {
-        Commands.Do(command, TextWriter.Null);
-    }
 
     /// <summary>Launches as a guest, sets the seats, players, mode and board on the menu and starts the offline match.</summary>
     void Start(bool[] ai, NumberOfPlayers count = NumberOfPlayers.OneVsOneVsOneVsOne, GameType type = GameType.FreeToAll,
         SpecialGameType special = SpecialGameType.Classic)
     {
-        Engine.PrefsPath = prefs;
-        Launcher.Boot();
-        Engine.Run(1f);
-        if (Commands.Find("English") != null)
-        {
-            Do("click English");
-        }
-        if (Commands.Find("Guest") != null)
-        {
-            Do("click Guest");
-            Engine.Run(1.5f);
-        }
+        LaunchAsGuest();
         bool[] seats = { Config.config.isPlayer1AI, Config.config.isPlayer2AI, Config.config.isPlayer3AI, Config.config.isPlayer4AI };
         for (int i = 0; i < 4; i++)
         {
@@ -164,6 +136,27 @@ public class MatchTests : IDisposable
     }
 
     [Fact]
+    public void OnlineTheIdleSeatsTakeBackButtonShowsOnItsOwnTurn()
+    {
+        LaunchAsGuest();
+        Do("click PlayOnline");
+        Engine.Run(3f);
+        Do("click PlayOneVsOne");
+        PhotonServerStandIn.AddRemotePlayer(PhotonNetwork.room.name, "Bob");
+        KeysHolder.instance.StartOnlineGame_PlayersLessOrEqualFour();
+        Engine.Run(2f);
+        gm = GameManager._gameManager;
+        Assert.Equal(PlayerType.Net, gm.players[1]._playerType);
+        for (int f = 0; f < 400 && gm.players[0]._playerType == PlayerType.Human; f++)
+        {
+            Engine.Frame();
+        }
+        Engine.Frame();
+        Assert.Equal(1, gm.playerTurn);
+        Assert.NotNull(GameObject.Find("AutoPlayOn_P1"));
+    }
+
+    [Fact]
     public void J29_TeamPartnersDoNotCaptureAndAFinishedPlayerHelpsHisPartner()
     {
         Start(Humans, NumberOfPlayers.OneVsOneVsOneVsOne, GameType.Team);
@@ -185,6 +178,14 @@ public class MatchTests : IDisposable
         Assert.False(mine.isFree);
         Assert.False(partner.isFree);
 
+        // Seat 3 lands where its partner and seat 2 stand: seat 2's token goes home, the partner's stays.
+        Place(mine, 30);
+        Place(partner, 2);
+        Rolled(3, 2);
+        Play("P3_Token1");
+        Assert.True(mine.isFree);
+        Assert.False(enemy.isFree);
+
         // Seat 1 has finished: a six lets it join seat 3 and move his tokens.
         foreach (Token t in gm.players[0].myTokens)
         {
@@ -205,7 +206,7 @@ public class MatchTests : IDisposable
         Assert.True(gm.players[0].CanJoinPlayer2);
         Assert.Same(gm.players[2], gm.TurnPlayer());
         Engine.Run(0.2f);
-        Assert.Equal(LanguageManager.Translate("HelpFriendA"), GameObject.Find("MessageText").GetComponent<Text>().text);
+        Assert.Equal(LanguageManager.Translate("HelpFriendA"), Shown("MessageText"));
         Play("P3_Token1");
         Assert.Equal(11, partner.CurrentPosition);
     }
@@ -226,7 +227,7 @@ public class MatchTests : IDisposable
             items += PlayerPrefs.GetInt("RandomBox_Item" + k);
         }
         Assert.Equal(1, items);
-        string notice = GameObject.Find("MessageText").GetComponent<Text>().text;
+        string notice = Shown("MessageText");
         Assert.Contains(notice, Array.ConvertAll(new[] { "A", "B", "C", "D" }, k => LanguageManager.Translate("_specialgame_UsedItem" + k)));
         Assert.NotEqual(t.currentPoint, gm.magicBox.currentPos);
     }
@@ -236,16 +237,17 @@ public class MatchTests : IDisposable
     {
         Start(new[] { false, true, true, true });
         Engine.Run(1.5f);
-        Assert.Contains("1", GameObject.Find("PlayerTurnText").GetComponent<Text>().text);
+        Assert.Contains("1", Shown("PlayerTurnText"));
+        Assert.Equal("Avatar" + PlayerPrefs.GetInt("Selected_Avatar"), GameObject.Find("Profile_P1").GetComponent<Image>().sprite.name);
         Assert.Equal(Color.white, GameObject.Find("Turn_P1").GetComponent<Image>().color);
         Assert.Equal(0.3f, GameObject.Find("Turn_P2").GetComponent<Image>().color.a, 2);
         Assert.True(GameObject.Find("TurnFill_P1/Fill").GetComponent<Image>().fillAmount < 1f);
-        int left = int.Parse(GameObject.Find("TimerText").GetComponent<Text>().text);
+        int left = int.Parse(Shown("TimerText"));
         Assert.InRange(left, 1, (int)gm.mark_AutoPlay);
         Assert.True(GameObject.Find("DiceMark_P1") != null && GameObject.Find("DiceMark_P2") == null);
         gm.InitateTurnNetWork(2);
         Engine.Frame();
-        Assert.Contains("2", GameObject.Find("PlayerTurnText").GetComponent<Text>().text);
+        Assert.Contains("2", Shown("PlayerTurnText"));
         Assert.True(GameObject.Find("DiceMark_P2") != null && GameObject.Find("DiceMark_P1") == null);
 
         // A computer seat's avatar opens the kick panel; the kick takes the seat and its tokens out.

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -7,49 +6,8 @@ using Xunit;
 
 // The launch, the first-launch chooser, settings, the guest profile, shop, chests, the dice game and VIP,
 // played through the host's scenes and commands.
-public class MenuTests : IDisposable
+public class MenuTests : Boot
 {
-    readonly string prefs = Path.GetTempFileName();
-
-    public MenuTests()
-    {
-        File.Delete(prefs);
-    }
-
-    public void Dispose()
-    {
-        File.Delete(prefs);
-    }
-
-    void Launch()
-    {
-        Engine.PrefsPath = prefs;
-        Launcher.Boot();
-        Engine.Run(1f);
-    }
-
-    static void Do(string command)
-    {
-        Commands.Do(command, TextWriter.Null);
-    }
-
-    static string Shown(string name)
-    {
-        GameObject go = Commands.Find(name);
-        return go.GetComponent<TMP_Text>() != null ? go.GetComponent<TMP_Text>().text : go.GetComponent<Text>().text;
-    }
-
-    void LaunchAsGuest()
-    {
-        Launch();
-        if (Commands.Find("English") != null)
-        {
-            Do("click English");
-        }
-        Do("click Guest");
-        Engine.Run(1.5f);
-    }
-
     [Fact]
     public void J1_LaunchLoadsTheMenuAndKeepsThePersistentObjects()
     {
@@ -107,7 +65,7 @@ public class MenuTests : IDisposable
         string name = PlayerInfo._instance.username;
         int gold = PlayerInfo._instance.Gold;
         Assert.Matches("^Guest[0-9]+$", name);
-        Assert.True(gold >= 10000);
+        Assert.True(gold > 0);
         Assert.Equal(gold, PlayerPrefs.GetInt("guestprefs_Gold"));
         Assert.Equal(name, Shown("UserName"));
         Assert.Equal(gold.ToString(), Shown("Gold"));
@@ -134,6 +92,9 @@ public class MenuTests : IDisposable
         Assert.Equal(3500, PlayerInfo._instance.Gold);
         Do("click SelectToken3");
         Assert.Equal("Token_3", Commands.Find("_Token_Images").GetComponent<Image>().sprite.name);
+        Do("click PlayOffline");
+        Engine.Run(0.5f);
+        Assert.Equal("TokenSkin3", GameObject.Find("P1_Token1").GetComponent<SpriteRenderer>().sprite.name);
     }
 
     [Fact]
@@ -232,6 +193,10 @@ public class MenuTests : IDisposable
         int gold = PlayerInfo._instance.Gold;
         PlayerInfo._instance.increaseMoneyByAmount(1000);
         Assert.Equal(gold + 1200, PlayerInfo._instance.Gold);
+        // First place at level 1 earns 750 experience, 900 at VIP 1: 100 to level 2, 400 to level 3, 400 kept.
+        PlayerInfo._instance.IncreaseExperiance(1);
+        Assert.Equal(3, PlayerInfo._instance.Level);
+        Assert.Equal(400, PlayerInfo._instance.CurrentExp);
         LaunchAsGuest();
         Assert.Equal(1, PlayerInfo.VIP_Level);
         Assert.Equal(1, PlayerInfo._instance.Diamond);

@@ -1,7 +1,4 @@
-using System;
-using System.IO;
 using System.Linq;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -9,32 +6,8 @@ using Hashtable = ExitGames.Client.Photon.Hashtable;
 
 // The online jobs: lobby, room list, rooms, chat, matchmaking with a stake, friends and in-match friend
 // requests, played through the host's scenes against the Photon server stand-in.
-[Collection("Engine")]
-public class OnlineTests : IDisposable
+public class OnlineTests : Boot
 {
-    readonly string prefs = Path.GetTempFileName();
-
-    public OnlineTests()
-    {
-        File.Delete(prefs);
-    }
-
-    public void Dispose()
-    {
-        File.Delete(prefs);
-    }
-
-    static void Do(string command)
-    {
-        Commands.Do(command, TextWriter.Null);
-    }
-
-    static string Shown(string name)
-    {
-        GameObject go = Commands.Find(name);
-        return go.GetComponent<TMP_Text>() != null ? go.GetComponent<TMP_Text>().text : go.GetComponent<Text>().text;
-    }
-
     static Hashtable Listed(string password)
     {
         return new Hashtable { { "Password", password }, { "State", "Waiting" } };
@@ -52,17 +25,29 @@ public class OnlineTests : IDisposable
 
     void LaunchOnline()
     {
-        Engine.PrefsPath = prefs;
-        Launcher.Boot();
-        Engine.Run(1f);
-        if (Commands.Find("English") != null)
-        {
-            Do("click English");
-        }
-        Do("click Guest");
-        Engine.Run(1.5f);
+        LaunchAsGuest();
         Do("click PlayOnline");
         Engine.Run(3f);
+    }
+
+    int goldBefore;
+
+    /// <summary>Bob waits alone in a one-against-one room of stake 500; the button takes the player there and into the match.</summary>
+    PhotonPlayer JoinBobsOneAgainstOne(string button, params string[] listedBefore)
+    {
+        LaunchOnline();
+        foreach (string room in listedBefore)
+        {
+            RemoteRoom(room, "");
+        }
+        PhotonPlayer bob = RemoteRoom("OneVsOne500_1", "");
+        Engine.Run(0.2f);
+        goldBefore = PlayerInfo._instance.Gold;
+        Do("click " + button);
+        Assert.Equal("OneVsOne500_1", PhotonNetwork.room.name);
+        Engine.Run(2.5f);
+        Assert.Equal("Game", Application.loadedLevelName);
+        return bob;
     }
 
     [Fact]
@@ -73,6 +58,20 @@ public class OnlineTests : IDisposable
         Assert.Equal(PlayerInfo._instance.getFULLUserName(), PhotonNetwork.player.NickName);
         Assert.NotNull(Commands.Find("PlayOneVsOne"));
         Assert.NotNull(Commands.Find("CreateRoom"));
+    }
+
+    [Fact]
+    public void AnUnreachableServiceBringsBackTheMainMenu()
+    {
+        LaunchAsGuest();
+        PhotonServerStandIn.ServiceUp = false;
+        PhotonNetwork.Disconnect();
+        Engine.Run(0.5f);
+        Do("click PlayOnline");
+        Engine.Run(1f);
+        Assert.False(PhotonNetwork.connected);
+        Assert.NotNull(Commands.Find("PlayOnline"));
+        Assert.Null(Commands.Find("RoomsPage"));
     }
 
     [Fact]
@@ -111,7 +110,7 @@ public class OnlineTests : IDisposable
         Do("click LeaveRoom");
         Engine.Run(3.5f);
         Assert.True(PhotonNetwork.insideLobby);
-        Commands.Click(Engine.AllObjects.First(go => go.name == name && go.activeInHierarchy));
+        Do("click A");
         Do("type RoomPassword x");
         Do("click CheckPassword");
         Assert.NotNull(Commands.Find("WrongPassword"));
@@ -165,16 +164,8 @@ public class OnlineTests : IDisposable
     [Fact]
     public void J24_OneAgainstOneWithAStakeJoinsTheSameStakeRoomAndLoadsTheMatch()
     {
-        LaunchOnline();
-        int gold = PlayerInfo._instance.Gold;
-        RemoteRoom("OneVsOne5000_1", "");
-        RemoteRoom("OneVsOne500_1", "");
-        Engine.Run(0.2f);
-        Do("click PlayOneVsOne");
-        Assert.Equal("OneVsOne500_1", PhotonNetwork.room.name);
-        Engine.Run(2.5f);
-        Assert.Equal("Game", Application.loadedLevelName);
-        Assert.Equal(gold - 500, PlayerInfo._instance.Gold);
+        JoinBobsOneAgainstOne("PlayOneVsOne", "OneVsOne5000_1");
+        Assert.Equal(goldBefore - 500, PlayerInfo._instance.Gold);
         Assert.Contains(PhotonServerStandIn.SentRpcs, r => r.Method == "GetReduceMoney" && r.Target == PhotonTargets.OthersBuffered);
         Assert.Equal("Playing", PhotonNetwork.room.CustomProperties["State"]);
     }
@@ -182,13 +173,7 @@ public class OnlineTests : IDisposable
     [Fact]
     public void QuickJoinLoadsTheMatchOnlyOnceItsJoinIsDone()
     {
-        LaunchOnline();
-        RemoteRoom("OneVsOne500_1", "");
-        Engine.Run(0.2f);
-        Do("click QuickJoin");
-        Assert.Equal("OneVsOne500_1", PhotonNetwork.room.name);
-        Engine.Run(1f);
-        Assert.Equal("Game", Application.loadedLevelName);
+        JoinBobsOneAgainstOne("QuickJoin");
         Assert.Contains(PhotonServerStandIn.SentRpcs, r => r.Method == "ReceiveLoadLevel");
     }
 
@@ -211,6 +196,27 @@ public class OnlineTests : IDisposable
     }
 
     [Fact]
+    public void TheFriendTableShowsTheFriendsSeatAndATableIsJoinedByItsCode()
+    {
+        LaunchOnline();
+        Do("click CreateFriendRoom");
+        Assert.Equal(KeysHolder.roomName_FriendTeamUp + Shown("FriendCodeShown"), PhotonNetwork.room.name);
+        Assert.Equal("SeatFree", Commands.Find("FriendSeat2").GetComponent<Image>().sprite.name);
+        PhotonServerStandIn.AddRemotePlayer(PhotonNetwork.room.name, "Bob");
+        Engine.Run(0.2f);
+        Assert.Equal("SeatTaken", Commands.Find("FriendSeat2").GetComponent<Image>().sprite.name);
+        NetworkGameManager.networkManager.LeaveRoom();
+        RemoteRoom(KeysHolder.roomName_Tables + "123", "");
+        Engine.Run(0.5f);
+        Do("click OpenJoinTable");
+        Do("type TableCode 123");
+        Do("click JoinTable");
+        Engine.Run(2.5f);
+        Assert.Equal("Game", Application.loadedLevelName);
+        Assert.Equal(10000, PlayerInfo.MainGold_GameFinalReward);
+    }
+
+    [Fact]
     public void J25_FriendsAreSavedShowTheirStateAndCanBeJoined()
     {
         LaunchOnline();
@@ -228,16 +234,19 @@ public class OnlineTests : IDisposable
     [Fact]
     public void J26_AFriendRequestInTheMatchPopsUpAndAcceptAddsTheName()
     {
-        LaunchOnline();
-        PhotonPlayer bob = RemoteRoom("OneVsOne500_1", "");
-        Do("click PlayOneVsOne");
-        Engine.Run(3f);
-        Assert.Equal("Game", Application.loadedLevelName);
+        PhotonPlayer bob = JoinBobsOneAgainstOne("PlayOneVsOne");
         PhotonServerStandIn.DeliverRpc(bob, ViewID, "PopRequest", "Bob", PhotonNetwork.player.ID, bob.ID);
         Engine.Run(0.2f);
         Assert.Contains("Bob", Shown("FriendRequestText"));
         Do("click AcceptFriend");
         Assert.Contains("Bob", AddFriendsCustom._fRequest.Friends);
+        foreach (string name in new[] { "Carl", "Dan" })
+        {
+            PhotonServerStandIn.DeliverRpc(bob, ViewID, "PopRequest", name, PhotonNetwork.player.ID, bob.ID);
+            Engine.Run(0.2f);
+            Assert.Equal(name == "Carl", Commands.Find("FriendRequestText") != null);
+            Do("click BlockFriend");
+        }
     }
 
     [Fact]

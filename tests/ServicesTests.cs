@@ -11,39 +11,10 @@ using Xunit;
 // Language and Arabic shaping, Facebook sign-in, purchases, ads and leaderboards, played through the host's
 // scenes and commands on the service stand-ins.
 [Collection("Engine")]
-public class ServicesTests : IDisposable
+public class ServicesTests : Boot
 {
-    readonly string prefs = Path.GetTempFileName();
-
-    public ServicesTests()
-    {
-        File.Delete(prefs);
-    }
-
-    public void Dispose()
-    {
-        File.Delete(prefs);
-    }
-
-    void Launch()
-    {
-        Engine.PrefsPath = prefs;
-        Launcher.Boot();
-        Engine.Run(1f);
-    }
-
-    void LaunchAsGuest()
-    {
-        Launch();
-        if (Commands.Find("English") != null)
-        {
-            Do("click English");
-        }
-        Do("click Guest");
-        Engine.Run(1.5f);
-    }
-
-    static void Do(string command)
+    /// <summary>A host command that must find its object.</summary>
+    static new void Do(string command)
     {
         StringWriter output = new StringWriter();
         Commands.Do(command, output);
@@ -67,6 +38,8 @@ public class ServicesTests : IDisposable
         Assert.True(Label("PlayerAI2").isRightToLeftText);
         // "لاعب": the lam-alef ligature.
         Assert.Equal("\uFEFB\uFECB\uFE90\n", Label("PlayerAI1").text);
+        // A plain Text shaped by Arabic.Parse, set for left-to-right drawing.
+        Assert.Equal("\uFEAE\uFE97\uFEEE\uFEF4\uFE92\uFEE4\uFEDB", Commands.Find("ArabicLabel").GetComponent<Text>().text);
         PlayerInfo._instance.SetUserName("سامي");
         Engine.Run(1.1f);
         Assert.Equal("\uFEF2\uFEE3\uFE8E\uFEB3", Label("UserName").text);
@@ -113,7 +86,11 @@ public class ServicesTests : IDisposable
         int seen = GameServer.ServerStandIn.Requests.Count;
         FB.StandInUser = "1001:Sami";
         Engine.Run(5f);
-        List<GameServer.ServerStandIn.Request> requests = GameServer.ServerStandIn.Requests.GetRange(seen, GameServer.ServerStandIn.Requests.Count - seen);
+        List<GameServer.ServerStandIn.Request> requests;
+        lock (GameServer.ServerStandIn.Requests)
+        {
+            requests = GameServer.ServerStandIn.Requests.GetRange(seen, GameServer.ServerStandIn.Requests.Count - seen);
+        }
         Assert.True(FB.IsLoggedIn);
         Assert.Equal("Sami", PlayerInfo._instance.username);
         Assert.Equal("1001", PlayerInfo._instance.facebookID);
@@ -121,10 +98,23 @@ public class ServicesTests : IDisposable
         Assert.Contains(requests, r => r.Path == GameServer.ServerStandIn.Paths.Key);
         Assert.DoesNotContain(requests, r => r.Path == GameServer.ServerStandIn.Paths.Register);
 
+        // The signed-in menu and the sign-out on their own, as if the key check had not ended the app.
+        Engine.QuitRequested = false;
+        Environment.SetEnvironmentVariable("GAME_FB_FRIENDS", "2:Ali,3:Mona");
+        Do("click FacebookFriends");
+        Environment.SetEnvironmentVariable("GAME_FB_FRIENDS", null);
+        Engine.Run(0.6f);
+        Assert.Equal(new[] { "Ali", "Mona" }, _FaceBookMain.instance.listfrienlist);
+        Assert.NotNull(_FaceBookMain.instance.profilePic);
         Do("click FacebookLogout");
         Assert.False(FB.IsLoggedIn);
         Assert.StartsWith("Guest", PlayerInfo._instance.username);
-        Assert.True(PhotonNetwork.connecting || PhotonNetwork.connected);
+        for (int i = 0; i < 300 && !PhotonNetwork.connected; i++)
+        {
+            Engine.Frame();
+        }
+        Assert.True(PhotonNetwork.connected);
+        Assert.StartsWith("Guest", PhotonNetwork.playerName);
     }
 
     [Fact]
@@ -149,8 +139,30 @@ public class ServicesTests : IDisposable
         Assert.Equal(5, PlayerInfo._instance.CountryCode);
         Assert.Equal("Andorra", PlayerInfo._instance.GetCountryName());
         Assert.Equal("Andorra", Commands.Find("Flag").GetComponent<Image>().sprite.name);
+        Do("pick SampleCountryList 3");
+        Assert.Equal("Algeria", Commands.Find("SampleFlag").GetComponent<Image>().sprite.name);
         LaunchAsGuest();
         Assert.Equal("Andorra", Commands.Find("Flag").GetComponent<Image>().sprite.name);
+    }
+
+    [Fact]
+    public void J15_SharingOpensThePagesAndPaysEachRewardOnce()
+    {
+        LaunchAsGuest();
+        int gold = PlayerInfo._instance.Gold;
+        Do("click ShareFacebook");
+        Do("click ShareFacebook");
+        Assert.Equal(gold + PlayerInfo.MainGold_GoldGeneral, PlayerInfo._instance.Gold);
+        Assert.Contains(Engine.OpenedUrls, url => url.StartsWith("https://www.facebook.com/dialog/feed?app_id="));
+        Toggle received = Commands.Find("ShareRewardReceived").GetComponent<Toggle>();
+        Do("click ShareTwitter");
+        Assert.False(received.isOn);
+        Engine.Run(10f);
+        Do("click ShareTwitter");
+        Engine.Run(10f);
+        Assert.Equal(gold + 2 * PlayerInfo.MainGold_GoldGeneral, PlayerInfo._instance.Gold);
+        Assert.True(received.isOn);
+        Assert.Contains(Engine.OpenedUrls, url => url.StartsWith("http://twitter.com/intent/tweet/?text="));
     }
 
     [Fact]

@@ -225,29 +225,28 @@ public static class GameScene
             Image arrow = SceneKit.Picture("TurnArrow_P" + p, panel);
             GameObject diceMark = SceneKit.Make("DiceMark_P" + p, panel);
             GameObject diceMarkBack = SceneKit.Make("DiceMarkBack_P" + p, panel);
-            Image seatPicture = SceneKit.Picture("Seat_P" + p, panel);
             Image seatLoading = SceneKit.Picture("SeatLoading_P" + p, panel);
             switch (p)
             {
                 case 1:
                     turnImages.imgTurn_1 = turn; turnImages.obimgPlayer1 = blink;
                     indicator.img1 = arrow; indicator.dicetransform1 = diceMark; indicator.DHdicetransform1 = diceMarkBack;
-                    avatars.tp1 = seatPicture; avatars.tp1_Loading = seatLoading;
+                    avatars.tp1 = profile; avatars.tp1_Loading = seatLoading;
                     break;
                 case 2:
                     turnImages.imgTurn_2 = turn; turnImages.obimgPlayer2 = blink;
                     indicator.img2 = arrow; indicator.dicetransform2 = diceMark; indicator.DHdicetransform2 = diceMarkBack;
-                    avatars.tp2 = seatPicture; avatars.tp2_Loading = seatLoading;
+                    avatars.tp2 = profile; avatars.tp2_Loading = seatLoading;
                     break;
                 case 3:
                     turnImages.imgTurn_3 = turn; turnImages.obimgPlayer3 = blink;
                     indicator.img3 = arrow; indicator.dicetransform3 = diceMark; indicator.DHdicetransform3 = diceMarkBack;
-                    avatars.tp3 = seatPicture; avatars.tp3_Loading = seatLoading;
+                    avatars.tp3 = profile; avatars.tp3_Loading = seatLoading;
                     break;
                 default:
                     turnImages.imgTurn_4 = turn; turnImages.obimgPlayer4 = blink;
                     indicator.img4 = arrow; indicator.dicetransform4 = diceMark; indicator.DHdicetransform4 = diceMarkBack;
-                    avatars.tp4 = seatPicture; avatars.tp4_Loading = seatLoading;
+                    avatars.tp4 = profile; avatars.tp4_Loading = seatLoading;
                     break;
             }
 

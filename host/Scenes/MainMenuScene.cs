@@ -23,7 +23,8 @@ public static class MainMenuScene
         // Popup first among the scripts that others call in their Start.
         GameObject popupObject = SceneKit.Make("Popup", canvas);
         Popup popup = popupObject.AddComponent<Popup>();
-        popup._popupState = PopupState.Show;
+        // In the Connect state the popup, opened by "PlayOnline", says "Connecting" until the lobby is reached.
+        popup._popupState = PopupState.Connect;
         popup.message = SceneKit.Label("Message", popupObject);
 
         BuildMainPage(canvas, ui);
@@ -128,6 +129,7 @@ public static class MainMenuScene
         Button online = SceneKit.Button("PlayOnline", page, ui.ConnectGameMutiPlayer);
         online.onClick.AddListener(() => ui.RoomsPage.SetActive(true));
         online.onClick.AddListener(() => page.SetActive(false));
+        online.onClick.AddListener(() => Popup._popup.gameObject.SetActive(true));
         SceneKit.Button("Leaderboard", page, ui.ShowLeaderbord);
     }
 
@@ -140,6 +142,7 @@ public static class MainMenuScene
         Toggle chat = SceneKit.Toggle("Chat", page, null);
         chat.gameObject.AddComponent<ActiveChat>()._activeChat = chat;
         chat.onValueChanged.AddListener(ui.__ValueChnaged);
+        SceneKit.Button("ChatSwitch", page, () => Config.config._ChatStatues());
         SceneKit.Button("SettingsEnglish", page, () => ui.ChangeLanguage(false));
         SceneKit.Button("SettingsArabic", page, () => ui.ChangeLanguage(true));
         SceneKit.Add<AudioSource>("MenuMusic", canvas);
@@ -227,6 +230,10 @@ public static class MainMenuScene
         newsHandler.news1 = SceneKit.Label("News1", news);
         newsHandler.news2 = SceneKit.Label("News2", news);
         newsHandler.news3 = SceneKit.Label("News3", news);
+        // The news is a panel the player opens, so it is fetched in the language chosen by then.
+        SceneKit.Button("CloseNews", news, () => news.SetActive(false));
+        news.SetActive(false);
+        SceneKit.Button("OpenNews", canvas, () => news.SetActive(true));
     }
 
     static void BuildLobby(GameObject canvas, UIManager ui)
@@ -259,7 +266,7 @@ public static class MainMenuScene
         DynamicScrollViewRooms scroll = list.AddComponent<DynamicScrollViewRooms>();
         scroll.scrollRect = list.AddComponent<ScrollRect>();
         GameObject content = SceneKit.Make("Content", list);
-        scroll.scrollContent = content.transform as RectTransform;
+        scroll.scrollContent = content.AddComponent<RectTransform>();
         scroll.gridLayout = SceneKit.Add<GridLayoutGroup>("Grid", content);
         // The row template, kept inactive like a prefab; each listed room is a copy of it.
         GameObject template = SceneKit.Make("RoomTemplate", list);
@@ -283,7 +290,7 @@ public static class MainMenuScene
             int mode = i;
             SceneKit.Button(modes[i], stake, () => money.__Button__Play(mode));
         }
-        BuildModes(stake, money);
+        BuildModes(stake, SceneKit.Make("Tables", rooms), money);
         JoinedRoom joined = SceneKit.Add<JoinedRoom>("SearchPlayers", rooms);
         joined.obj = SceneKit.Make("SearchPlayersCount", joined.gameObject);
         joined.text = SceneKit.Label("SearchPlayersText", joined.obj);
@@ -363,14 +370,17 @@ public static class MainMenuScene
         friendList.FriendPlate = plate;
     }
 
-    /// <summary>The lobby's match modes around the stake: private table, friend table, rewards, info, icons.</summary>
-    static void BuildModes(GameObject stake, SacrificeMoney money)
+    /// <summary>
+    /// The lobby's match modes around the stake: rewards, info, icons; the friend and private tables stay on
+    /// the lobby page once their room is joined (the stake hides outside the lobby).
+    /// </summary>
+    static void BuildModes(GameObject stake, GameObject tables, SacrificeMoney money)
     {
-        GameObject friendTableObject = SceneKit.Make("FriendTables", stake);
+        GameObject friendTableObject = SceneKit.Make("FriendTables", tables);
         FriendTables friendTable = friendTableObject.AddComponent<FriendTables>();
         friendTable.obj_friend = SceneKit.Make("FriendTable", friendTableObject);
         friendTable.obj_table = SceneKit.Make("TableSeats", friendTableObject);
-        friendTable.t_codefriend = SceneKit.Label("FriendCode", friendTable.obj_friend);
+        friendTable.t_codefriend = SceneKit.Label("FriendCodeShown", friendTable.obj_friend);
         friendTable.t_codetext = SceneKit.Label("TableCodeShown", friendTable.obj_table);
         friendTable.sAdd = SceneKit.Blank("SeatFree");
         friendTable.sFoundPlayer = SceneKit.Blank("SeatTaken");
@@ -381,23 +391,32 @@ public static class MainMenuScene
         friendTable.img1_friend = SceneKit.Picture("FriendSeat1", friendTable.obj_friend);
         friendTable.img2_friend = SceneKit.Picture("FriendSeat2", friendTable.obj_friend);
 
-        GameObject tableObject = SceneKit.Make("PrivateTable", stake);
+        GameObject tableObject = SceneKit.Make("PrivateTable", tables);
         PrivateTable table = tableObject.AddComponent<PrivateTable>();
         table._sm = money;
         table.FT = friendTable;
         table.sAdd = friendTable.sAdd;
         table.sFoundPlayer = friendTable.sFoundPlayer;
-        table.TeamCodeText = SceneKit.Label("TableCode", tableObject);
+        table.TeamCodeText = SceneKit.Label("TeamCode", tableObject);
         table.img2 = SceneKit.Picture("PrivateSeat2", tableObject);
         table.img3 = SceneKit.Picture("PrivateSeat3", tableObject);
         table.img4 = SceneKit.Picture("PrivateSeat4", tableObject);
-        SceneKit.Button("GenerateTableCode", tableObject, table.GenerateTeamCode);
+        SceneKit.Button("GenerateTeamCode", tableObject, table.GenerateTeamCode);
         SceneKit.Button("SendTableCode", tableObject, table.SendCode);
         SceneKit.Button("StartTable", tableObject, table.__Button_StartGame);
         table.DC = SceneKit.Add<DialogCall>("JoinTableDialog", tableObject);
-        table._inputField = SceneKit.Add<TMP_InputField>("TableCodeInput", table.DC.gameObject);
+        table._inputField = SceneKit.Add<TMP_InputField>("TableCode", table.DC.gameObject);
         SceneKit.Button("JoinTable", table.DC.gameObject, table.JoinRoom);
         SceneKit.Button("OpenJoinTable", tableObject, table.DC.Open_Object);
+
+        // Two friends: one makes the room and shows its code, the other types the code and joins.
+        SceneKit.Button("CreateFriendRoom", tables, () =>
+        {
+            KeysHolder.instance.CreasteRoom_2friends();
+            friendTable._activate_friend(KeysHolder.instance.GetGeneralKey());
+        });
+        InputField friendCode = SceneKit.Input("FriendCode", tables);
+        SceneKit.Button("JoinFriendRoom", tables, () => KeysHolder.instance.JoinRoom_2Friends(KeysHolder.roomName_FriendTeamUp + friendCode.text));
 
         RewardPanel rewards = stake.AddComponent<RewardPanel>();
         rewards.Panel = SceneKit.Make("RewardsPanel", stake);
@@ -452,7 +471,7 @@ public static class MainMenuScene
         {
             share.gameObject.AddComponent<Button>().onClick.AddListener(share.OpenPage);
         }
-        SceneKit.Add<Toggle>("TwitterRewardReceived", extras).gameObject.AddComponent<RecievedReward>();
+        SceneKit.Add<Toggle>("ShareRewardReceived", extras).gameObject.AddComponent<RecievedReward>();
         OpenUrl openTwitter = SceneKit.Add<OpenUrl>("OpenTwitter", extras);
         openTwitter._socialMediaType = OpenUrl.SocialMediaType.Twitter;
         OpenUrl openInstagram = SceneKit.Add<OpenUrl>("OpenInstagram", extras);

@@ -78,18 +78,15 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class InterstitialAd
+    /// <summary>What interstitials and rewarded videos share: a load that succeeds at once, and one show per load.</summary>
+    public abstract class FullScreenAd
     {
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
         bool loaded;
 
-        public InterstitialAd(string adUnitId)
-        {
-        }
-
-        public void LoadAd(AdRequest request)
+        protected void Load()
         {
             loaded = true;
             if (OnAdLoaded != null)
@@ -103,15 +100,16 @@ namespace GoogleMobileAds.Api
             return loaded;
         }
 
-        /// <summary>An interstitial is used up once shown.</summary>
-        public void Show()
+        /// <summary>Uses up the loaded ad; false when none is loaded.</summary>
+        protected bool TakeLoaded(string kind)
         {
             if (!loaded)
             {
-                return;
+                return false;
             }
             loaded = false;
-            Debug.Log("Ad interstitial shown");
+            Debug.Log("Ad " + kind + " shown");
+            return true;
         }
 
         public void Destroy()
@@ -120,7 +118,24 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class RewardBasedVideoAd
+    public class InterstitialAd : FullScreenAd
+    {
+        public InterstitialAd(string adUnitId)
+        {
+        }
+
+        public void LoadAd(AdRequest request)
+        {
+            Load();
+        }
+
+        public void Show()
+        {
+            TakeLoaded("interstitial");
+        }
+    }
+
+    public class RewardBasedVideoAd : FullScreenAd
     {
         static RewardBasedVideoAd instance;
 
@@ -141,36 +156,21 @@ namespace GoogleMobileAds.Api
             instance = null;
         }
 
-        public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         public event EventHandler<EventArgs> OnAdClosed;
         public event EventHandler<Reward> OnAdRewarded;
 
-        bool loaded;
-
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            loaded = true;
-            if (OnAdLoaded != null)
-            {
-                OnAdLoaded(this, EventArgs.Empty);
-            }
-        }
-
-        public bool IsLoaded()
-        {
-            return loaded;
+            Load();
         }
 
         /// <summary>The player watches to the end: the reward is reported, then the video closes.</summary>
         public void Show()
         {
-            if (!loaded)
+            if (!TakeLoaded("rewarded video"))
             {
                 return;
             }
-            loaded = false;
-            Debug.Log("Ad rewarded video shown");
             if (OnAdRewarded != null)
             {
                 OnAdRewarded(this, new Reward { Type = "coins", Amount = 1 });

@@ -41,7 +41,6 @@ public static class PhotonServerStandIn
     public class SentRpc
     {
         public PhotonPlayer Sender;
-        public string RoomName;
         public int ViewID;
         public string Method;
         public PhotonTargets Target;
@@ -129,7 +128,7 @@ public static class PhotonServerStandIn
         ServerRoom room = RoomOf(from);
         if (room != null)
         {
-            room.Buffered.Add(new SentRpc { Sender = from, RoomName = room.Name, ViewID = viewID, Method = method, Target = PhotonTargets.OthersBuffered, Args = args });
+            room.Buffered.Add(new SentRpc { Sender = from, ViewID = viewID, Method = method, Target = PhotonTargets.OthersBuffered, Args = args });
             DeliverRpc(from, viewID, method, args);
         }
     }
@@ -256,11 +255,11 @@ public static class PhotonServerStandIn
     {
         if (!PhotonNetwork.inRoom)
         {
-            Debug.LogError("RPC \"" + method + "\" not sent: RPCs can only be sent in a room. State: " + PhotonNetwork.connectionStateDetailed);
+            Debug.LogWarning("RPCs can only be sent in rooms: \"" + method + "\" is not sent. State: " + PhotonNetwork.connectionStateDetailed);
             return;
         }
         ServerRoom room = PhotonNetwork.currentRoom;
-        SentRpc sent = new SentRpc { Sender = PhotonNetwork.player, RoomName = room.Name, ViewID = view.viewID, Method = method, Target = target, TargetPlayer = targetPlayer, Args = args };
+        SentRpc sent = new SentRpc { Sender = PhotonNetwork.player, ViewID = view.viewID, Method = method, Target = target, TargetPlayer = targetPlayer, Args = args };
         SentRpcs.Add(sent);
         if (targetPlayer == null && (target == PhotonTargets.AllBuffered || target == PhotonTargets.OthersBuffered || target == PhotonTargets.AllBufferedViaServer))
         {

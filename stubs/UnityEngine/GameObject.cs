@@ -96,8 +96,8 @@ namespace UnityEngine
             }
             else
             {
-                Engine.Deactivating(this);
                 activeFlag = false;
+                Engine.Deactivating(this);
             }
         }
 

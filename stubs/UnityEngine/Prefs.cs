@@ -94,6 +94,11 @@ namespace UnityEngine
         static void Set(string key, object value)
         {
             // Unity passes a null key to the native side as an empty string.
+            object old;
+            if (Values.TryGetValue(key ?? "", out old) && old.Equals(value))
+            {
+                return;
+            }
             Values[key ?? ""] = value;
             Save();
         }
