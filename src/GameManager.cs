@@ -550,6 +550,8 @@ public class GameManager : MonoBehaviour
     public void Reset___Auto(bool hasPlayed)
     {
         t_AutoPlay = 0;
+        // The seat's own device is playing: the master's watch over it starts again too.
+        t_MasterAutoPlay = 0;
         hasPlayedThisTurn = hasPlayed;
     }
 
@@ -862,6 +864,11 @@ public class GameManager : MonoBehaviour
             if (won)
             {
                 PlayerInfo._instance.Increase_GamesWon();
+                // Online the winner takes the stakes: twice the match's reward, as the rewards panel shows.
+                if (Config.config.gameMode == GameMode.Online)
+                {
+                    PlayerInfo._instance.increaseMoneyByAmount(PlayerInfo.MainGold_GameFinalReward * 2);
+                }
             }
             else
             {

@@ -214,11 +214,12 @@ public class ServerTests : IDisposable
     {
         Launch();
         Do("click English");
-        Launch();
+        Do("click OpenNews");
         Assert.Equal("Welcome to the board", Commands.Find("News1").GetComponent<TMP_Text>().text);
         Assert.Equal("Weekend double gold", Commands.Find("News3").GetComponent<TMP_Text>().text);
+        Do("click CloseNews");
         PlayerInfo._instance.ChangeLanguage("AR");
-        Launch();
+        Do("click OpenNews");
         Assert.Equal(Arabic.Parse("قطع جديدة في المتجر"), Commands.Find("News2").GetComponent<TMP_Text>().text);
     }
 

@@ -339,6 +339,18 @@ public static class GameScene
             emojis.textBubbles[p] = SceneKit.Label("TextBubble_P" + (p + 1), emojiPanel);
             emojis.textBubbles[p].gameObject.SetActive(false);
         }
+        // The local player's emoji and quick-text buttons (the bubble shows on his seat and goes to the others), and
+        // the chat line.
+        for (int n = 1; n <= 15; n++)
+        {
+            int value = n;
+            if (n <= emojis.emojis.Length)
+            {
+                SceneKit.Button("SendEmoji" + n, emojiPanel, () => EmojisManager.instance.SendEmoji(value));
+            }
+            SceneKit.Button("SendText" + n, emojiPanel, () => EmojisManager.instance.SendText(value));
+        }
+        SceneKit.Input("ChatInput", chat).onEndEdit.AddListener(text => NetworkGameManager.networkManager.SendChatMessageInRoom(text, false, false));
         ChatMainManager chatManager = SceneKit.Make("ChatMainManager", canvas).AddComponent<ChatMainManager>();
         chatManager.objs = new GameObject[] { chat, emojiPanel };
 
