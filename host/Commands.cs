@@ -315,6 +315,11 @@ public static class Commands
             {
                 screen.Append("  (").Append(bar.value.ToString(CultureInfo.InvariantCulture)).Append(')');
             }
+            Token token = go.GetComponent<Token>();
+            if (token != null)
+            {
+                screen.Append(token.isFinish ? "  @home" : token.isFree ? "  @" + token.currentPoint : "  @yard");
+            }
             screen.AppendLine();
         }
         return screen.ToString();
