@@ -293,6 +293,7 @@ public static class Commands
             Text text = go.GetComponent<Text>();
             TMP_Text tmpText = go.GetComponent<TMP_Text>();
             Image image = go.GetComponent<Image>();
+            SpriteRenderer sprite = go.GetComponent<SpriteRenderer>();
             Toggle toggle = go.GetComponent<Toggle>();
             Scrollbar bar = go.GetComponent<Scrollbar>();
             if (text != null)
@@ -306,6 +307,10 @@ public static class Commands
             if (image != null && image.sprite != null)
             {
                 screen.Append("  [").Append(image.sprite.name).Append(']');
+            }
+            if (sprite != null && sprite.sprite != null)
+            {
+                screen.Append("  [").Append(sprite.sprite.name).Append(']');
             }
             if (toggle != null)
             {

@@ -120,6 +120,7 @@ public class AddFriendsCustom : MonoBehaviour {
 		}
 
 		
+		NetworkGameManager.networkManager.RequestFriendship(PhotonNetwork.player.NickName,id,PhotonNetwork.player.ID);
 		_mm._SendFriendRequest____________();
 		__CheckMail(id);
 
@@ -198,6 +199,7 @@ public class AddFriendsCustom : MonoBehaviour {
 		}
 
 
+		NetworkGameManager.networkManager._Accept(PhotonNetwork.player.NickName,_requestID);
 		_mm._SendFriendRequest____________();
 
 		Friends.Add(friendname.ToString());

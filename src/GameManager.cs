@@ -31,6 +31,10 @@ public class GameManager : MonoBehaviour
     public float GeneralMovmentSpeedForAnimation = 0.6f;
     public float GeneralMovmentSpeedForTokens = 0.15f;
 
+    /// <summary>
+    /// Each seat's panel (name, avatar, dice, timers); an empty seat's is hidden.
+    /// </summary>
+    public GameObject[] playersPanels;
     public Image[] playersProfileImage;
     public Sprite[] Avatars;
     public Text[] playersNames;
@@ -118,6 +122,8 @@ public class GameManager : MonoBehaviour
             {
                 NetworkGameManager.networkManager.SendInitiateTurn(FirstSeat());
             }
+            // Friend requests between the players of the room.
+            AddFriendsCustom._fRequest.enabled = true;
         }
     }
 
@@ -161,6 +167,7 @@ public class GameManager : MonoBehaviour
                 {
                     p.myTokens[j].gameObject.SetActive(false);
                 }
+                playersPanels[i].SetActive(false);
             }
             else if (Config.config.gameMode == GameMode.Online)
             {
@@ -168,7 +175,16 @@ public class GameManager : MonoBehaviour
                 {
                     p._playerType = (i + 1 == PhotonNetwork.player.ID) ? PlayerType.Human : PlayerType.Net;
                     p.name = NetworkGameManager.networkManager.players[i].NickName;
-                    if (FacebookImagesHandler.instance != null)
+                    // A Facebook picture (avatar 9) is drawn when its download ends: this device's
+                    // own is fetched here, another seat's when his id comes (GetFaceBookId).
+                    if (Equals(NetworkGameManager.networkManager.players[i].CustomProperties[PlayerKeys.PlayerAvatar.ToString()], 9))
+                    {
+                        if (p._playerType == PlayerType.Human)
+                        {
+                            _FaceBookMain.instance.GetFriendPicture(PlayerInfo._instance.facebookID, i + 1);
+                        }
+                    }
+                    else if (FacebookImagesHandler.instance != null)
                     {
                         FacebookImagesHandler.instance.Invoke("UpdatePic" + (i + 1), 1f);
                     }
@@ -861,14 +877,14 @@ public class GameManager : MonoBehaviour
             {
                 PlayerInfo._instance.increasePlayerScore(place);
             }
+            // Online each place takes its share of the stakes, as the rewards panel shows.
+            if (Config.config.gameMode == GameMode.Online && PlaceReward(place) > 0)
+            {
+                PlayerInfo._instance.increaseMoneyByAmount(PlaceReward(place));
+            }
             if (won)
             {
                 PlayerInfo._instance.Increase_GamesWon();
-                // Online the winner takes the stakes: twice the match's reward, as the rewards panel shows.
-                if (Config.config.gameMode == GameMode.Online)
-                {
-                    PlayerInfo._instance.increaseMoneyByAmount(PlayerInfo.MainGold_GameFinalReward * 2);
-                }
             }
             else
             {
@@ -876,6 +892,19 @@ public class GameManager : MonoBehaviour
             }
             PlayerInfo._instance.CheckRank();
         }
+    }
+
+    /// <summary>
+    /// What a place wins, by RewardPanel.ShowPanel's table: 2, 1.75, 1.25 and 1 times the stake
+    /// for as many places as the match's players, first place only for NumberOfPlayers.One.
+    /// </summary>
+    int PlaceReward(int place)
+    {
+        NumberOfPlayers count = Config.config._NumberOfPlayers;
+        int paid = count == NumberOfPlayers.OneVsOne ? 2 : count == NumberOfPlayers.OneVsOneVsOne ? 3
+            : count == NumberOfPlayers.OneVsOneVsOneVsOne ? 4 : 1;
+        float[] shares = { 2f, 1.75f, 1.25f, 1f };
+        return place <= paid ? (int)(PlayerInfo.MainGold_GameFinalReward * shares[place - 1]) : 0;
     }
 
     void AddTeamOrder(List<int> order, int seat)

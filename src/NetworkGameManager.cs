@@ -538,6 +538,7 @@ public class NetworkGameManager : MonoBehaviour
 		if (GameManager._gameManager != null) {
 			if (GameManager._gameManager.players != null) {
 				GameManager._gameManager.players [PlayerNumber - 1].facebookID=ID;
+				_FaceBookMain.instance.GetFriendPicture (ID, PlayerNumber);
 			} else {
 				StartCoroutine (Enumer_SendFaceBookId (PlayerNumber, ID));
 			}

@@ -106,9 +106,10 @@ public class MatchTests : Boot
     [Fact]
     public void J28_HumanRollsPlaysATokenByTheDieAndIsPlayedForWhenIdle()
     {
-        Start(new[] { false, true, true, true });
+        Start(new[] { false, true, true, true }, NumberOfPlayers.OneVsOneVsOne);
         Assert.Equal(1, gm.playerTurn);
         Assert.True(gm.dice.Dice1.interactable);
+        Assert.Null(Commands.Find("AutoPlayOn_P4"));
         Token a = T("P1_Token1"), b = T("P1_Token2");
         Place(a, 3);
         Place(b, 10);

@@ -240,6 +240,11 @@ public class OnlineTests : Boot
         Assert.Contains("Bob", Shown("FriendRequestText"));
         Do("click AcceptFriend");
         Assert.Contains("Bob", AddFriendsCustom._fRequest.Friends);
+        // The acceptance goes back to Bob and the name is kept in the list the menu shows; a seat's button asks its player.
+        Assert.Contains("Bob", PlayerPrefs.GetString("FriendList"));
+        Do("click AddFriend_P" + bob.ID);
+        Assert.Contains(PhotonServerStandIn.SentRpcs, r => r.Method == "ExcuteAccept" && r.Args.Contains(bob.ID));
+        Assert.Contains(PhotonServerStandIn.SentRpcs, r => r.Method == "PopRequest" && r.Args.Contains(bob.ID));
         foreach (string name in new[] { "Carl", "Dan" })
         {
             PhotonServerStandIn.DeliverRpc(bob, ViewID, "PopRequest", name, PhotonNetwork.player.ID, bob.ID);

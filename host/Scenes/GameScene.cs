@@ -35,6 +35,7 @@ public static class GameScene
         GameManager gm = SceneKit.Make("GameManager", board).AddComponent<GameManager>();
         gm.players = new Player[4];
         gm.Avatars = SceneKit.Blanks("Avatar", 8);
+        gm.playersPanels = new GameObject[4];
         gm.playersProfileImage = new Image[4];
         gm.playersNames = new Text[4];
 
@@ -100,6 +101,13 @@ public static class GameScene
                 tokenImages[p * 4 + t] = image;
             }
         }
+
+        // The board's centre shows the player's logo chosen in the shop.
+        UseItem logo = SceneKit.Add<SpriteRenderer>("BoardLogo", board).gameObject.AddComponent<UseItem>();
+        logo._itemPlace = ItemPlace.Game;
+        logo._itemType = ItemType.Logo;
+        logo.images = SceneKit.Blanks("Logo", MainMenuScene.ShopItems);
+        logo.transform.position = new Vector3(7f, 0, 7f);
 
         TokensMovmentOrgnizer movement = SceneKit.Make("TokensMovmentOrgnizer", board).AddComponent<TokensMovmentOrgnizer>();
         movement.tokens = allTokens;
@@ -207,10 +215,13 @@ public static class GameScene
         for (int p = 1; p <= 4; p++)
         {
             GameObject panel = SceneKit.Make("Panel_P" + p, canvas);
+            gm.playersPanels[p - 1] = panel;
             gm.playersNames[p - 1] = SceneKit.PlainLabel("Name_P" + p, panel);
             Image profile = SceneKit.Picture("Profile_P" + p, panel);
             gm.playersProfileImage[p - 1] = profile;
             SceneKit.Button("Avatar_P" + p, panel, null).onClick.AddListener(PlayerHandler(p));
+            // Online, a friend request to this seat's player (one's own seat is ignored).
+            SceneKit.Button("AddFriend_P" + p, panel, null).onClick.AddListener(FriendRequest(p));
 
             Image big = SceneKit.Picture("Dice_P" + p, panel);
             Image back = SceneKit.Picture("DiceBack_P" + p, panel);
@@ -222,6 +233,7 @@ public static class GameScene
             Image turn = SceneKit.Picture("Turn_P" + p, panel);
             OutlineBlink blink = SceneKit.Make("Outline_P" + p, panel).AddComponent<OutlineBlink>();
             blink.gameObject.AddComponent<SpriteRenderer>();
+            blink.isEnable = true;
             Image arrow = SceneKit.Picture("TurnArrow_P" + p, panel);
             GameObject diceMark = SceneKit.Make("DiceMark_P" + p, panel);
             GameObject diceMarkBack = SceneKit.Make("DiceMarkBack_P" + p, panel);
@@ -267,6 +279,11 @@ public static class GameScene
         return () => PlayersHandlerManager.instance.HandlerPlayer(seat);
     }
 
+    static UnityEngine.Events.UnityAction FriendRequest(int seat)
+    {
+        return () => AddFriendsCustom._fRequest.AddNewFriend(seat);
+    }
+
     static void SetPanelDice(Dice dice, int p, Image big, Image back, Image v1, Image v2, Image v3)
     {
         switch (p)
@@ -293,6 +310,7 @@ public static class GameScene
     static void BuildDisplay(GameObject canvas, GameManager gm)
     {
         SceneKit.PlainLabel("PlayerTurnText", canvas).gameObject.AddComponent<PlayerTurnText>();
+        SceneKit.Make("CloseAds", canvas).AddComponent<CloseAds>();
 
         TimerInGame timer = SceneKit.Make("TimerInGame", canvas).AddComponent<TimerInGame>();
         timer.Master = false;
