@@ -210,6 +210,10 @@ public class ServicesTests : Boot
         PlayerPrefs.SetString("LastRewardTime", Convert.ToString(DateTime.Now.AddMinutes(-3).AddSeconds(-5)));
         Engine.Run(1.1f);
         Assert.Equal("2", Label("VideoRewardMinutes").text);
+        // After the cool-down the next video pays once again.
+        PlayerPrefs.SetString("LastRewardTime", Convert.ToString(DateTime.Now.AddMinutes(-10)));
+        Do("click WatchVideo");
+        Assert.Equal(gold + 2 * PlayerInfo.MainGold_GoldGeneral, PlayerInfo._instance.Gold);
     }
 
     [Fact]
