@@ -158,6 +158,7 @@ public class NetworkGameManager : MonoBehaviour
 	public void OnLeftRoom()
 	{
 		UIManager.uiManager.GoRoomsPage ();
+		RestPlayer ();
 	}
 
 	public void OnJoinedRoom()

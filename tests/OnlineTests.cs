@@ -107,6 +107,7 @@ public class OnlineTests : Boot
         Assert.Equal(GameType.Team, Config.config.gameType);
         string name = PhotonNetwork.room.name;
         PhotonServerStandIn.AddRemotePlayer(name, "Bob");
+        Engine.Run(0.2f);
         Do("click LeaveRoom");
         Engine.Run(3.5f);
         Assert.True(PhotonNetwork.insideLobby);
@@ -118,6 +119,8 @@ public class OnlineTests : Boot
         Do("type RoomPassword p");
         Do("click CheckPassword");
         Assert.Equal(name, PhotonNetwork.room.name);
+        // Back with Bob, the players are this room's: Bob, then the player's new seat.
+        Assert.Equal(new[] { "Bob", PhotonNetwork.playerName }, NetworkGameManager.networkManager.players.Select(p => p.NickName));
     }
 
     [Fact]
