@@ -295,6 +295,10 @@ public static class Commands
             Image image = go.GetComponent<Image>();
             Toggle toggle = go.GetComponent<Toggle>();
             Scrollbar bar = go.GetComponent<Scrollbar>();
+            // A 3D text's or a legacy GUI text's text.
+            TextMesh mesh = go.GetComponent<TextMesh>();
+            GUIText guiText = go.GetComponent<GUIText>();
+            string otherText = mesh != null ? mesh.text : guiText != null ? guiText.text : null;
             if (text != null)
             {
                 screen.Append("  \"").Append(text.text.Replace("\n", "\\n")).Append('"');
@@ -302,6 +306,10 @@ public static class Commands
             if (tmpText != null)
             {
                 screen.Append("  \"").Append(tmpText.text.Replace("\n", "\\n")).Append('"');
+            }
+            if (otherText != null)
+            {
+                screen.Append("  \"").Append(otherText.Replace("\n", "\\n")).Append('"');
             }
             if (image != null && image.sprite != null)
             {

@@ -40,6 +40,12 @@ public class ServicesTests : Boot
         Assert.Equal("\uFEFB\uFECB\uFE90\n", Label("PlayerAI1").text);
         // A plain Text shaped by Arabic.Parse, set for left-to-right drawing.
         Assert.Equal("\uFEAE\uFE97\uFEEE\uFEF4\uFE92\uFEE4\uFEDB", Commands.Find("ArabicLabel").GetComponent<Text>().text);
+        Assert.Equal("LanguageImageArabic", Commands.Find("LanguageImage").GetComponent<Image>().sprite.name);
+        // The 3D and GUI texts are shaped at their Start ("لاعب 12"), and show prints them.
+        string screen = Commands.Screen();
+        Assert.Contains("Arabic3DText  \"\u0661\u0662 \uFE90\uFECB\uFEFB\"", screen);
+        Assert.Contains("ArabicGUIText  \"\u0661\u0662 \uFE90\uFECB\uFEFB\"", screen);
+        Assert.Contains("Will appear correctly as:\\n\uFE90\uFECB\uFEFB\"", screen);
         PlayerInfo._instance.SetUserName("سامي");
         Engine.Run(1.1f);
         Assert.Equal("\uFEF2\uFEE3\uFE8E\uFEB3", Label("UserName").text);
@@ -48,6 +54,8 @@ public class ServicesTests : Boot
         Engine.Run(1f);
         Assert.Equal("COM", Label("PlayerAI2").text);
         Assert.False(Label("PlayerAI2").isRightToLeftText);
+        Do("click OpenTutorial");
+        Assert.NotNull(Commands.Find("TutorialEnglish"));
     }
 
     [Fact]

@@ -458,8 +458,18 @@ public static class MainMenuScene
         Tutorial tutorial = SceneKit.Add<Tutorial>("Tutorial", extras);
         tutorial.english = SceneKit.Label("TutorialEnglish", tutorial.gameObject, "How to play").gameObject;
         tutorial.arabic = SceneKit.Label("TutorialArabic", tutorial.gameObject).gameObject;
+        // The tutorial picks its language as it opens, so it is a panel the player opens.
+        SceneKit.Button("CloseTutorial", tutorial.gameObject, () => tutorial.gameObject.SetActive(false));
+        tutorial.gameObject.SetActive(false);
+        SceneKit.Button("OpenTutorial", extras, () => tutorial.gameObject.SetActive(true));
         Text arabicLabel = SceneKit.PlainLabel("ArabicLabel", extras);
         arabicLabel.gameObject.AddComponent<ChangeLanguage_Arabic>().textline = "ai";
+        ChangeImageLanguage languageImage = SceneKit.Picture("LanguageImage", extras).gameObject.AddComponent<ChangeImageLanguage>();
+        languageImage.english = SceneKit.Blank("LanguageImageEnglish");
+        languageImage.arabic = SceneKit.Blank("LanguageImageArabic");
+        SceneKit.Add<TextMesh>("Arabic3DText", extras).gameObject.AddComponent<Fix3dTextCS>().text = "لاعب 12";
+        SceneKit.Add<GUIText>("ArabicGUIText", extras).gameObject.AddComponent<FixGUITextCS>().text = "لاعب 12";
+        SceneKit.Add<GUIText>("ArabicTextExample", extras).gameObject.AddComponent<SetArabicTextExample>().text = "لاعب";
 
         ShareSocial twitter = SceneKit.Add<ShareSocial>("ShareTwitter", extras);
         twitter._socialMediaType = ShareSocial.SocialMediaType.Twitter;
