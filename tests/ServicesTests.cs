@@ -110,10 +110,14 @@ public class ServicesTests : Boot
         Engine.QuitRequested = false;
         Environment.SetEnvironmentVariable("GAME_FB_FRIENDS", "2:Ali,3:Mona");
         Do("click FacebookFriends");
+        Do("click OpenFacebookFriendList");
         Environment.SetEnvironmentVariable("GAME_FB_FRIENDS", null);
         Engine.Run(0.6f);
         Assert.Equal(new[] { "Ali", "Mona" }, _FaceBookMain.instance.listfrienlist);
         Assert.NotNull(_FaceBookMain.instance.profilePic);
+        Engine.Run(1.6f);
+        Assert.Equal("Ali", Shown("FacebookFriendRows/FacebookFriendRow(Clone)/FacebookFriendName"));
+        Do("click FacebookFriendSendCode");
         Do("click FacebookLogout");
         Assert.False(FB.IsLoggedIn);
         Assert.StartsWith("Guest", PlayerInfo._instance.username);

@@ -551,13 +551,10 @@ public static class MainMenuScene
         SceneKit.Button("RateUs", play, playManager.RateUs);
 
         // The database friend list: rows are copies of an inactive template.
-        GameObject friends = SceneKit.Make("DatabaseFriends", canvas);
+        GameObject friends = FriendList("DatabaseFriends", "DatabaseFriend", canvas, out GameObject rows, out Image loading, out GameObject row);
         CheckFriendList_Database friendList = friends.AddComponent<CheckFriendList_Database>();
-        friendList.ParentObj = SceneKit.Make("DatabaseFriendRows", friends);
-        friendList.loading = SceneKit.Picture("DatabaseFriendsLoading", friends);
-        GameObject row = SceneKit.Make("DatabaseFriendRow", friends);
-        row.SetActive(false);
-        SceneKit.Label("DatabaseFriendName", row);
+        friendList.ParentObj = rows;
+        friendList.loading = loading;
         inviteButton_Database invite = row.AddComponent<inviteButton_Database>();
         invite.img_Onlinestatue = SceneKit.Picture("DatabaseFriendOnline", row);
         invite.sprite_offline = SceneKit.Blank("FriendOffline");
@@ -566,9 +563,14 @@ public static class MainMenuScene
         Relay("FriendRemove", row, invite, "RemoveFriend");
         Relay("FriendSendCode", row, invite, "_________ShareFacebookCode");
         friendList._Prefab = row;
-        SceneKit.Button("CloseDatabaseFriends", friends, () => friends.SetActive(false));
-        friends.SetActive(false);
-        SceneKit.Button("OpenDatabaseFriends", canvas, () => friends.SetActive(true));
+
+        // The Facebook friends who play the game, listed the same way.
+        GameObject facebookFriends = FriendList("FacebookFriendList", "FacebookFriend", canvas, out rows, out loading, out row);
+        CheckFriendList_facebook facebookList = facebookFriends.AddComponent<CheckFriendList_facebook>();
+        facebookList.ParentObj = rows;
+        facebookList.loading = loading;
+        Relay("FacebookFriendSendCode", row, row.AddComponent<inviteButton_facebook>(), "_________ShareFacebookCode");
+        facebookList._Prefab = row;
 
         GameObject infoObject = SceneKit.Make("FriendInfo", canvas);
         FriendcustomInfo info = infoObject.AddComponent<FriendcustomInfo>();
@@ -632,6 +634,24 @@ public static class MainMenuScene
         select.itemName = type.ToString();
         select.itemNumber = number;
         image.gameObject.AddComponent<Button>().onClick.AddListener(select.Click);
+    }
+
+    /// <summary>
+    /// A friend list's panel, closed, with its close and open buttons: its rows' parent, its loading image and its
+    /// inactive row template holding the name label (the list script copies the template under the rows).
+    /// </summary>
+    static GameObject FriendList(string name, string prefix, GameObject canvas, out GameObject rows, out Image loading, out GameObject row)
+    {
+        GameObject panel = SceneKit.Make(name, canvas);
+        rows = SceneKit.Make(prefix + "Rows", panel);
+        loading = SceneKit.Picture(name + "Loading", panel);
+        row = SceneKit.Make(prefix + "Row", panel);
+        row.SetActive(false);
+        SceneKit.Label(prefix + "Name", row);
+        SceneKit.Button("Close" + name, panel, () => panel.SetActive(false));
+        panel.SetActive(false);
+        SceneKit.Button("Open" + name, canvas, () => panel.SetActive(true));
+        return panel;
     }
 
     /// <summary>A button in a row template: each copy's button calls its own copy's script.</summary>
