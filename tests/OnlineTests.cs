@@ -161,6 +161,9 @@ public class OnlineTests : Boot
         NetworkGameManager.networkManager.SendMailToFriend("Bob", "mail to Bob");
         Engine.Run(0.2f);
         Assert.Contains("mail from Bob\n", MessagesHandler.instance.chatLines);
+        Do("click ToggleMessages");
+        Do("click ToggleMessages");
+        Assert.Equal("mail from Bob\n", Shown("MessagesText"));
         Assert.Same(bob, PhotonServerStandIn.SentRpcs.Last().TargetPlayer);
     }
 

@@ -508,6 +508,14 @@ public static class MainMenuScene
         mail.objNewMessageIcon_1 = SceneKit.Picture("NewMessageIcon1", messages);
         mail.objNewMessageIcon_2 = SceneKit.Picture("NewMessageIcon2", messages);
         mail.sActive = SceneKit.Blank("NewMessageActive");
+        // The received mail's panel, open from the start: MessagesHandler_UI's Start clears the text, which on a
+        // first opening would come after OnEnable has filled it.
+        GameObject mailPanel = SceneKit.Make("MessagesPanel", messages);
+        mailPanel.AddComponent<MessagesHandler_UI>().text = SceneKit.Label("MessagesText", mailPanel);
+        Button toggle = SceneKit.Button("ToggleMessages", messages, null);
+        ChatToggler toggler = toggle.gameObject.AddComponent<ChatToggler>();
+        toggler.chat = mailPanel;
+        toggle.onClick.AddListener(toggler.ToggleChat);
 
         GameObject facebook = SceneKit.Make("FacebookPanel", canvas);
         _FaceBookLogin login = facebook.AddComponent<_FaceBookLogin>();
