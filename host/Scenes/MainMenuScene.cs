@@ -246,7 +246,7 @@ public static class MainMenuScene
         ui.passwordInput = SceneKit.Input("PasswordInput", rooms);
         SceneKit.Button("CreateRoom", rooms, ui.CreateRoom);
         SceneKit.Button("CreateChatRoom", rooms, ui.CreateChatRoom);
-        SceneKit.Button("QuickJoin", rooms, ui.StartGame_Online_First);
+        SceneKit.Button("QuickJoin", rooms, ui.StartGame_Online_First).gameObject.AddComponent<JoinButtonBehavior>();
         SceneKit.Button("LeaveLobby", rooms, ui.LeaveRoom);
 
         GameObject pages = SceneKit.Make("RoomPages", rooms);
@@ -310,11 +310,17 @@ public static class MainMenuScene
         teams.toggle = ui.toggleTeamMode;
         ui.teamsObject = new GameObject[] { teams.gameObject };
         ui.modeObject = SceneKit.Make("ModeObject", inRoom);
+        SceneKit.Button("OnlinePlayers2", ui.modeObject, () => ui.SetNumberOfPlayers_Online(2));
+        SceneKit.Button("OnlinePlayers3", ui.modeObject, () => ui.SetNumberOfPlayers_Online(3));
+        SceneKit.Button("OnlinePlayers4", ui.modeObject, () => ui.SetNumberOfPlayers_Online(4));
         ui.modeObject2 = SceneKit.Make("ModeObject2", inRoom);
+        SceneKit.Button("OnlineClassic", ui.modeObject2, () => ui.SetSpecialGameTypee_Online(1));
+        SceneKit.Button("OnlineRandomBox", ui.modeObject2, () => ui.SetSpecialGameTypee_Online(2));
         InputField chatInput = SceneKit.Input("ChatInput", inRoom);
         chatInput.onEndEdit.AddListener(text => NetworkGameManager.networkManager.SendChatMessageInRoom(text, false, false));
         SceneKit.Button("StartGame", inRoom, ui.StartGame_Online);
-        SceneKit.Button("LeaveRoom", inRoom, ui.LeaveRoom);
+        Button leave = SceneKit.Button("LeaveRoom", inRoom, null);
+        leave.onClick.AddListener(leave.gameObject.AddComponent<p_Handler>().LeaveRoom);
         inRoom.SetActive(false);
 
         GameObject chatRoom = SceneKit.Make("RoomsPage_Chat", canvas);
