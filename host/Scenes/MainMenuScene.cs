@@ -285,10 +285,19 @@ public static class MainMenuScene
         SceneKit.Button("StakeUp", stake, money.Increment);
         SceneKit.Button("StakeDown", stake, money.Decrement);
         string[] modes = { "PlayOfflineMode", "PlayOneVsOne", "PlayTeamUp", "PlayFourPlayers", "PlayPrivateTable", "PlayLeague" };
+        // The online modes' players (SetPlayers); the offline match keeps the main page's choice.
+        int[] players = { 0, 2, 2, 4, 4, 2 };
         for (int i = 0; i < modes.Length; i++)
         {
             int mode = i;
-            SceneKit.Button(modes[i], stake, () => money.__Button__Play(mode));
+            Button button = SceneKit.Button(modes[i], stake, null);
+            if (players[i] > 0)
+            {
+                SetPlayers setPlayers = button.gameObject.AddComponent<SetPlayers>();
+                int number = players[i];
+                button.onClick.AddListener(() => setPlayers.SetPlayers_Number(number));
+            }
+            button.onClick.AddListener(() => money.__Button__Play(mode));
         }
         BuildModes(stake, SceneKit.Make("Tables", rooms), money);
         JoinedRoom joined = SceneKit.Add<JoinedRoom>("SearchPlayers", rooms);
@@ -421,6 +430,7 @@ public static class MainMenuScene
             KeysHolder.instance.CreasteRoom_2friends();
             friendTable._activate_friend(KeysHolder.instance.GetGeneralKey());
         });
+        SceneKit.Button("PlayFriendRoom", friendTable.obj_friend, () => KeysHolder.instance.Play_2Friends());
         InputField friendCode = SceneKit.Input("FriendCode", tables);
         SceneKit.Button("JoinFriendRoom", tables, () => KeysHolder.instance.JoinRoom_2Friends(KeysHolder.roomName_FriendTeamUp + friendCode.text));
 
