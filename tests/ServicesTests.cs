@@ -40,6 +40,12 @@ public class ServicesTests : Boot
         Assert.Equal("\uFEFB\uFECB\uFE90\n", Label("PlayerAI1").text);
         // A plain Text shaped by Arabic.Parse, set for left-to-right drawing.
         Assert.Equal("\uFEAE\uFE97\uFEEE\uFEF4\uFE92\uFEE4\uFEDB", Commands.Find("ArabicLabel").GetComponent<Text>().text);
+        Assert.Equal("LanguageImageArabic", Commands.Find("LanguageImage").GetComponent<Image>().sprite.name);
+        // The 3D and GUI texts are shaped at their Start ("لاعب 12"), and show prints them.
+        string screen = Commands.Screen();
+        Assert.Contains("Arabic3DText  \"\u0661\u0662 \uFE90\uFECB\uFEFB\"", screen);
+        Assert.Contains("ArabicGUIText  \"\u0661\u0662 \uFE90\uFECB\uFEFB\"", screen);
+        Assert.Contains("Will appear correctly as:\\n\uFE90\uFECB\uFEFB\"", screen);
         PlayerInfo._instance.SetUserName("سامي");
         Engine.Run(1.1f);
         Assert.Equal("\uFEF2\uFEE3\uFE8E\uFEB3", Label("UserName").text);
@@ -48,6 +54,8 @@ public class ServicesTests : Boot
         Engine.Run(1f);
         Assert.Equal("COM", Label("PlayerAI2").text);
         Assert.False(Label("PlayerAI2").isRightToLeftText);
+        Do("click OpenTutorial");
+        Assert.NotNull(Commands.Find("TutorialEnglish"));
     }
 
     [Fact]
@@ -102,10 +110,14 @@ public class ServicesTests : Boot
         Engine.QuitRequested = false;
         Environment.SetEnvironmentVariable("GAME_FB_FRIENDS", "2:Ali,3:Mona");
         Do("click FacebookFriends");
+        Do("click OpenFacebookFriendList");
         Environment.SetEnvironmentVariable("GAME_FB_FRIENDS", null);
         Engine.Run(0.6f);
         Assert.Equal(new[] { "Ali", "Mona" }, _FaceBookMain.instance.listfrienlist);
         Assert.NotNull(_FaceBookMain.instance.profilePic);
+        Engine.Run(1.6f);
+        Assert.Equal("Ali", Shown("FacebookFriendRows/FacebookFriendRow(Clone)/FacebookFriendName"));
+        Do("click FacebookFriendSendCode");
         Do("click FacebookLogout");
         Assert.False(FB.IsLoggedIn);
         Assert.StartsWith("Guest", PlayerInfo._instance.username);
@@ -210,6 +222,10 @@ public class ServicesTests : Boot
         PlayerPrefs.SetString("LastRewardTime", Convert.ToString(DateTime.Now.AddMinutes(-3).AddSeconds(-5)));
         Engine.Run(1.1f);
         Assert.Equal("2", Label("VideoRewardMinutes").text);
+        // After the cool-down the next video pays once again.
+        PlayerPrefs.SetString("LastRewardTime", Convert.ToString(DateTime.Now.AddMinutes(-10)));
+        Do("click WatchVideo");
+        Assert.Equal(gold + 2 * PlayerInfo.MainGold_GoldGeneral, PlayerInfo._instance.Gold);
     }
 
     [Fact]

@@ -246,7 +246,7 @@ public static class MainMenuScene
         ui.passwordInput = SceneKit.Input("PasswordInput", rooms);
         SceneKit.Button("CreateRoom", rooms, ui.CreateRoom);
         SceneKit.Button("CreateChatRoom", rooms, ui.CreateChatRoom);
-        SceneKit.Button("QuickJoin", rooms, ui.StartGame_Online_First);
+        SceneKit.Button("QuickJoin", rooms, ui.StartGame_Online_First).gameObject.AddComponent<JoinButtonBehavior>();
         SceneKit.Button("LeaveLobby", rooms, ui.LeaveRoom);
 
         GameObject pages = SceneKit.Make("RoomPages", rooms);
@@ -285,10 +285,19 @@ public static class MainMenuScene
         SceneKit.Button("StakeUp", stake, money.Increment);
         SceneKit.Button("StakeDown", stake, money.Decrement);
         string[] modes = { "PlayOfflineMode", "PlayOneVsOne", "PlayTeamUp", "PlayFourPlayers", "PlayPrivateTable", "PlayLeague" };
+        // The online modes' players (SetPlayers); the offline match keeps the main page's choice.
+        int[] players = { 0, 2, 2, 4, 4, 2 };
         for (int i = 0; i < modes.Length; i++)
         {
             int mode = i;
-            SceneKit.Button(modes[i], stake, () => money.__Button__Play(mode));
+            Button button = SceneKit.Button(modes[i], stake, null);
+            if (players[i] > 0)
+            {
+                SetPlayers setPlayers = button.gameObject.AddComponent<SetPlayers>();
+                int number = players[i];
+                button.onClick.AddListener(() => setPlayers.SetPlayers_Number(number));
+            }
+            button.onClick.AddListener(() => money.__Button__Play(mode));
         }
         BuildModes(stake, SceneKit.Make("Tables", rooms), money);
         JoinedRoom joined = SceneKit.Add<JoinedRoom>("SearchPlayers", rooms);
@@ -310,11 +319,17 @@ public static class MainMenuScene
         teams.toggle = ui.toggleTeamMode;
         ui.teamsObject = new GameObject[] { teams.gameObject };
         ui.modeObject = SceneKit.Make("ModeObject", inRoom);
+        SceneKit.Button("OnlinePlayers2", ui.modeObject, () => ui.SetNumberOfPlayers_Online(2));
+        SceneKit.Button("OnlinePlayers3", ui.modeObject, () => ui.SetNumberOfPlayers_Online(3));
+        SceneKit.Button("OnlinePlayers4", ui.modeObject, () => ui.SetNumberOfPlayers_Online(4));
         ui.modeObject2 = SceneKit.Make("ModeObject2", inRoom);
+        SceneKit.Button("OnlineClassic", ui.modeObject2, () => ui.SetSpecialGameTypee_Online(1));
+        SceneKit.Button("OnlineRandomBox", ui.modeObject2, () => ui.SetSpecialGameTypee_Online(2));
         InputField chatInput = SceneKit.Input("ChatInput", inRoom);
         chatInput.onEndEdit.AddListener(text => NetworkGameManager.networkManager.SendChatMessageInRoom(text, false, false));
         SceneKit.Button("StartGame", inRoom, ui.StartGame_Online);
-        SceneKit.Button("LeaveRoom", inRoom, ui.LeaveRoom);
+        Button leave = SceneKit.Button("LeaveRoom", inRoom, null);
+        leave.onClick.AddListener(leave.gameObject.AddComponent<p_Handler>().LeaveRoom);
         inRoom.SetActive(false);
 
         GameObject chatRoom = SceneKit.Make("RoomsPage_Chat", canvas);
@@ -415,6 +430,7 @@ public static class MainMenuScene
             KeysHolder.instance.CreasteRoom_2friends();
             friendTable._activate_friend(KeysHolder.instance.GetGeneralKey());
         });
+        SceneKit.Button("PlayFriendRoom", friendTable.obj_friend, () => KeysHolder.instance.Play_2Friends());
         InputField friendCode = SceneKit.Input("FriendCode", tables);
         SceneKit.Button("JoinFriendRoom", tables, () => KeysHolder.instance.JoinRoom_2Friends(KeysHolder.roomName_FriendTeamUp + friendCode.text));
 
@@ -458,8 +474,18 @@ public static class MainMenuScene
         Tutorial tutorial = SceneKit.Add<Tutorial>("Tutorial", extras);
         tutorial.english = SceneKit.Label("TutorialEnglish", tutorial.gameObject, "How to play").gameObject;
         tutorial.arabic = SceneKit.Label("TutorialArabic", tutorial.gameObject).gameObject;
+        // The tutorial picks its language as it opens, so it is a panel the player opens.
+        SceneKit.Button("CloseTutorial", tutorial.gameObject, () => tutorial.gameObject.SetActive(false));
+        tutorial.gameObject.SetActive(false);
+        SceneKit.Button("OpenTutorial", extras, () => tutorial.gameObject.SetActive(true));
         Text arabicLabel = SceneKit.PlainLabel("ArabicLabel", extras);
         arabicLabel.gameObject.AddComponent<ChangeLanguage_Arabic>().textline = "ai";
+        ChangeImageLanguage languageImage = SceneKit.Picture("LanguageImage", extras).gameObject.AddComponent<ChangeImageLanguage>();
+        languageImage.english = SceneKit.Blank("LanguageImageEnglish");
+        languageImage.arabic = SceneKit.Blank("LanguageImageArabic");
+        SceneKit.Add<TextMesh>("Arabic3DText", extras).gameObject.AddComponent<Fix3dTextCS>().text = "لاعب 12";
+        SceneKit.Add<GUIText>("ArabicGUIText", extras).gameObject.AddComponent<FixGUITextCS>().text = "لاعب 12";
+        SceneKit.Add<GUIText>("ArabicTextExample", extras).gameObject.AddComponent<SetArabicTextExample>().text = "لاعب";
 
         ShareSocial twitter = SceneKit.Add<ShareSocial>("ShareTwitter", extras);
         twitter._socialMediaType = ShareSocial.SocialMediaType.Twitter;
@@ -498,6 +524,14 @@ public static class MainMenuScene
         mail.objNewMessageIcon_1 = SceneKit.Picture("NewMessageIcon1", messages);
         mail.objNewMessageIcon_2 = SceneKit.Picture("NewMessageIcon2", messages);
         mail.sActive = SceneKit.Blank("NewMessageActive");
+        // The received mail's panel, open from the start: MessagesHandler_UI's Start clears the text, which on a
+        // first opening would come after OnEnable has filled it.
+        GameObject mailPanel = SceneKit.Make("MessagesPanel", messages);
+        mailPanel.AddComponent<MessagesHandler_UI>().text = SceneKit.Label("MessagesText", mailPanel);
+        Button toggle = SceneKit.Button("ToggleMessages", messages, null);
+        ChatToggler toggler = toggle.gameObject.AddComponent<ChatToggler>();
+        toggler.chat = mailPanel;
+        toggle.onClick.AddListener(toggler.ToggleChat);
 
         GameObject facebook = SceneKit.Make("FacebookPanel", canvas);
         _FaceBookLogin login = facebook.AddComponent<_FaceBookLogin>();
@@ -541,13 +575,10 @@ public static class MainMenuScene
         SceneKit.Button("RateUs", play, playManager.RateUs);
 
         // The database friend list: rows are copies of an inactive template.
-        GameObject friends = SceneKit.Make("DatabaseFriends", canvas);
+        GameObject friends = FriendList("DatabaseFriends", "DatabaseFriend", canvas, out GameObject rows, out Image loading, out GameObject row);
         CheckFriendList_Database friendList = friends.AddComponent<CheckFriendList_Database>();
-        friendList.ParentObj = SceneKit.Make("DatabaseFriendRows", friends);
-        friendList.loading = SceneKit.Picture("DatabaseFriendsLoading", friends);
-        GameObject row = SceneKit.Make("DatabaseFriendRow", friends);
-        row.SetActive(false);
-        SceneKit.Label("DatabaseFriendName", row);
+        friendList.ParentObj = rows;
+        friendList.loading = loading;
         inviteButton_Database invite = row.AddComponent<inviteButton_Database>();
         invite.img_Onlinestatue = SceneKit.Picture("DatabaseFriendOnline", row);
         invite.sprite_offline = SceneKit.Blank("FriendOffline");
@@ -556,9 +587,14 @@ public static class MainMenuScene
         Relay("FriendRemove", row, invite, "RemoveFriend");
         Relay("FriendSendCode", row, invite, "_________ShareFacebookCode");
         friendList._Prefab = row;
-        SceneKit.Button("CloseDatabaseFriends", friends, () => friends.SetActive(false));
-        friends.SetActive(false);
-        SceneKit.Button("OpenDatabaseFriends", canvas, () => friends.SetActive(true));
+
+        // The Facebook friends who play the game, listed the same way.
+        GameObject facebookFriends = FriendList("FacebookFriendList", "FacebookFriend", canvas, out rows, out loading, out row);
+        CheckFriendList_facebook facebookList = facebookFriends.AddComponent<CheckFriendList_facebook>();
+        facebookList.ParentObj = rows;
+        facebookList.loading = loading;
+        Relay("FacebookFriendSendCode", row, row.AddComponent<inviteButton_facebook>(), "_________ShareFacebookCode");
+        facebookList._Prefab = row;
 
         GameObject infoObject = SceneKit.Make("FriendInfo", canvas);
         FriendcustomInfo info = infoObject.AddComponent<FriendcustomInfo>();
@@ -622,6 +658,24 @@ public static class MainMenuScene
         select.itemName = type.ToString();
         select.itemNumber = number;
         image.gameObject.AddComponent<Button>().onClick.AddListener(select.Click);
+    }
+
+    /// <summary>
+    /// A friend list's panel, closed, with its close and open buttons: its rows' parent, its loading image and its
+    /// inactive row template holding the name label (the list script copies the template under the rows).
+    /// </summary>
+    static GameObject FriendList(string name, string prefix, GameObject canvas, out GameObject rows, out Image loading, out GameObject row)
+    {
+        GameObject panel = SceneKit.Make(name, canvas);
+        rows = SceneKit.Make(prefix + "Rows", panel);
+        loading = SceneKit.Picture(name + "Loading", panel);
+        row = SceneKit.Make(prefix + "Row", panel);
+        row.SetActive(false);
+        SceneKit.Label(prefix + "Name", row);
+        SceneKit.Button("Close" + name, panel, () => panel.SetActive(false));
+        panel.SetActive(false);
+        SceneKit.Button("Open" + name, canvas, () => panel.SetActive(true));
+        return panel;
     }
 
     /// <summary>A button in a row template: each copy's button calls its own copy's script.</summary>
