@@ -13,7 +13,7 @@ public class OnlineMatchTests : Boot
     }
 
     [Fact]
-    public void J31_ARemotePlayersDiceAndMovesShowOnTheBoardTheTurnsGoRoundAndTheWinnerTakesTheStake()
+    public void J31_ARemotePlayersDiceAndMovesShowOnTheBoardTheTurnsGoRoundAndEachPlaceTakesItsShareOfTheStake()
     {
         LaunchAsGuest();
         Do("click PlayOnline");
@@ -79,17 +79,17 @@ public class OnlineMatchTests : Boot
         Assert.True(gm.players[0]._IsPaused && Sent("GetPlayerStatues_Paused", 1, true));
         Engine.Pause(false);
 
-        // Our tokens are home when Bob's client ends the game: first place takes the stakes, then the menu.
-        foreach (Token t in gm.players[0].myTokens)
+        // Bob's tokens are home when his client ends the game: second place takes 1.75 times the stake, then the menu.
+        foreach (Token t in gm.players[1].myTokens)
         {
             t.isFinish = true;
         }
         gold = PlayerInfo._instance.Gold;
-        int won = PlayerInfo._instance.GamesWon;
+        int lost = PlayerInfo._instance.GamesLost;
         Do("remote rpc Bob GameFinishedNow");
-        Assert.Equal(new[] { 1, 2 }, gm.places.Take(2));
-        Assert.Equal(won + 1, PlayerInfo._instance.GamesWon);
-        Assert.True(PlayerInfo._instance.Gold >= gold + 2 * stake);
+        Assert.Equal(new[] { 2, 1 }, gm.places.Take(2));
+        Assert.Equal(lost + 1, PlayerInfo._instance.GamesLost);
+        Assert.Equal(gold + (int)(stake * 1.75f), PlayerInfo._instance.Gold);
         Engine.Run(gm.BackToMenuDelay + 1f);
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.False(PhotonNetwork.inRoom);

@@ -455,6 +455,11 @@ public static class MainMenuScene
         icons.i_2 = SceneKit.Picture("PlayerIcon2", icons.gameObject).gameObject;
         icons.i_3 = SceneKit.Picture("PlayerIcon3", icons.gameObject).gameObject;
         icons.i_4 = SceneKit.Picture("PlayerIcon4", icons.gameObject).gameObject;
+        // The icons follow the players of the mode picked.
+        foreach (SetPlayers mode in stake.GetComponentsInChildren<SetPlayers>(true))
+        {
+            mode.GetComponent<Button>().onClick.AddListener(icons.Update_Togglers);
+        }
 
         UIMainModeHandler titles = SceneKit.Add<UIMainModeHandler>("ModeTitles", stake);
         titles.tHolder = SceneKit.Make("ModeTitle", titles.gameObject);
