@@ -878,9 +878,10 @@ public class GameManager : MonoBehaviour
                 PlayerInfo._instance.increasePlayerScore(place);
             }
             // Online each place takes its share of the stakes, as the rewards panel shows.
-            if (Config.config.gameMode == GameMode.Online && PlaceReward(place) > 0)
+            int reward = PlaceReward(place);
+            if (Config.config.gameMode == GameMode.Online && reward > 0)
             {
-                PlayerInfo._instance.increaseMoneyByAmount(PlaceReward(place));
+                PlayerInfo._instance.increaseMoneyByAmount(reward);
             }
             if (won)
             {
