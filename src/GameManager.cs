@@ -222,7 +222,8 @@ public class GameManager : MonoBehaviour
             }
             p._playerType_Initial = p._playerType;
 
-            playersNames[i].text = p.name;
+            // Online a signed-in nickname is packed (PlayerInfo.getFULLUserName): its label shows the name alone.
+            playersNames[i].text = Config.config.gameMode == GameMode.Online ? FacebookImagesHandler.instance.GetfacebookIDorName(p.name) : p.name;
             for (int j = 0; j < p.myTokens.Length; j++)
             {
                 lastPoints[p.myTokens[j]] = p.myTokens[j].currentPoint;

@@ -118,6 +118,14 @@ public class ServicesTests : Boot
         Engine.Run(1.6f);
         Assert.Equal("Ali", Shown("FacebookFriendRows/FacebookFriendRow(Clone)/FacebookFriendName"));
         Do("click FacebookFriendSendCode");
+        // Online the signed-in seat's label shows his name, not his packed nickname; a guest's comes back whole.
+        Do("click PlayOnline");
+        Do("click CreateRoom");
+        Do("remote join Bob");
+        Do("remote rpc Bob ReceiveLoadLevel Game");
+        Assert.Equal(new[] { "Sami", "Bob" }, new[] { Shown("Name_P1"), Shown("Name_P2") });
+        Do("remote rpc Bob GameFinishedNow");
+        Engine.Run(6f);
         Do("click FacebookLogout");
         Assert.False(FB.IsLoggedIn);
         Assert.StartsWith("Guest", PlayerInfo._instance.username);
