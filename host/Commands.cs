@@ -82,7 +82,7 @@ public static class Commands
         {
             case "room":
                 Hashtable props = new Hashtable();
-                props.Add("Password", words.Length > 2 ? words[2] : string.Empty);
+                props.Add("Password", words.Length > 2 ? NetworkGameManager.PasswordHash(words[1], words[2]) : string.Empty);
                 props.Add("State", "Waiting");
                 props.Add("GameMode", true);
                 props.Add("BoardSize", "True");

@@ -24,9 +24,12 @@ public class DynamicScrollViewRooms : MonoBehaviour
     }
     void ClearOldElement()
     {
-        for (var i = 0; i < gridLayout.transform.childCount; i++)
+        // Each row leaves the grid now (Destroy only ends it after this frame), so the height counts the new rows alone.
+        for (var i = gridLayout.transform.childCount - 1; i >= 0; i--)
         {
-            Destroy(gridLayout.transform.GetChild(i).gameObject);
+            Transform old = gridLayout.transform.GetChild(i);
+            old.SetParent(null);
+            Destroy(old.gameObject);
         }
     }
 

@@ -35,7 +35,7 @@ public class NetworkCheck : MonoBehaviour
                         //We are limiting the array to 80 so we don't have
                         //to parse the entire html document
                         char[] cs = new char[80];
-                        reader.Read(cs, 0, cs.Length);
+                        reader.ReadBlock(cs, 0, cs.Length);
                         foreach (char ch in cs)
                         {
                             html += ch;

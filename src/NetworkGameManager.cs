@@ -54,6 +54,7 @@ public class NetworkGameManager : MonoBehaviour
 		{
 			if (this.connectFailed)
 			{
+				this.connectFailed = false;
 				UIManager.uiManager.GoMainMenu();
 			}
 		}
@@ -78,11 +79,20 @@ public class NetworkGameManager : MonoBehaviour
 		PhotonNetwork.Disconnect ();
 	}
 
+	/// <summary>
+	/// What a room lists for its password: a salted hash (the room's name is the salt), so a client in the
+	/// lobby can check a typed password without the password being published.
+	/// </summary>
+	public static string PasswordHash(string room, string password)
+	{
+		return System.Convert.ToBase64String(System.Security.Cryptography.Rfc2898DeriveBytes.Pbkdf2(password, System.Text.Encoding.UTF8.GetBytes(room), 10000, System.Security.Cryptography.HashAlgorithmName.SHA256, 32));
+	}
+
 	public void CreateRoom(string name, string password)
 	{
 		ExitGames.Client.Photon.Hashtable passwordPropertie = new ExitGames.Client.Photon.Hashtable();
 		if (password.Length > 0 && password != "Password")
-			passwordPropertie.Add(RoomKeys.Password.ToString(), password);
+			passwordPropertie.Add(RoomKeys.Password.ToString(), PasswordHash(name, password));
 		else
 			passwordPropertie.Add(RoomKeys.Password.ToString(), string.Empty);
 
@@ -109,7 +119,7 @@ public class NetworkGameManager : MonoBehaviour
 	{
 		ExitGames.Client.Photon.Hashtable passwordPropertie = new ExitGames.Client.Photon.Hashtable();
 		if (password.Length > 0 && password != "Password")
-			passwordPropertie.Add(RoomKeys.Password.ToString(), password);
+			passwordPropertie.Add(RoomKeys.Password.ToString(), PasswordHash(name, password));
 		else
 			passwordPropertie.Add(RoomKeys.Password.ToString(), string.Empty);
 
@@ -550,7 +560,7 @@ public class NetworkGameManager : MonoBehaviour
 	IEnumerator Enumer_SendFaceBookId(int PlayerNumber, string ID)
 	{
 		yield return new WaitForSeconds (2);
-		SendFaceBookId (PlayerNumber,ID);
+		GetFaceBookId (PlayerNumber,ID);
 	}
 
 	public void SendTeamImagesStatue(bool visible)
@@ -911,6 +921,9 @@ public class NetworkGameManager : MonoBehaviour
 					_bubbble.Insert (j, PhotonNetwork.playerList [i]);
 					if (PhotonNetwork.playerList [i].ID == PhotonNetwork.player.ID) {
 						SetPlayerNumberPropertier (j);
+					} else if (_bubbble.FindIndex (p => p.ID == PhotonNetwork.player.ID) > j) {
+						// The local player, placed earlier, moved one seat on.
+						SetPlayerNumberPropertier (_bubbble.FindIndex (p => p.ID == PhotonNetwork.player.ID));
 					}
 					break;
 				}else if (j == _bubbble.Count - 1) {

@@ -17,7 +17,8 @@ public class PopUpPassword : MonoBehaviour
     }
     public void CheckPassword()
     {
-        if (password.text == roomPassword)
+        // roomPassword is the room's listed hash (NetworkGameManager.PasswordHash), not the password.
+        if (NetworkGameManager.PasswordHash(roomName, password.text) == roomPassword)
         {
            
                 if (roomName.Contains("ChatRoom"))

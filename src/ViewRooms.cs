@@ -56,7 +56,7 @@ public class ViewRooms : MonoBehaviour
         if (PhotonNetwork.GetRoomList().Length > 0)
         {
             Sort();
-            maxNumberOfPages = Mathf.CeilToInt((PhotonNetwork.GetRoomList().Length) / 8);
+            maxNumberOfPages = Mathf.CeilToInt((PhotonNetwork.GetRoomList().Length) / 8f) - 1;
         }
 
         if (PhotonNetwork.GetRoomList().Length == 0)
@@ -69,11 +69,11 @@ public class ViewRooms : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.RightArrow) && canScrollMore)
         {
-            numberofPages++;
+            IncreasePageNumber();
         }
         if (Input.GetKeyDown(KeyCode.LeftArrow) && numberofPages > 0)
         {
-            numberofPages--;
+            DecreasePageNumber();
         }
 
         if (numberofPages > maxNumberOfPages)

@@ -94,4 +94,20 @@ public class OnlineMatchTests : Boot
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.False(PhotonNetwork.inRoom);
     }
+
+    [Fact]
+    public void AFacebookIdSentBeforeTheMatchLoadsIsKeptForItsSeat()
+    {
+        LaunchAsGuest();
+        Do("click PlayOnline");
+        Engine.Run(3f);
+        Do("click PlayOneVsOne");
+        Do("remote join Bob");
+        // Bob's match starts first: his seat's id comes while this client is still in the menu.
+        PhotonServerStandIn.DeliverRpc(Commands.Remotes["Bob"], NetworkGameManager.ScenePhotonView.viewID, "GetFaceBookId", 2, "1002");
+        Do("remote rpc Bob ReceiveLoadLevel Game");
+        Engine.Run(2.5f);
+        Assert.Equal("1002", GameManager._gameManager.players[1].facebookID);
+        Assert.False(Sent("GetFaceBookId", 2, "1002"));
+    }
 }

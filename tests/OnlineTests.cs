@@ -72,6 +72,12 @@ public class OnlineTests : Boot
         Assert.False(PhotonNetwork.connected);
         Assert.NotNull(Commands.Find("PlayOnline"));
         Assert.Null(Commands.Find("RoomsPage"));
+        // Once the service is back, the next try reaches the lobby and its page stays.
+        PhotonServerStandIn.ServiceUp = true;
+        Do("click PlayOnline");
+        Engine.Run(3f);
+        Assert.True(PhotonNetwork.insideLobby);
+        Assert.NotNull(Commands.Find("RoomsPage"));
     }
 
     [Fact]
@@ -85,6 +91,9 @@ public class OnlineTests : Boot
         Assert.Equal("Waiting", Shown("Locked/RoomState"));
         Assert.NotNull(Commands.Find("Locked/RoomLock"));
         Assert.Null(Commands.Find("Open/RoomLock"));
+        // A later rebuild of the list (every 3 s) sizes its content for the two rows alone.
+        Engine.Run(3f);
+        Assert.Equal(200f, Commands.Find("RoomList/Content").GetComponent<RectTransform>().sizeDelta.y);
         Do("click Locked");
         Assert.NotNull(Commands.Find("PopUpPassword"));
         Assert.False(PhotonNetwork.inRoom);
@@ -101,7 +110,6 @@ public class OnlineTests : Boot
         Do("type PasswordInput p");
         Do("click CreateRoom");
         Assert.True(PhotonNetwork.isMasterClient);
-        Assert.Equal("p", PhotonNetwork.room.CustomProperties["Password"]);
         Do("click TeamMode");
         Assert.Equal(false, PhotonNetwork.room.CustomProperties["GameMode"]);
         Assert.Equal(GameType.Team, Config.config.gameType);
@@ -111,6 +119,8 @@ public class OnlineTests : Boot
         Do("click LeaveRoom");
         Engine.Run(3.5f);
         Assert.True(PhotonNetwork.insideLobby);
+        // The lobby lists the room as locked but not its password.
+        Assert.NotEqual("p", PhotonNetwork.GetRoomList().Single(r => r.name == name).customProperties["Password"]);
         Do("click A");
         Do("type RoomPassword x");
         Do("click CheckPassword");
