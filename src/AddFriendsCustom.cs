@@ -76,9 +76,8 @@ public class AddFriendsCustom : MonoBehaviour {
 	void GetSavedList()
 	{
 		Friends.Clear();
-		// An absent key returns "Null", so the list then holds that one entry; an empty saved
-		// string leaves it empty.
-		string lister=PlayerPrefs.GetString(FriendSaveKey,"Null");
+		// An absent key or an empty saved string leaves the list empty.
+		string lister=PlayerPrefs.GetString(FriendSaveKey,"");
 		if (! string.IsNullOrEmpty(lister))
 		{
 			// A name containing '|' would be split into several entries.
@@ -139,6 +138,7 @@ public class AddFriendsCustom : MonoBehaviour {
 		if(PhotonNetwork.player.ID==targetID)
 		{
 
+			GetSavedList();
 			for(int i=0;i<Friends.Count;i++)
 			{
 
@@ -148,20 +148,20 @@ public class AddFriendsCustom : MonoBehaviour {
 				}
 			}
 
-			// Blocks are per seat number and last only as long as this component does.
-			if(targetID==1 && t_block_1)
+			// Blocks are per requester seat number and last only as long as this component does.
+			if(requesterID==1 && t_block_1)
 			{
 				return;
 			}
-			if(targetID==2 && t_block_2)
+			if(requesterID==2 && t_block_2)
 			{
 				return;
 			}
-			if(targetID==3 && t_block_3)
+			if(requesterID==3 && t_block_3)
 			{
 				return;
 			}
-			if(targetID==4 && t_block_4)
+			if(requesterID==4 && t_block_4)
 			{
 				return;
 			}
@@ -176,7 +176,7 @@ public class AddFriendsCustom : MonoBehaviour {
 			// any earlier pending one.
 			if(!PopFriendRequest._popup.isShow)
 			{
-				PopFriendRequest._popup.ShowPop(friendname,targetID);
+				PopFriendRequest._popup.ShowPop(friendname,requesterID);
 			}
 		}
 	}
@@ -190,6 +190,10 @@ public class AddFriendsCustom : MonoBehaviour {
 		GetSavedList();
 		for(int i=0;i<Friends.Count;i++)
 		{
+			if (friendname == Friends [i])
+			{
+				return;
+			}
 		}
 
 		// -1 and " " mean there is no pending request.

@@ -247,7 +247,7 @@ public class OnlineTests : Boot
         Do("click AcceptFriend");
         Assert.Contains("Bob", AddFriendsCustom._fRequest.Friends);
         // The acceptance goes back to Bob and the name is kept in the list the menu shows; a seat's button asks its player.
-        Assert.Contains("Bob", PlayerPrefs.GetString("FriendList"));
+        Assert.Equal("Bob", PlayerPrefs.GetString("FriendList"));
         Do("click AddFriend_P" + bob.ID);
         Assert.Contains(PhotonServerStandIn.SentRpcs, r => r.Method == "ExcuteAccept" && r.Args.Contains(bob.ID));
         Assert.Contains(PhotonServerStandIn.SentRpcs, r => r.Method == "PopRequest" && r.Args.Contains(bob.ID));
@@ -258,6 +258,11 @@ public class OnlineTests : Boot
             Assert.Equal(name == "Carl", Commands.Find("FriendRequestText") != null);
             Do("click BlockFriend");
         }
+        // Blocking Bob leaves another player's request free.
+        PhotonPlayer cal = PhotonServerStandIn.AddRemotePlayer("OneVsOne500_1", "Cal");
+        PhotonServerStandIn.DeliverRpc(cal, ViewID, "PopRequest", "Cal", PhotonNetwork.player.ID, cal.ID);
+        Engine.Run(0.2f);
+        Assert.Contains("Cal", Shown("FriendRequestText"));
     }
 
     [Fact]
