@@ -10,10 +10,16 @@ public class DataStorgeApi : MonoBehaviour
 	
 	public bool yielding = true;
 	/// <summary>
-	/// The object survives scene loads. The instance that ran Awake last becomes _DataStorgeApi.
+	/// The object survives scene loads. A copy from a scene loaded again is destroyed, so the first
+	/// instance stays _DataStorgeApi.
 	/// </summary>
 	public void Awake()
 	{
+		if (_DataStorgeApi != null)
+		{
+			Destroy(gameObject);
+			return;
+		}
 		DontDestroyOnLoad(gameObject);
 		_DataStorgeApi = this;
 
@@ -55,7 +61,10 @@ public class DataStorgeApi : MonoBehaviour
 		WWW _www = new WWW(Config.urlDataStorage+"api/shadow_login", data);
 		yield return _www;
 			
-		if (_www.text == "wrong")
+		if (!string.IsNullOrEmpty(_www.error))
+		{
+			error = _www.error;
+		}else if (_www.text == "wrong")
 		{
 			error = "APP KEY IS MISSING OR WRONG";
 		}else if (_www.text == "error")
@@ -69,15 +78,15 @@ public class DataStorgeApi : MonoBehaviour
 			error = "gameKEY IS invalid ";
 		}else if (_www.text.Contains("<title>Database Error</title>"))
 		{
-			// This starts a fresh SignUp and repeats the Gold restore. Nothing limits how many
-			// times this happens.
-			Start();
+			// A fresh SignUp starts 3 s later; the Gold restore is not repeated.
+			yield return new WaitForSeconds(3f);
+			StartCoroutine(SignUp());
 		}
 		else
 		{
 		
-			// Every other reply lands here, even an empty one. Split always returns at least one
-			// element, so temp[0] exists.
+			// Every other reply of a request that did not fail lands here, even an empty one. Split
+			// always returns at least one element, so temp[0] exists.
 			string[] temp = _www.text.Split(',');
 			
 			Debug.Log(_www.text);

@@ -210,6 +210,27 @@ public class ServerTests : IDisposable
     }
 
     [Fact]
+    public void DataStorageSignUpKeepsNoIdFromAFailedRequestAndWaitsOutADatabaseError()
+    {
+        Engine.Backend = "http://127.0.0.1:1/";
+        try
+        {
+            Launch();
+            Assert.False(PlayerPrefs.HasKey("id"));
+        }
+        finally
+        {
+            Engine.Backend = null;
+        }
+        ServerStandIn.DatabaseDown = true;
+        Launch();
+        Assert.Single(ServerStandIn.Requests.FindAll(r => r.Path == ServerStandIn.Paths.ShadowLogin));
+        ServerStandIn.DatabaseDown = false;
+        Engine.Run(3f);
+        Assert.Equal("1", PlayerPrefs.GetString("id"));
+    }
+
+    [Fact]
     public void J12_NewsShowsThreeLinesInTheSavedLanguage()
     {
         Launch();

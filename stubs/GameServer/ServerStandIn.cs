@@ -40,6 +40,8 @@ namespace GameServer
 
         public static string BaseUrl;
         public static List<Request> Requests = new List<Request>();
+        /// <summary>True makes the data-storage API answer with its database error page.</summary>
+        public static bool DatabaseDown;
 
         static HttpListener listener;
 
@@ -81,6 +83,7 @@ namespace GameServer
                 UnityEngine.Engine.Backend = null;
             }
             BaseUrl = null;
+            DatabaseDown = false;
             lock (Requests)
             {
                 Requests.Clear();

@@ -262,9 +262,14 @@ namespace GameServer
         }
 
         // The data-storage REST API: "wrong" for a missing app key, "bye" for a missing game key,
-        // "error" for a missing value, else the shadow account as "id,username,score,money".
+        // "error" for a missing value, its database error page while DatabaseDown, else the shadow account as
+        // "id,username,score,money".
         static string DataStorage(string path, Dictionary<string, string> f)
         {
+            if (ServerStandIn.DatabaseDown)
+            {
+                return "<html><head><title>Database Error</title></head><body>A database error occurred</body></html>";
+            }
             if (string.IsNullOrEmpty(Field(f, "APP_key")))
             {
                 return "wrong";
