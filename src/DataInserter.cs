@@ -3,7 +3,7 @@ using System.Collections;
 
 public class DataInserter : MonoBehaviour {
 
-    private string link = "https://hosting.example:2083/cpsess0000000000/frontend/paper_lantern/filemanager/showfile.html?file=InsertData.php";
+    private string link = "https://hosting.example/InsertData.php";
     public string username;
     public string password;
     public string email;

@@ -29,7 +29,7 @@ namespace GameServer
             public const string SetScore = "/api/setscore";
             public const string SetMoney = "/api/setmoney";
             public const string ItemsData = "/itemsdata.php";
-            public const string InsertData = "/cpsess0000000000/frontend/paper_lantern/filemanager/showfile.html";
+            public const string InsertData = "/InsertData.php";
         }
 
         public class Request
