@@ -35,9 +35,10 @@ public class PopFriendRequest : MonoBehaviour {
 	public void ShowPop(string key)
 	{
 		_popup.RequesterID = -1;
-		RequesterID = 1;
+		RequesterID = -1;
 		isShow =true;
 		this.gameObject.SetActive(true);
+		message.text = LanguageManager.Translate (key);
 		this.Invoke("Disable", 8.0f);
 	}
 	public void Disable()

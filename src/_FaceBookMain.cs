@@ -561,10 +561,9 @@ public class _FaceBookMain : MonoBehaviour
             IDictionary data = result.ResultDictionary["data"] as IDictionary;
             string url = data["url"] as string;
            
-            // StopCoroutine is given a new enumerator here, so it does not stop a download that is
-            // already running. Overlapping calls can each finish and set profilePic.
-            StopCoroutine(fetchProfilePic(url));
-            StartCoroutine(fetchProfilePic(url));
+            // A download that is still running is stopped by its method name before the new one starts.
+            StopCoroutine("fetchProfilePic");
+            StartCoroutine("fetchProfilePic", url);
         }
     }
     public IEnumerator fetchProfilePic(string url)
@@ -774,8 +773,8 @@ public class _FaceBookMain : MonoBehaviour
 
     /// <summary>
     /// Each name overwrites _sFriendsPlkayingTheGame, so it ends up holding the last friend's name,
-    /// or empty when there are none. The list holds all of them. An error response with no "data"
-    /// key throws inside the callback.
+    /// or empty when there are none. The list holds all of them. An error response leaves both as
+    /// they were.
     /// </summary>
     public void _GeyFriendsPlayingTheGame()
     {
@@ -787,6 +786,10 @@ public class _FaceBookMain : MonoBehaviour
         string query = "/me/friends";
         FB.API(query, HttpMethod.GET, result =>
         {
+            if (!string.IsNullOrEmpty(result.Error))
+            {
+                return;
+            }
             var dictionary = (Dictionary<string, object>)Json.Deserialize(result.RawResult);
             var friendsList = (List<object>)dictionary["data"];
             _sFriendsPlkayingTheGame = string.Empty;

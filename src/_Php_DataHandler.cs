@@ -315,7 +315,11 @@ public class _Php_DataHandler : MonoBehaviour
         WWW itemData = new WWW(url_getvalues, form);
         yield return itemData;
         text_Data = itemData.text;
-        _Assign_PlayerData_Target();
+
+        if (text_Data.Contains("DataWasObtainedSuccesfully^^"))
+        {
+            _Assign_PlayerData_Target();
+        }
     }
 
 

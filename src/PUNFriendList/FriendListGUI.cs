@@ -226,13 +226,12 @@ namespace PUNFriendList
             var tags = GameObject.FindGameObjectsWithTag("FriendName");
             bool checker_ = true;
             string targetstr = field.text;
+            if (string.IsNullOrEmpty(targetstr))
+            {
+                return;
+            }
             foreach (string s in from fObj in tags select fObj.GetComponent<Text>().text)
             {
-                if (string.IsNullOrEmpty(targetstr))
-                {
-                    return;
-                }
-
                 if (targetstr == s)
                 {
                     checker_ = false;
@@ -330,11 +329,13 @@ namespace PUNFriendList
             }
             else if (_storedFriends.Count > 0)
             {
+                // The plates were made without the "Null" entries, so they pair with the others.
+                FriendInfo[] plated = friends.Where(t => t.Name != "Null").ToArray();
                 for (int i = 0; i < _storedFriends.Count; i++)
                 {
-                    if (_storedFriends[i] != null && friends[i].Name != "Null")
+                    if (_storedFriends[i] != null)
                     {
-                        _storedFriends[i].GetFriendDetails(friends[i]);
+                        _storedFriends[i].GetFriendDetails(plated[i]);
                     }
                 }
             }
