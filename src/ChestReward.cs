@@ -168,7 +168,9 @@ public class ChestReward : MonoBehaviour
     public bool firsttime()
     {
 
-        if (!PlayerPrefs.HasKey(pf_chest))
+        // A stored date that no longer parses, e.g. after the device's date format changed, counts
+        // as none.
+        if (!PlayerPrefs.HasKey(pf_chest) || !DateTime.TryParse(PlayerPrefs.GetString(pf_chest), out _))
         {
             string dt = Convert.ToString(System.DateTime.Now);
 

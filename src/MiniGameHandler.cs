@@ -234,12 +234,13 @@ public class MiniGameHandler : MonoBehaviour
 
 
     /// <summary>
-    /// Returns true only when no date is stored yet, and stores the current time in that case.
+    /// Returns true only when no date is stored yet, or the stored one no longer parses (e.g. after
+    /// the device's date format changed), and stores the current time in that case.
     /// </summary>
     public bool firsttime()
     {
 
-        if (PlayerPrefs.HasKey(pf_chest) == false)
+        if (PlayerPrefs.HasKey(pf_chest) == false || !DateTime.TryParse(PlayerPrefs.GetString(pf_chest), out _))
         {
             //First Time Entry
             String currentDateTime = Convert.ToString(System.DateTime.Now);

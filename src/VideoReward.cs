@@ -24,7 +24,7 @@ public class VideoReward : MonoBehaviour
         {
             if (innerTimer >= 1.0f)
             {
-                if (PlayerPrefs.HasKey("LastRewardTime"))
+                if (PlayerPrefs.HasKey("LastRewardTime") && DateTime.TryParse(PlayerPrefs.GetString("LastRewardTime"), out _))
                 {
                     stringDate = PlayerPrefs.GetString("LastRewardTime");
                 }
@@ -60,7 +60,7 @@ public class VideoReward : MonoBehaviour
         }
         try
         {
-            if (PlayerPrefs.HasKey("LastRewardTime"))
+            if (PlayerPrefs.HasKey("LastRewardTime") && DateTime.TryParse(PlayerPrefs.GetString("LastRewardTime"), out _))
             {
                 stringDate = PlayerPrefs.GetString("LastRewardTime");
             }

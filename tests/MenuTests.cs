@@ -169,6 +169,18 @@ public class MenuTests : Boot
     }
 
     [Fact]
+    public void RewardDatesWrittenInAnotherDateFormatStartTheWaitAgain()
+    {
+        LaunchAsGuest();
+        // Day first, as another regional setting writes it: the current culture does not read it.
+        PlayerPrefs.SetString("PlayDate_RewardChest", "25/12/2026 10:00:00");
+        PlayerPrefs.SetString("PlayDate_RewardDaileyDice", "25/12/2026 10:00:00");
+        LaunchAsGuest();
+        Assert.Matches("^3 : 59 : 5[0-9]$", Shown("ChestTime"));
+        Assert.Matches("^2 : 59 : 5[0-9]$", Shown("MiniGameTime"));
+    }
+
+    [Fact]
     public void AmountsShownRightToLeftKeepTheirZeros()
     {
         Launch();
