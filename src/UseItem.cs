@@ -69,10 +69,17 @@ public class UseItem : MonoBehaviour
 				GetComponent<SpriteRenderer>().sprite = images[PlayerPrefs.GetInt("Selected_Avatar")-1];
 					break;
 			case ItemType.Logo:
-				GetComponent<SpriteRenderer>().sprite = images[PlayerPrefs.GetInt("Selected_Logo")-1];
+				// -300 (hidden) has no sprite here, so the renderer keeps its own.
+				if(PlayerPrefs.GetInt("Selected_Logo") != -300)
+				{
+					GetComponent<SpriteRenderer>().sprite = images[PlayerPrefs.GetInt("Selected_Logo")-1];
+				}
 				break;
 			case ItemType.Token:
-				GetComponent<SpriteRenderer>().sprite = images[PlayerPrefs.GetInt("Selected_Token")-1];
+				if(PlayerPrefs.GetInt("Selected_Token") != -300)
+				{
+					GetComponent<SpriteRenderer>().sprite = images[PlayerPrefs.GetInt("Selected_Token")-1];
+				}
 				break;
 			}
 		}

@@ -98,6 +98,41 @@ public class MenuTests : Boot
     }
 
     [Fact]
+    public void AnOtherItemIsBoughtOnceForItsPrice()
+    {
+        LaunchAsGuest();
+        PlayerInfo._instance.Gold = 5000;
+        GameObject tile = SceneKit.Make("BuyOther1", Commands.Find("ShopPage"));
+        SceneKit.Picture("Image", tile);
+        SceneKit.Label("Price", tile);
+        BuyItem other = tile.AddComponent<BuyItem>();
+        other._ItemType = ItemType.Others;
+        other.itemName = "Other";
+        other.itemNumber = 1;
+        other.price = 1000;
+        Engine.Run(0.1f);
+        other.Click();
+        Assert.Equal(4000, PlayerInfo._instance.Gold);
+        Assert.Equal(LanguageManager.Translate("bought"), Popup._popup.message.text);
+        other.Click();
+        Assert.Equal(LanguageManager.Translate("alredyBought"), Popup._popup.message.text);
+        Assert.Equal(4000, PlayerInfo._instance.Gold);
+    }
+
+    [Fact]
+    public void HiddenLogoAndTokenKeepTheBoardsOwnPictures()
+    {
+        LaunchAsGuest();
+        PlayerPrefs.SetInt("Selected_Logo", -300);
+        PlayerPrefs.SetInt("Selected_Token", -300);
+        Do("click PlayOffline");
+        Engine.Run(0.5f);
+        GameObject.Find("BoardLogo").GetComponent<UseItem>().Init();
+        GameObject.Find("P1_Token1").GetComponent<UseItem>().Init();
+        Assert.Equal("Token_P1", GameObject.Find("P1_Token1").GetComponent<SpriteRenderer>().sprite.name);
+    }
+
+    [Fact]
     public void OwningItemTenDoesNotOwnItemOne()
     {
         Launch();
