@@ -70,8 +70,15 @@ public class BuyItem : MonoBehaviour
         //others
         else
         {
-
-            _ItemState = ItemState.disabled;
+            // Click marks a bought "others" item with itemName + itemNumber set to 1.
+            if (_ItemType == ItemType.Others && PlayerPrefs.GetInt(itemName + itemNumber.ToString()) != 1)
+            {
+                _ItemState = ItemState.enabled;
+            }
+            else
+            {
+                _ItemState = ItemState.disabled;
+            }
         }
         CheckState();
     }

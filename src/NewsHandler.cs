@@ -25,13 +25,17 @@ public class NewsHandler : MonoBehaviour
     private void OnEnable()
     {
         resettext();
-        StopCoroutine(ObtainNews());
+        StopAllCoroutines();
         StartCoroutine(ObtainNews());
     }
     string _func_GetValue(string data, string index)
     {
         // Takes everything after the first match of index up to the next '|'. For "a:x|b:y" with
-        // "b:" the result is "y". A missing key makes IndexOf return -1.
+        // "b:" the result is "y". A missing key gives an empty string.
+        if (!data.Contains(index))
+        {
+            return string.Empty;
+        }
         string tempData = data.Substring(data.IndexOf(index) + index.Length);
         if (tempData.Contains("|"))
         {

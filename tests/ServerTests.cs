@@ -221,6 +221,11 @@ public class ServerTests : IDisposable
         PlayerInfo._instance.ChangeLanguage("AR");
         Do("click OpenNews");
         Assert.Equal(Arabic.Parse("قطع جديدة في المتجر"), Commands.Find("News2").GetComponent<TMP_Text>().text);
+        // A reply without the news keys (here the item list's) shows no news.
+        Commands.Find("News").GetComponent<NewsHandler>().url_getvalues = Launcher.ServerUrl + ServerStandIn.Paths.ItemsData;
+        Do("click CloseNews");
+        Do("click OpenNews");
+        Assert.Equal("", Commands.Find("News1").GetComponent<TMP_Text>().text);
     }
 
     [Fact]
