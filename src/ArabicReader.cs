@@ -113,7 +113,7 @@ public class ArabicReader {
         {
             case 'ا': ret = 'Â'; break;
             case 'ب': ret = 'Ä'; break;
-            case 'ت': ret = ';'; break;
+            case 'ت': ret = '@'; break;
             case 'ث': ret = 'D'; break;
             case 'ج': ret = 'H'; break;
             case 'ح': ret = 'L'; break;

@@ -52,6 +52,7 @@ public class WorldFlags : MonoBehaviour
     {
         sprite = CountriesFlags.LoadFlag((CountriesFlags.CountriesNames)flagIndex);
         Flag.sprite = sprite;
+        CountryList.value = flagIndex;
 
         PlayerInfo._instance.SetCountryCode(flagIndex, CountriesNames[flagIndex]);
     }

@@ -70,6 +70,8 @@ public class ServicesTests : Boot
         Assert.Equal("\uFEFC\uFE91", LanguageManager.Translate_chat("بلا", false));
         Assert.Equal("\uFE90\uFECB\uFEFB VIP 5", LanguageManager.Translate_chat("VIP 5 لاعب", false));
         Assert.Equal("Guest 12", LanguageManager.Translate_chat("Guest 12", false));
+        // The custom font's reader: a lone taa takes its plain glyph, before its A, B, C forms, not the semicolon's.
+        Assert.Equal("@", new ArabicReader().ArabicToSymbolConvertor("ت"));
 
         Engine.Reset();
         GameObject label = new GameObject("Label");
@@ -163,6 +165,7 @@ public class ServicesTests : Boot
         Assert.Equal("Algeria", Commands.Find("SampleFlag").GetComponent<Image>().sprite.name);
         LaunchAsGuest();
         Assert.Equal("Andorra", Commands.Find("Flag").GetComponent<Image>().sprite.name);
+        Assert.Equal(5, Commands.Find("CountryList").GetComponent<TMP_Dropdown>().value);
     }
 
     [Fact]
