@@ -34,6 +34,15 @@ public class UITests
         List<UIVertex> v = Apply(gradient);
         Assert.Equal(new Color32(0, 0, 255, 255), v[0].color);
         Assert.Equal(new Color32(255, 0, 0, 255), v[1].color);
+        // Two quads, as a text has: the highest vertex (the first) takes top, the lowest (the last) bottom.
+        v = new List<UIVertex>();
+        foreach (float y in new[] { 20f, 20, 10, 10, 10, 20, 0, 10, 10, 10, 0, 0 })
+        {
+            v.Add(new UIVertex { position = new Vector3(0, y, 0), color = Color.white });
+        }
+        gradient.ModifyVerticesWrapper(v);
+        Assert.Equal(new Color32(255, 0, 0, 255), v[0].color);
+        Assert.Equal(new Color32(0, 0, 255, 255), v[11].color);
 
         v = Apply(go.AddComponent<MirrorEffect>());
         Assert.Equal(12, v.Count);

@@ -38,7 +38,7 @@ namespace Gamestrap
 				{
 					UIVertex uiVertex = vertexList[i];
 					// A flat mesh (height 0) divides by zero here.
-					uiVertex.color = uiVertex.color * Color.Lerp(top, bottom, (uiVertex.position.y - bottomY) / uiElementHeight);
+					uiVertex.color = uiVertex.color * Color.Lerp(bottom, top, (uiVertex.position.y - bottomY) / uiElementHeight);
 					vertexList[i] = uiVertex;
 				}
 			}
