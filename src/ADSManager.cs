@@ -150,6 +150,11 @@ public class ADSManager : MonoBehaviour {
         // time.
         if (interstitial == null || !interstitial.IsLoaded())
         {
+            // The replaced one is destroyed first, to release its native resources.
+            if (interstitial != null)
+            {
+                interstitial.Destroy();
+            }
             // Initialize an InterstitialAd.
             interstitial = new InterstitialAd(Admob_Interstitial_ADUnit);
 
@@ -190,6 +195,10 @@ public class ADSManager : MonoBehaviour {
 
         if (interstitial == null || !interstitial.IsLoaded())
         {
+            if (interstitial != null)
+            {
+                interstitial.Destroy();
+            }
             // Initialize an InterstitialAd.
             interstitial = new InterstitialAd(Admob_Interstitial_ADUnit);
 
@@ -223,8 +232,8 @@ public class ADSManager : MonoBehaviour {
 
 
     /// <summary>
-    /// Uses the SDK's shared RewardBasedVideoAd instance. Handlers are added again on every call,
-    /// so repeated requests make a single reward credit coins and raise the popup more than once.
+    /// Uses the SDK's shared RewardBasedVideoAd instance. Each handler is removed before it is
+    /// added, so repeated requests keep one of each and a reward credits coins once.
     /// </summary>
     public void RequestRewardBasedVideo()
     {

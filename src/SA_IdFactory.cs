@@ -5,6 +5,8 @@ using System.Linq;
 public class SA_IdFactory  {
 
 	private const string PP_ID_KEY = "SA_IdFactory_Key";
+	// One generator for every read: new ones made within one clock tick share a seed.
+	private static System.Random random = new System.Random();
 
 	public static int NextId {
 		get {
@@ -25,7 +27,6 @@ public class SA_IdFactory  {
 	public static string RandomString {
 		get {
 			const string chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789";
-			System.Random random = new System.Random();
 			return new string(Enumerable.Repeat(chars, 8)
 				.Select(s => s[random.Next(s.Length)]).ToArray());
 		}

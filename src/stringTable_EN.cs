@@ -119,7 +119,7 @@ public class stringTable_EN : MonoBehaviour {
 		hashtable_EN ["_CloseAds"] = "Close Ads";
 		// Assigning to a key that already exists overwrites it without error, so a repeated key
 		// keeps only its last value.
-		hashtable_EN ["_Contact_Us"] = "Close Ads";
+		hashtable_EN ["_Contact_Us"] = "Contact Us";
 		hashtable_EN ["_Big_Board"] = "Big Board";
 		hashtable_EN ["_Small_Board"] = "Small Board";
 		hashtable_EN ["ChangeClient"] = "Changing Host";
@@ -286,9 +286,7 @@ public class stringTable_EN : MonoBehaviour {
 		hashtable_EN ["_special_LeagMode"] = "League";
 
 
-		// The concatenated pieces have no space between "to" and "Increase", so the displayed text
-		// runs them together.
-		hashtable_EN ["_vipstuff_purchaseinfo_"] = "Would you Like to"+ 
+		hashtable_EN ["_vipstuff_purchaseinfo_"] = "Would you Like to "+ 
 			"Increase Your VIP Level?"+
 				" \n VIP Level Grants You : Exp + Gold Bonuces";
 		// Dereferences VIPManager.instance and PlayerInfo._instance on every lookup of any key,
