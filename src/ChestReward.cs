@@ -48,6 +48,12 @@ public class ChestReward : MonoBehaviour
         Duration_in_Mins = 240;
         // The first run on a device grants a chest at once and starts the clock.
         firsttime();
+        // A stored date that no longer parses, e.g. after the device's date format changed, starts
+        // the clock again.
+        if (!DateTime.TryParse(PlayerPrefs.GetString(pf_chest), out _))
+        {
+            PlayerPrefs.SetString(pf_chest, Convert.ToString(System.DateTime.Now));
+        }
 
     }
 
@@ -168,9 +174,7 @@ public class ChestReward : MonoBehaviour
     public bool firsttime()
     {
 
-        // A stored date that no longer parses, e.g. after the device's date format changed, counts
-        // as none.
-        if (!PlayerPrefs.HasKey(pf_chest) || !DateTime.TryParse(PlayerPrefs.GetString(pf_chest), out _))
+        if (!PlayerPrefs.HasKey(pf_chest))
         {
             string dt = Convert.ToString(System.DateTime.Now);
 

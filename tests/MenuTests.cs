@@ -210,7 +210,10 @@ public class MenuTests : Boot
         // Day first, as another regional setting writes it: the current culture does not read it.
         PlayerPrefs.SetString("PlayDate_RewardChest", "25/12/2026 10:00:00");
         PlayerPrefs.SetString("PlayDate_RewardDaileyDice", "25/12/2026 10:00:00");
+        PlayerInfo._instance.increaseMoneyByAmount(1000);
+        int gold = PlayerInfo._instance.Gold;
         LaunchAsGuest();
+        Assert.Equal(gold, PlayerInfo._instance.Gold);
         Assert.Matches("^3 : 59 : 5[0-9]$", Shown("ChestTime"));
         Assert.Matches("^2 : 59 : 5[0-9]$", Shown("MiniGameTime"));
     }
