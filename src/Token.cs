@@ -162,9 +162,9 @@ public class Token : MonoBehaviour
         }
 
 
-        // A human player may also move a partner's pieces, but only when one of the dice shows a
-        // six.
-        if (myBase == (Base) friendBase)
+        // In team mode a human player may also move a partner's pieces, but only when one of the
+        // dice shows a six.
+        if (Config.config.gameType == GameType.Team && myBase == (Base) friendBase)
         {
             if (GameManager._gameManager.players[friendBase - 1]._playerType ==
                 PlayerType.AI)
@@ -744,11 +744,12 @@ public class Token : MonoBehaviour
 
     private void checkFriendBaseNumber()
     {
-        // Partners sit opposite each other: base 1 with 3, and base 2 with 4.
-        if (myBase == Base.base1) friendBase = 3;
-        if (myBase == Base.base2) friendBase = 4;
-        if (myBase == Base.base3) friendBase = 1;
-        if (myBase == Base.base4) friendBase = 2;
+        // Partners sit opposite each other: base 1 with 3, and base 2 with 4. The friend is the
+        // partner of the player whose turn it is.
+        if ((Base) GameManager._gameManager.playerTurn == Base.base1) friendBase = 3;
+        if ((Base) GameManager._gameManager.playerTurn == Base.base2) friendBase = 4;
+        if ((Base) GameManager._gameManager.playerTurn == Base.base3) friendBase = 1;
+        if ((Base) GameManager._gameManager.playerTurn == Base.base4) friendBase = 2;
     }
 
     public void setdicecoloroff()

@@ -187,6 +187,11 @@ public class MatchTests : Boot
         Assert.True(mine.isFree);
         Assert.False(enemy.isFree);
 
+        // Seat 1 holds a six: a click on his partner's piece in the yard brings it out.
+        Rolled(1, 6);
+        Do("click P3_Token2");
+        Assert.True(T("P3_Token2").isFree);
+
         // Seat 1 has finished: a six lets it join seat 3 and move his tokens.
         foreach (Token t in gm.players[0].myTokens)
         {
