@@ -729,7 +729,7 @@ public class Dice : MonoBehaviour
         try
         {
             // Replays the animation for a roll made on another client. The values are applied at
-            // once, and the timer only stops the random faces.
+            // once, and the timer stops the random faces and shows the roll on the large die again.
             InvokeRepeating("AnimateDice", 0.1f, 0.1f);
             Invoke("justcancelanimation", GameManager._gameManager.GeneralMovmentSpeedForAnimation);
             diceNetwork1 = d1;
@@ -748,15 +748,27 @@ public class Dice : MonoBehaviour
     public void justcancelanimation()
     {
         CancelInvoke("AnimateDice");
+        // The random faces end on the large die: it shows the roll again.
+        changedicespritesandcolor(Color.white, 0, diceNetwork1 - 1);
     }
 
     // -------------------------------------------------------------
     void SetDiceNumber_Net()
     {
         changedicespritesandcolor(Color.white, 0, diceNetwork1 - 1);
-        changedicespritesandcolor(Color.white, 1, DiceValue_1_Net - 1);
-        changedicespritesandcolor(Color.white, 2, DiceValue_2_Net - 1);
-        changedicespritesandcolor(Color.white, 3, DiceValue_3_Net - 1);
+        // An unset slot (-1) has no face; it is cleared below.
+        if (DiceValue_1_Net != -1)
+        {
+            changedicespritesandcolor(Color.white, 1, DiceValue_1_Net - 1);
+        }
+        if (DiceValue_2_Net != -1)
+        {
+            changedicespritesandcolor(Color.white, 2, DiceValue_2_Net - 1);
+        }
+        if (DiceValue_3_Net != -1)
+        {
+            changedicespritesandcolor(Color.white, 3, DiceValue_3_Net - 1);
+        }
 
         if (DiceValue_1_Net == -1)
         {

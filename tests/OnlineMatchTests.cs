@@ -54,11 +54,13 @@ public class OnlineMatchTests : Boot
         Assert.Equal(PlayerType.Net, gm.players[1]._playerType);
         Do("remote rpc Bob GetDiceRoll 2 2 4 false false 6 4 -1 1 true true false 25.5");
         Assert.Equal("Dice4", Commands.Find("DiceValue2_P2").GetComponent<Image>().sprite.name);
+        Assert.Equal(Color.clear, Commands.Find("DiceValue3_P2").GetComponent<Image>().color);
         Do("remote rpc Bob GetResetTokenPlace P2_Token1 1");
         Do("remote rpc Bob GetDiceWasPlayeD 1");
         Do("remote rpc Bob MoveTokenStepByStep P2_Token1 4");
         Do("remote rpc Bob GetDiceWasPlayeD 2");
         Engine.Run(1.5f);
+        Assert.Equal("Dice4", Commands.Find("Dice_P2").GetComponent<Image>().sprite.name);
         Token his = GameObject.Find("P2_Token1").GetComponent<Token>();
         Assert.True(his.isFree);
         Assert.Equal(4, his.CurrentPosition);
