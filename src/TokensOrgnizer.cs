@@ -85,7 +85,7 @@ public class TokensOrgnizer : MonoBehaviour
                         && GameManager._gameManager.players[i].myTokens[j].isFree
                         && !GameManager._gameManager.players[i].myTokens[j].isFinish)
                     {
-                        ints.Add(GameManager._gameManager.players[i].myTokens[j].currentPoint);
+                        ints.Add(SquareOf(i, GameManager._gameManager.players[i].myTokens[j]));
                     }
                 }
             }
@@ -99,7 +99,7 @@ public class TokensOrgnizer : MonoBehaviour
             {
                 for (int k = 0; k < GameManager._gameManager.players[i].myTokens.Length; k++)
                 {
-                    if (GameManager._gameManager.players[i].myTokens[k].currentPoint == ints[j]
+                    if (SquareOf(i, GameManager._gameManager.players[i].myTokens[k]) == ints[j]
                         && GameManager._gameManager.players[i].myTokens[k].isFree
                         && !GameManager._gameManager.players[i].myTokens[k].isFinish)
                     {
@@ -224,6 +224,19 @@ public class TokensOrgnizer : MonoBehaviour
         }
     }
 
+
+    /// <summary>
+    /// The square a token stands on: its index on the main track, which all players share, or, in
+    /// a home stretch, a number past the track for that place of this player's own stretch.
+    /// </summary>
+    int SquareOf(int player, Token tok)
+    {
+        if (tok.totalEndPoint >= 6)
+        {
+            return tok.currentPoint;
+        }
+        return tok.points.Length + player * tok.pointsEnd.Length + tok.currentPoint;
+    }
 
     public void ResetPos(Token tok)
     {

@@ -329,6 +329,27 @@ public class MatchTests : Boot
     }
 
     [Fact]
+    public void OnlyTokensOnTheSameSquareMakeRoomForEachOther()
+    {
+        Start(Humans);
+        // Seat 1's two tokens stand on the third square of his home stretch; seat 2's token steps onto the third of his.
+        Token lone = T("P2_Token1");
+        foreach (Token t in new[] { T("P1_Token1"), T("P1_Token2"), lone })
+        {
+            Place(t, 50);
+            t.currentPoint = 2;
+            t.totalEndPoint = 3;
+        }
+        lone.currentPoint = 1;
+        lone.totalEndPoint = 4;
+        Rolled(2, 1);
+        Play("P2_Token1");
+        Assert.Equal(3, lone.totalEndPoint);
+        Assert.Equal(lone.pointsEnd[2].position, lone.transform.position);
+        Assert.NotEqual(T("P1_Token1").transform.position, T("P1_Token2").transform.position);
+    }
+
+    [Fact]
     public void HomeNeedsTheExactCountAndFinishedTokensCount()
     {
         Start(Humans);
