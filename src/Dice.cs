@@ -326,9 +326,9 @@ public class Dice : MonoBehaviour
                 return true;
 
             }
-            else if (GameManager._gameManager.dice.DiceValue_3 == -1 && GameManager._gameManager.dice.DiceValue_3 == -1)
+            else if (GameManager._gameManager.dice.DiceValue_2 == -1 && GameManager._gameManager.dice.DiceValue_3 == -1)
             {
-                GameManager._gameManager.SetDiceTurn(3);
+                GameManager._gameManager.SetDiceTurn(1);
                 GameManager._gameManager.SetMoveToken_AI();
                 return true;
 
