@@ -526,6 +526,8 @@ public class Token : MonoBehaviour
                     CurrentPosition++;
 
 
+                    // Update glides toward the square being entered, not the one being left.
+                    currentPoint = 5 - totalEndPoint;
                     CanMove = true;
                     yield return new WaitForSeconds(GameManager._gameManager.GeneralMovmentSpeedForTokens);
 
