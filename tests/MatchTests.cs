@@ -187,6 +187,11 @@ public class MatchTests : Boot
         Assert.True(mine.isFree);
         Assert.False(enemy.isFree);
 
+        // Seat 1 holds a six: a click on his partner's piece in the yard brings it out.
+        Rolled(1, 6);
+        Do("click P3_Token2");
+        Assert.True(T("P3_Token2").isFree);
+
         // Seat 1 has finished: a six lets it join seat 3 and move his tokens.
         foreach (Token t in gm.players[0].myTokens)
         {
@@ -321,6 +326,27 @@ public class MatchTests : Boot
         Play("P2_Token1");
         Assert.Equal(safe.currentPoint, hunter.currentPoint);
         Assert.True(safe.isFree);
+    }
+
+    [Fact]
+    public void OnlyTokensOnTheSameSquareMakeRoomForEachOther()
+    {
+        Start(Humans);
+        // Seat 1's two tokens stand on the third square of his home stretch; seat 2's token steps onto the third of his.
+        Token lone = T("P2_Token1");
+        foreach (Token t in new[] { T("P1_Token1"), T("P1_Token2"), lone })
+        {
+            Place(t, 50);
+            t.currentPoint = 2;
+            t.totalEndPoint = 3;
+        }
+        lone.currentPoint = 1;
+        lone.totalEndPoint = 4;
+        Rolled(2, 1);
+        Play("P2_Token1");
+        Assert.Equal(3, lone.totalEndPoint);
+        Assert.Equal(lone.pointsEnd[2].position, lone.transform.position);
+        Assert.NotEqual(T("P1_Token1").transform.position, T("P1_Token2").transform.position);
     }
 
     [Fact]
