@@ -54,7 +54,7 @@ public class FriendListJoinServer : Photon.MonoBehaviour
     //Update method for requesting sending login info, connect to server and store player name
     public void Update()
     {
-        if (((GameObject)LoginInputField.gameObject).GetComponent<InputField>().isFocused)
+        if (LoginInputField.gameObject.GetComponent<InputField>().isFocused)
         {
             // Enter submits only a non-empty field, and the field is cleared after the call.
             if ((LoginInputField.text != string.Empty) && Input.GetKey(KeyCode.Return))
@@ -75,7 +75,7 @@ public class FriendListJoinServer : Photon.MonoBehaviour
                 // Game version string is Version, a dot, then the loaded scene index, e.g. "1.0"
                 // for Version 1 in scene 0.
                 PhotonNetwork.ConnectUsingSettings(Version + "." + Application.loadedLevel);
-                ((Behaviour)GetComponent<Canvas>()).enabled = false;
+                GetComponent<Canvas>().enabled = false;
             }
             else
             {

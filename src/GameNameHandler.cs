@@ -23,19 +23,19 @@ public class GameNameHandler : MonoBehaviour {
 	{
 		if(number == 1)
 		{
-			Config.config.playernameholder_1 = text1.text.ToString() ;
+			Config.config.playernameholder_1 = text1.text;
 		}
 		if( number == 2)
 		{
-			Config.config.playernameholder_2 = text2.text.ToString();
+			Config.config.playernameholder_2 = text2.text;
 		}
 		if( number == 3)
 		{
-			Config.config.playernameholder_3 = text3.text.ToString();
+			Config.config.playernameholder_3 = text3.text;
 		}
 		if(number == 4)
 		{
-			Config.config.playernameholder_4 = text4.text.ToString();
+			Config.config.playernameholder_4 = text4.text;
 		}
 	}
 }
