@@ -91,11 +91,11 @@ public class CheckFriendList_Database : MonoBehaviour
             }
         }
     }
-    string dict;
+    string friendRecord;
 
     public void _funcUpdateFriendListtion()
     {
-        dict = string.Empty;
+        friendRecord = string.Empty;
         timer = 0;
         loading.color = Color.white;
         // Cancels any other pending call so the list is built once per opening.
@@ -108,10 +108,10 @@ public class CheckFriendList_Database : MonoBehaviour
 
         for (int a = 0; a < PlayerInfo._instance.friendlist.Length; a++)
         {
-            dict = PlayerInfo._instance.friendlist[a];
+            friendRecord = PlayerInfo._instance.friendlist[a];
 
             // Skips empty entries, "NULL" and one fixed marker value.
-            if( dict.Length == 0 || dict == null || dict == string.Empty || dict=="NULL" || string.IsNullOrEmpty(dict)|| dict == "tlhgcbypsuwrujwlqbqeqdhwyexvhmvijdiydykoilgdeswrbvy")
+            if( friendRecord.Length == 0 || friendRecord == null || friendRecord == string.Empty || friendRecord=="NULL" || string.IsNullOrEmpty(friendRecord)|| friendRecord == "tlhgcbypsuwrujwlqbqeqdhwyexvhmvijdiydykoilgdeswrbvy")
             {
                 continue;
             }
@@ -123,10 +123,10 @@ public class CheckFriendList_Database : MonoBehaviour
             // The scale is set after parenting without keeping world position.
             go.transform.localScale = new Vector3(1.010872f, 1.010872f, 1.010872f);
             // The displayed name is the usernamegame: field, reshaped for Arabic.
-            go.GetComponentInChildren<TextMeshProUGUI>().text = Arabic.Parse(_func_GetValue_FriendList(dict, "usernamegame:"));
+            go.GetComponentInChildren<TextMeshProUGUI>().text = Arabic.Parse(_func_GetValue_FriendList(friendRecord, "usernamegame:"));
 
             // The invite button gets the whole raw record, not just the name.
-            go.GetComponentInChildren<inviteButton_Database>().friendname = dict;
+            go.GetComponentInChildren<inviteButton_Database>().friendname = friendRecord;
 
         }
 
