@@ -46,7 +46,7 @@ namespace PUNFriendList
         public bool DoEvent;
 
         public GameObject _GUI;
-        float timer__;
+        float refreshTimer;
 
         void Awake()
         {
@@ -88,11 +88,11 @@ namespace PUNFriendList
             {
                 if (PhotonNetwork.insideLobby)
                 {
-                    timer__ += Time.deltaTime;
-                    if (timer__ >= UpdateInSecs)
+                    refreshTimer += Time.deltaTime;
+                    if (refreshTimer >= UpdateInSecs)
                     {
                         GetSavedList();
-                        timer__ = 0;
+                        refreshTimer = 0;
                     }
                 }
             }
@@ -192,8 +192,8 @@ namespace PUNFriendList
         {
             for (int index = 0; index < friends.Length; index++)
             {
-                var instance_ = Instantiate(FriendPlate);
-                instance_.transform.SetParent(ListBox, false);
+                var plate = Instantiate(FriendPlate);
+                plate.transform.SetParent(ListBox, false);
             }
         }
 
@@ -224,7 +224,7 @@ namespace PUNFriendList
         public void AddNewFriend(InputField field)
         {
             var tags = GameObject.FindGameObjectsWithTag("FriendName");
-            bool checker_ = true;
+            bool isNew = true;
             string targetstr = field.text;
             if (string.IsNullOrEmpty(targetstr))
             {
@@ -234,11 +234,11 @@ namespace PUNFriendList
             {
                 if (targetstr == s)
                 {
-                    checker_ = false;
+                    isNew = false;
                 }
             }
 
-            if (!checker_) return;
+            if (!isNew) return;
 
             Friends.Add(targetstr);
             PhotonNetwork.FindFriends(Friends.ToArray());
@@ -317,13 +317,13 @@ namespace PUNFriendList
                     {
                         if (t.Name == "Null")
                             continue;
-                        GameObject friendPlate_ = Instantiate(FriendPlate);
+                        GameObject plate = Instantiate(FriendPlate);
 
-                        FriendDetails fInfo = friendPlate_.GetComponent<FriendDetails>();
+                        FriendDetails fInfo = plate.GetComponent<FriendDetails>();
                         fInfo.GetFriendDetails(t);
                         _storedFriends.Add(fInfo);
 
-                        friendPlate_.transform.SetParent(ListBox, false);
+                        plate.transform.SetParent(ListBox, false);
                     }
                 }
             }
