@@ -64,10 +64,10 @@ public class AddFriendsCustom : MonoBehaviour {
 	void MailChecker()
 	{
 		// Seats 1 to 4 are Photon player ids, and players is indexed with id-1.
-		__CheckMail(1);
-		__CheckMail(2);
-		__CheckMail(3);
-		__CheckMail(4);
+		CheckMail(1);
+		CheckMail(2);
+		CheckMail(3);
+		CheckMail(4);
 	}
 
 
@@ -99,17 +99,17 @@ public class AddFriendsCustom : MonoBehaviour {
 			
 		GetSavedList();
 
-		int roomID=-1;
+		int playerIndex=-1;
 
-		// roomID keeps the last match; -1 means the player is not in the room and nothing is sent.
+		// playerIndex keeps the last match; -1 means the player is not in the room and nothing is sent.
 		for(int i=0;i<PhotonNetwork.playerList.Length;i++)
 		{
 			if(PhotonNetwork.playerList[i].ID==id)
 			{
-				roomID=i;
+				playerIndex=i;
 			}
 		}
-		if(roomID==-1)
+		if(playerIndex==-1)
 		{
 			return ;
 		}
@@ -121,7 +121,7 @@ public class AddFriendsCustom : MonoBehaviour {
 		
 		NetworkGameManager.networkManager.RequestFriendship(PhotonNetwork.player.NickName,id,PhotonNetwork.player.ID);
 		_mm._SendFriendRequest____________();
-		__CheckMail(id);
+		CheckMail(id);
 
 		SaveList();
 
@@ -207,7 +207,7 @@ public class AddFriendsCustom : MonoBehaviour {
 		_mm._SendFriendRequest____________();
 
 		Friends.Add(friendname.ToString());
-		__CheckMail(_FriendId);
+		CheckMail(_FriendId);
 		SaveList();
 
 
@@ -234,7 +234,7 @@ public class AddFriendsCustom : MonoBehaviour {
 			_mm._SendFriendRequest____________();
 
 			Friends.Add(name.ToString());
-			__CheckMail(targetID);
+			CheckMail(targetID);
 			SaveList();
 
 			return ;
@@ -277,7 +277,7 @@ public class AddFriendsCustom : MonoBehaviour {
 	}
 
 
-	public void __CheckMail(int id)
+	public void CheckMail(int id)
 	{
 		if (PhotonNetwork.connected) 
 		{
@@ -286,17 +286,17 @@ public class AddFriendsCustom : MonoBehaviour {
 			{
 			}
 
-			int roomID=-1;
+			int playerIndex=-1;
 
 
 			for(int i=0;i<PhotonNetwork.playerList.Length;i++)
 			{
 				if(PhotonNetwork.playerList[i].ID==id)
 				{
-					roomID=i;
+					playerIndex=i;
 				}
 			}
-			if(roomID==-1)
+			if(playerIndex==-1)
 			{
 				return ;
 			}
