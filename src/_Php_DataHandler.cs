@@ -220,11 +220,11 @@ public class _Php_DataHandler : MonoBehaviour
         for (int i = 0; i < PlayerInfo._instance.friendlist.Length; i++)
         {
 
-            string get_this = _func_GetValue_FriendList(text_friendlist, ("friend" + (i+1) + ":"));
+            string storedFriend = _func_GetValue_FriendList(text_friendlist, ("friend" + (i+1) + ":"));
 
-            bool check = (get_this.Length == 0 || get_this == null || get_this == string.Empty || get_this == "NULL" || string.IsNullOrEmpty(get_this) || get_this == "tlhgcbypsuwrujwlqbqeqdhwyexvhmvijdiydykoilgdeswrbvy");
+            bool isEmpty = (storedFriend.Length == 0 || storedFriend == null || storedFriend == string.Empty || storedFriend == "NULL" || string.IsNullOrEmpty(storedFriend) || storedFriend == "tlhgcbypsuwrujwlqbqeqdhwyexvhmvijdiydykoilgdeswrbvy");
 
-            if (!check && get_this != string.Empty && get_this.Length > 0)
+            if (!isEmpty && storedFriend != string.Empty && storedFriend.Length > 0)
             {
                 PlayerInfo._instance.friendlist[i] = EncryptionHelper.instance.DecryptString(_func_GetValue_FriendList(text_friendlist, ("friend" + (i + 1) + ":")), PlayerInfo._instance.EncryptionKey2);
             }
