@@ -86,15 +86,15 @@ public class DataStorgeApi : MonoBehaviour
 		{
 		
 			// Every other reply of a request that did not fail lands here, even an empty one. Split
-			// always returns at least one element, so temp[0] exists.
-			string[] temp = _www.text.Split(',');
+			// always returns at least one element, so fields[0] exists.
+			string[] fields = _www.text.Split(',');
 			
 			Debug.Log(_www.text);
-			for (int i = 0; i < temp.Length; i++)
+			for (int i = 0; i < fields.Length; i++)
 			{
-				Debug.Log("String : " + temp[i]);
+				Debug.Log("String : " + fields[i]);
 			}
-			PlayerPrefs.SetString("id",temp[0]);
+			PlayerPrefs.SetString("id",fields[0]);
 			// The score is uploaded only after a reply that passed the checks above.
 			StartCoroutine(SetScore());
 		}
