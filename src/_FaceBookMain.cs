@@ -179,8 +179,7 @@ public class _FaceBookMain : MonoBehaviour
 
         if (FB.IsLoggedIn)
         {
-            AccessToken aToken = AccessToken.CurrentAccessToken;
-            foreach (string perm in aToken.Permissions)
+            foreach (string perm in AccessToken.CurrentAccessToken.Permissions)
             {
 
             }
@@ -783,8 +782,7 @@ public class _FaceBookMain : MonoBehaviour
             return;
         }
 
-        string query = "/me/friends";
-        FB.API(query, HttpMethod.GET, result =>
+        FB.API("/me/friends", HttpMethod.GET, result =>
         {
             if (!string.IsNullOrEmpty(result.Error))
             {
@@ -801,7 +799,7 @@ public class _FaceBookMain : MonoBehaviour
                 listfrienlist.Add(_sFriendsPlkayingTheGame);
             }
 
-            foreach(string _s in listfrienlist)
+            foreach(string friendName in listfrienlist)
             {
             }
         });
