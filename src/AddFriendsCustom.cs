@@ -81,8 +81,7 @@ public class AddFriendsCustom : MonoBehaviour {
 		if (! string.IsNullOrEmpty(lister))
 		{
 			// A name containing '|' would be split into several entries.
-			string[] list=lister.Split(Splitter);
-			Friends.AddRange(list);
+			Friends.AddRange(lister.Split(Splitter));
 		}
 	}
 

@@ -10,8 +10,7 @@ public class DataLoader : MonoBehaviour {
 
         WWW itemData = new WWW("http://items.example/itemsdata.php");
         yield return itemData;
-        string itemsDataString = itemData.text;
-        items = itemsDataString.Split(';');
+        items = itemData.text.Split(';');
         for (int i = 0; i < items.Length; i++)
         {
             print(items[i]);

@@ -176,8 +176,7 @@ namespace PUNFriendList
 
             if (!string.IsNullOrEmpty(stringReference))
             {
-                var friends = stringReference.Split(new char[] { Splitter });
-                Friends.AddRange(friends);
+                Friends.AddRange(stringReference.Split(new char[] { Splitter }));
             }
 
             if (Friends.Count <= 0)
