@@ -298,14 +298,14 @@ namespace PUNFriendList
             DoEvent = true;
         }
 
-        public void UpdateFriends(bool instance = false)
+        public void UpdateFriends(bool rebuild = false)
         {
             if (PhotonNetwork.Friends == null || !PhotonNetwork.insideLobby)
                 return;
 
             FriendInfo[] friends = PhotonNetwork.Friends.ToArray();
 
-            if (instance)
+            if (rebuild)
             {
                 ClearStore();
 
