@@ -236,8 +236,7 @@ public class LanguageManager : MonoBehaviour {
 
             case "AR":
                 string _raw_translated_string = stringTable_AR.getTranslated(_phrase);
-                string _translated_string_for_real = EasyArabicCore.CorrectString(_raw_translated_string);
-                return _translated_string_for_real;
+                return EasyArabicCore.CorrectString(_raw_translated_string);
     
             // An unknown or unset language gives empty text, not the key itself.
             default:

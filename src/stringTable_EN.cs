@@ -425,7 +425,6 @@ public class stringTable_EN : MonoBehaviour {
 
 		// Throws for a missing key, as described above; callers must only pass keys defined in
 		// this method.
-		string result = hashtable_EN [_phrase].ToString();
-		return result;
+		return hashtable_EN [_phrase].ToString();
 	}
 }
