@@ -64,8 +64,7 @@ public class ChestReward : MonoBehaviour
 
         if (timer >= 1 && PlayerPrefs.GetString(pf_chest) != null)
         {
-            string tempTime = PlayerPrefs.GetString(pf_chest);
-            DateTime oldDate = Convert.ToDateTime(tempTime);
+            DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString(pf_chest));
             DateTime newDate = System.DateTime.Now;
             TimeSpan difference = newDate.Subtract(oldDate);
 
@@ -133,9 +132,7 @@ public class ChestReward : MonoBehaviour
         {
             if (firsttime()) { return; }
 
-            string tempTime = PlayerPrefs.GetString(pf_chest);
-
-            DateTime oldDate = Convert.ToDateTime(tempTime);
+            DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString(pf_chest));
 
             DateTime newDate = System.DateTime.Now;
 
@@ -146,9 +143,7 @@ public class ChestReward : MonoBehaviour
             // Claims only after the full duration. The timestamp resets to now before the gift.
             if (difference.TotalMinutes >= Duration_in_Mins)
             {
-                string dt = Convert.ToString(newDate);
-
-                PlayerPrefs.SetString(pf_chest, dt);
+                PlayerPrefs.SetString(pf_chest, Convert.ToString(newDate));
 
                 giveGift();
             }
@@ -176,9 +171,7 @@ public class ChestReward : MonoBehaviour
 
         if (!PlayerPrefs.HasKey(pf_chest))
         {
-            string dt = Convert.ToString(System.DateTime.Now);
-
-            PlayerPrefs.SetString(pf_chest, dt);
+            PlayerPrefs.SetString(pf_chest, Convert.ToString(System.DateTime.Now));
 
             giveGift();
             return true;
@@ -202,7 +195,7 @@ public class ChestReward : MonoBehaviour
         else
         {
             // Other languages show the amount with its digits reversed.
-            Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_chest_note1") + "\n" + LanguageManager.Translate("_dailey_chest_note2") + ReverseInt(amountofgold).ToString() + LanguageManager.Translate("_dailey_chest_note3"),3f);
+            Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_chest_note1") + "\n" + LanguageManager.Translate("_dailey_chest_note2") + ReverseInt(amountofgold) + LanguageManager.Translate("_dailey_chest_note3"),3f);
         }
     }
 
