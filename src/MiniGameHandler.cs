@@ -174,16 +174,16 @@ public class MiniGameHandler : MonoBehaviour
             default:
                 // Integer division by 19 - sum, which is 2..16 and never zero. With 1000 gold, a
                 // sum of 10 pays 1000/9 = 111 and a sum of 3 pays 1000/16 = 62.
-                int dividex = PlayerInfo.MainGold_Dice/ (19 - finalvalue);
-                PlayerInfo._instance.increaseMoneyByAmount(dividex);
+                int payout = PlayerInfo.MainGold_Dice/ (19 - finalvalue);
+                PlayerInfo._instance.increaseMoneyByAmount(payout);
                 if (PlayerPrefs.GetString("GAME_LANGUAGE") == "EN")
                 {
-                    Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_chest_note1") + LanguageManager.Translate("_dailey_chest_note2") + dividex.ToString() + LanguageManager.Translate("_dailey_chest_note3"), 3f);
+                    Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_chest_note1") + LanguageManager.Translate("_dailey_chest_note2") + payout.ToString() + LanguageManager.Translate("_dailey_chest_note3"), 3f);
                 }
                 else
                 {
                     
-                    Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_chest_note1") + LanguageManager.Translate("_dailey_chest_note2") + ReverseInt(dividex).ToString() + LanguageManager.Translate("_dailey_chest_note3"), 3f);
+                    Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_chest_note1") + LanguageManager.Translate("_dailey_chest_note2") + ReverseInt(payout) + LanguageManager.Translate("_dailey_chest_note3"), 3f);
                 }
                 break;
         }
