@@ -50,8 +50,7 @@ public class MiniGameHandler : MonoBehaviour
             {
             if (PlayerPrefs.GetString(pf_chest)!=null)
             {
-                string s = PlayerPrefs.GetString(pf_chest);
-                DateTime oldDate = Convert.ToDateTime(s);
+                DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString(pf_chest));
                 DateTime newDate = DateTime.Now;
                 TimeSpan difference = newDate.Subtract(oldDate);
                 // Countdown is shown as hours : mins : secs of the time left. With 30 min 20 s
@@ -210,8 +209,7 @@ public class MiniGameHandler : MonoBehaviour
             else
             {
                 //Reading Data
-                string s = PlayerPrefs.GetString(pf_chest);
-                DateTime oldDate = Convert.ToDateTime(s);
+                DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString(pf_chest));
                 DateTime newDate = DateTime.Now;
                 TimeSpan difference = newDate.Subtract(oldDate);
 
