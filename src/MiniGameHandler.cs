@@ -27,7 +27,7 @@ public class MiniGameHandler : MonoBehaviour
     public string _s1_hours = string.Empty;
     public string _s1_mins = string.Empty;
     public string _s1_seconds = string.Empty;
-    string pf_chest = "PlayDate_RewardDaileyDice";
+    string pf_dice = "PlayDate_RewardDaileyDice";
     int Duration_in_Mins = 1;
     private int hours;
 
@@ -48,9 +48,9 @@ public class MiniGameHandler : MonoBehaviour
       
             if (timer >= 1f)
             {
-            if (PlayerPrefs.GetString(pf_chest)!=null)
+            if (PlayerPrefs.GetString(pf_dice)!=null)
             {
-                DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString(pf_chest));
+                DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString(pf_dice));
                 DateTime newDate = DateTime.Now;
                 TimeSpan difference = newDate.Subtract(oldDate);
                 // Countdown is shown as hours : mins : secs of the time left. With 30 min 20 s
@@ -209,7 +209,7 @@ public class MiniGameHandler : MonoBehaviour
             else
             {
                 //Reading Data
-                DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString(pf_chest));
+                DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString(pf_dice));
                 DateTime newDate = DateTime.Now;
                 TimeSpan difference = newDate.Subtract(oldDate);
 
@@ -218,7 +218,7 @@ public class MiniGameHandler : MonoBehaviour
                 if (difference.TotalMinutes >= Duration_in_Mins)
                 {
                     string currentDateTime = Convert.ToString(newDate);
-                    PlayerPrefs.SetString(pf_chest, currentDateTime);
+                    PlayerPrefs.SetString(pf_dice, currentDateTime);
 
                     bAllowedToPlay = true;
                 }
@@ -238,11 +238,11 @@ public class MiniGameHandler : MonoBehaviour
     public bool firsttime()
     {
 
-        if (PlayerPrefs.HasKey(pf_chest) == false || !DateTime.TryParse(PlayerPrefs.GetString(pf_chest), out _))
+        if (PlayerPrefs.HasKey(pf_dice) == false || !DateTime.TryParse(PlayerPrefs.GetString(pf_dice), out _))
         {
             //First Time Entry
             String currentDateTime = Convert.ToString(System.DateTime.Now);
-            PlayerPrefs.SetString(pf_chest, currentDateTime);
+            PlayerPrefs.SetString(pf_dice, currentDateTime);
             return true;
         }
         return false;
