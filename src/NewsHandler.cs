@@ -20,7 +20,7 @@ public class NewsHandler : MonoBehaviour
     public TextMeshProUGUI news1;
     public TextMeshProUGUI news2;
     public TextMeshProUGUI news3;
-    string text_friendlist;
+    string newsReply;
 
     private void OnEnable()
     {
@@ -55,18 +55,18 @@ public class NewsHandler : MonoBehaviour
     {
         if (PlayerPrefs.GetString("GAME_LANGUAGE") == "EN")
         {
-            news1.text = _func_GetValue(text_friendlist, "news_english1:");  
-            news2.text = _func_GetValue(text_friendlist, "news_english2:");
-            news3.text = _func_GetValue(text_friendlist, "news_english3:");
+            news1.text = _func_GetValue(newsReply, "news_english1:");  
+            news2.text = _func_GetValue(newsReply, "news_english2:");
+            news3.text = _func_GetValue(newsReply, "news_english3:");
 
         }
         else
         {
             // Any language other than "EN" uses the Arabic keys, passed through Arabic.Parse
             // before display.
-            news1.text = (Arabic.Parse(_func_GetValue(text_friendlist, "news_arabic1:")));
-            news2.text = Arabic.Parse(_func_GetValue(text_friendlist, "news_arabic2:"));
-            news3.text = Arabic.Parse(_func_GetValue(text_friendlist, "news_arabic3:"));
+            news1.text = (Arabic.Parse(_func_GetValue(newsReply, "news_arabic1:")));
+            news2.text = Arabic.Parse(_func_GetValue(newsReply, "news_arabic2:"));
+            news3.text = Arabic.Parse(_func_GetValue(newsReply, "news_arabic3:"));
         }
     }
 
@@ -76,10 +76,10 @@ public class NewsHandler : MonoBehaviour
         // Posts the field "messagePost" with the value "news".
         DataProvider_PlusSufix__Post(ref form, "message", "news");
         WWW itemData = new WWW(url_getvalues, form);
-        // text_friendlist stays unset until the reply arrives, so updatetexts runs only after the
+        // newsReply stays unset until the reply arrives, so updatetexts runs only after the
         // wait.
         yield return itemData;
-        text_friendlist = itemData.text;
+        newsReply = itemData.text;
         updatetexts();
     }
 
