@@ -5,7 +5,7 @@ using System;
 public class VideoReward : MonoBehaviour
 {
     float innerTimer;
-    int value;
+    int minutesLeft;
     public TextMeshProUGUI _text;
     float timer = 360;
     string stringDate;
@@ -38,12 +38,12 @@ public class VideoReward : MonoBehaviour
                 DateTime lastrewardtime = Convert.ToDateTime(stringDate);
                 DateTime currenttime = DateTime.Now;
                 TimeSpan ts = currenttime.Subtract(lastrewardtime);
-                value = _minutesReward - (int)Math.Min(ts.TotalMinutes, _minutesReward);
-                if (value <= 0)
+                minutesLeft = _minutesReward - (int)Math.Min(ts.TotalMinutes, _minutesReward);
+                if (minutesLeft <= 0)
                 {
-                    value = 0;
+                    minutesLeft = 0;
                 }
-                _text.text = value.ToString();
+                _text.text = minutesLeft.ToString();
                 innerTimer = 0;
             }
         }
