@@ -27,7 +27,7 @@ public class MiniGameHandler : MonoBehaviour
     public string _s1_hours = string.Empty;
     public string _s1_mins = string.Empty;
     public string _s1_seconds = string.Empty;
-    string pf_chest = "PlayDate_RewardDaileyDice";
+    string pf_dice = "PlayDate_RewardDaileyDice";
     int Duration_in_Mins = 1;
     private int hours;
 
@@ -48,10 +48,9 @@ public class MiniGameHandler : MonoBehaviour
       
             if (timer >= 1f)
             {
-            if (PlayerPrefs.GetString(pf_chest)!=null)
+            if (PlayerPrefs.GetString(pf_dice)!=null)
             {
-                string s = PlayerPrefs.GetString(pf_chest);
-                DateTime oldDate = Convert.ToDateTime(s);
+                DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString(pf_dice));
                 DateTime newDate = DateTime.Now;
                 TimeSpan difference = newDate.Subtract(oldDate);
                 // Countdown is shown as hours : mins : secs of the time left. With 30 min 20 s
@@ -174,16 +173,16 @@ public class MiniGameHandler : MonoBehaviour
             default:
                 // Integer division by 19 - sum, which is 2..16 and never zero. With 1000 gold, a
                 // sum of 10 pays 1000/9 = 111 and a sum of 3 pays 1000/16 = 62.
-                int dividex = PlayerInfo.MainGold_Dice/ (19 - finalvalue);
-                PlayerInfo._instance.increaseMoneyByAmount(dividex);
+                int payout = PlayerInfo.MainGold_Dice/ (19 - finalvalue);
+                PlayerInfo._instance.increaseMoneyByAmount(payout);
                 if (PlayerPrefs.GetString("GAME_LANGUAGE") == "EN")
                 {
-                    Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_chest_note1") + LanguageManager.Translate("_dailey_chest_note2") + dividex.ToString() + LanguageManager.Translate("_dailey_chest_note3"), 3f);
+                    Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_chest_note1") + LanguageManager.Translate("_dailey_chest_note2") + payout.ToString() + LanguageManager.Translate("_dailey_chest_note3"), 3f);
                 }
                 else
                 {
                     
-                    Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_chest_note1") + LanguageManager.Translate("_dailey_chest_note2") + ReverseInt(dividex).ToString() + LanguageManager.Translate("_dailey_chest_note3"), 3f);
+                    Popup._popup.ShowPop_message(LanguageManager.Translate("_dailey_chest_note1") + LanguageManager.Translate("_dailey_chest_note2") + ReverseInt(payout) + LanguageManager.Translate("_dailey_chest_note3"), 3f);
                 }
                 break;
         }
@@ -210,8 +209,7 @@ public class MiniGameHandler : MonoBehaviour
             else
             {
                 //Reading Data
-                string s = PlayerPrefs.GetString(pf_chest);
-                DateTime oldDate = Convert.ToDateTime(s);
+                DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString(pf_dice));
                 DateTime newDate = DateTime.Now;
                 TimeSpan difference = newDate.Subtract(oldDate);
 
@@ -220,7 +218,7 @@ public class MiniGameHandler : MonoBehaviour
                 if (difference.TotalMinutes >= Duration_in_Mins)
                 {
                     string currentDateTime = Convert.ToString(newDate);
-                    PlayerPrefs.SetString(pf_chest, currentDateTime);
+                    PlayerPrefs.SetString(pf_dice, currentDateTime);
 
                     bAllowedToPlay = true;
                 }
@@ -240,11 +238,11 @@ public class MiniGameHandler : MonoBehaviour
     public bool firsttime()
     {
 
-        if (PlayerPrefs.HasKey(pf_chest) == false || !DateTime.TryParse(PlayerPrefs.GetString(pf_chest), out _))
+        if (PlayerPrefs.HasKey(pf_dice) == false || !DateTime.TryParse(PlayerPrefs.GetString(pf_dice), out _))
         {
             //First Time Entry
             String currentDateTime = Convert.ToString(System.DateTime.Now);
-            PlayerPrefs.SetString(pf_chest, currentDateTime);
+            PlayerPrefs.SetString(pf_dice, currentDateTime);
             return true;
         }
         return false;
