@@ -50,7 +50,7 @@ public class Popup : MonoBehaviour
         Invoke("Disable", 1f);
     }
 
-    public void ShowPop(string key, float __timer)
+    public void ShowPop(string key, float seconds)
     {
         isShow = true;
         gameObject.SetActive(true);
@@ -58,9 +58,9 @@ public class Popup : MonoBehaviour
         LanguageManager.FixTextDirection(ref message);
         message.text = LanguageManager.Translate(key);
         CancelInvoke("Disable");
-        Invoke("Disable", __timer);
+        Invoke("Disable", seconds);
     }
-    public void ShowPop_message(string _message, float __timer)
+    public void ShowPop_message(string _message, float seconds)
     {
         isShow = true;
         gameObject.SetActive(true);
@@ -68,7 +68,7 @@ public class Popup : MonoBehaviour
         LanguageManager.FixTextDirection(ref message);
         message.text =_message;
         CancelInvoke("Disable");
-        Invoke("Disable", __timer);
+        Invoke("Disable", seconds);
     }
     public void Disable()
     {
