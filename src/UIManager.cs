@@ -49,8 +49,8 @@ public class UIManager : MonoBehaviour
 			_Php_DataHandler._instance.check_dataobtainfromdatabase_PlayerData())
 		{
 			try{
-				string dat = PlayerPrefs.GetString("PlayDate");
-				System.DateTime oldDate 	= System.Convert.ToDateTime(dat);
+				string storedDate = PlayerPrefs.GetString("PlayDate");
+				System.DateTime oldDate 	= System.Convert.ToDateTime(storedDate);
 				System.DateTime newDate 	= System.DateTime.Now; 
 				// TimeSpan.Days counts whole days only, so 23 hours 59 minutes after the last
 				// reward gives 0 and nothing is granted.
@@ -647,9 +647,9 @@ public class UIManager : MonoBehaviour
 		Social.ShowLeaderboardUI();
 	}
 
-	public void __ValueChnaged(bool _b)
+	public void __ValueChnaged(bool isOn)
 	{
-		if(_b)
+		if(isOn)
 		{
 			PlayerPrefs.SetString("ChatActive","true");
 			Config.config._ChatActive = true;
