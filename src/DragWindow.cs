@@ -18,9 +18,9 @@ public class DragWindow : MonoBehaviour
         _trigger.triggers.Add(entry);
     }
  
-    void OnDrag(BaseEventData dat)
+    void OnDrag(BaseEventData eventData)
     {
-        PointerEventData data = (PointerEventData)dat;
+        PointerEventData data = (PointerEventData)eventData;
         Window.transform.Translate(data.delta);
     }
 }
