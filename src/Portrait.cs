@@ -6,8 +6,8 @@ public class Portrait : MonoBehaviour
 	float width,height,ar;
     void Start() 
 	{
-		width = (float)Screen.width;
-        height = (float)Screen.height;
+		width = Screen.width;
+        height = Screen.height;
         ar = (Mathf.RoundToInt((width/height)*100))/100f;
         if(ar==0.75)
             ar=0.65f;
