@@ -51,7 +51,7 @@ public class Player : MonoBehaviour {
         isOneFree = -1;
         // This call can change the active dice slot through SetDiceTurn, so it must run before the
         // six test below reads diceTurn.
-        isOneFree = player.DiceSearch_findFreeToken_xAF_();
+        isOneFree = player.DiceSearch_findFreeToken();
         // A six on the dice slot currently in use (diceTurn 1..3) is the only case that frees a
         // held token; without a six, only tokens already on the board are considered.
         if (GameManager._gameManager.dice.DiceValue_1 == 6 && GameManager._gameManager.diceTurn == 1 || GameManager._gameManager.dice.DiceValue_2 == 6 && GameManager._gameManager.diceTurn == 2 || GameManager._gameManager.dice.DiceValue_3 == 6 && GameManager._gameManager.diceTurn == 3) {
@@ -201,7 +201,7 @@ public class Player : MonoBehaviour {
     /// Returns the index of a board token that can use some dice value, or -1; a value of -1 marks
     /// an unused or spent die and is never matched.
     /// </summary>
-    public int DiceSearch_findFreeToken_xAF_() {
+    public int DiceSearch_findFreeToken() {
         int result = -1;
         for (int i = 1; i <= 4; i++) {
             if (myTokens[i - 1].isFree && !myTokens[i - 1].isFinish && !myTokens[i - 1].isAttack) {
