@@ -9,7 +9,7 @@ public class Player : MonoBehaviour {
     public Team _team;
     public bool playerskipedaturn;
     public int numberofturnsIdle;
-    private int isOneFree = -1;
+    private int freeTokenIndex = -1;
     private int friendBase = 1;
     private int _diceNumber = 1;
     private bool isTheTokenWeWantToMoveIsFree;
@@ -40,18 +40,18 @@ public class Player : MonoBehaviour {
     }
 
     public void AutomaticalluyMoveTokenByDice(Player player) {
-        movePlyerToken(player, isOneFree);
+        movePlyerToken(player, freeTokenIndex);
     }
 
     /// <summary>
-    /// The isOneFree parameter is overwritten before use, so the value passed in never matters.
+    /// The freeTokenIndex parameter is overwritten before use, so the value passed in never matters.
     /// </summary>
-    private void movePlyerToken(Player player, int isOneFree) {
+    private void movePlyerToken(Player player, int freeTokenIndex) {
         isTheTokenWeWantToMoveIsFree = false;
-        isOneFree = -1;
+        freeTokenIndex = -1;
         // This call can change the active dice slot through SetDiceTurn, so it must run before the
         // six test below reads diceTurn.
-        isOneFree = player.DiceSearch_findFreeToken();
+        freeTokenIndex = player.DiceSearch_findFreeToken();
         // A six on the dice slot currently in use (diceTurn 1..3) is the only case that frees a
         // held token; without a six, only tokens already on the board are considered.
         if (GameManager._gameManager.dice.DiceValue_1 == 6 && GameManager._gameManager.diceTurn == 1 || GameManager._gameManager.dice.DiceValue_2 == 6 && GameManager._gameManager.diceTurn == 2 || GameManager._gameManager.dice.DiceValue_3 == 6 && GameManager._gameManager.diceTurn == 3) {
@@ -67,8 +67,8 @@ public class Player : MonoBehaviour {
             // Always true here, since the loop above returns as soon as it frees a token, so this
             // branch runs only when no token was held.
             if (!isTheTokenWeWantToMoveIsFree) {
-                if (isOneFree != -1) {
-                    player.myTokens[isOneFree].OnMouseDown__(player);
+                if (freeTokenIndex != -1) {
+                    player.myTokens[freeTokenIndex].OnMouseDown__(player);
                     return;
                 }
                 // Passing the turn happens only when neither the search nor the playable check
@@ -81,8 +81,8 @@ public class Player : MonoBehaviour {
                 return;
             }
         }
-        if (isOneFree >= 0) {
-            player.myTokens[isOneFree].OnMouseDown__(player);
+        if (freeTokenIndex >= 0) {
+            player.myTokens[freeTokenIndex].OnMouseDown__(player);
             return;
         }
         if (player.Check_FindPlayableToken() == -1)
