@@ -141,27 +141,27 @@ public class Player : MonoBehaviour {
     /// token; a token that only fits a later die is not counted.
     /// </summary>
     public int NumberOfFreeTorkens() {
-        int num = 0;
+        int count = 0;
         for (int i = 1; i <= 4; i++) {
             if (myTokens[i - 1].isFree && !myTokens[i - 1].isFinish && !myTokens[i - 1].isAttack) {
                 if (GameManager._gameManager.dice.DiceValue_1 != -1) {
                     if (myTokens[i - 1].totalEndPoint >= GameManager._gameManager.dice.DiceValue_1) {
-                        num++;
+                        count++;
                     }
                     continue;
                 }
                 if (GameManager._gameManager.dice.DiceValue_2 != -1) {
                     if (myTokens[i - 1].totalEndPoint >= GameManager._gameManager.dice.DiceValue_2) {
-                        num++;
+                        count++;
                     }
                     continue;
                 }
                 if (GameManager._gameManager.dice.DiceValue_3 != -1 && myTokens[i - 1].totalEndPoint >= GameManager._gameManager.dice.DiceValue_3) {
-                    num++;
+                    count++;
                 }
             }
         }
-        return num;
+        return count;
     }
 
     /// <summary>
