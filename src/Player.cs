@@ -302,10 +302,10 @@ public class Player : MonoBehaviour {
     /// The counter starts at -1, so true means at least two tokens sit on the same point. Example:
     /// two matches give 1, one match gives 0.
     /// </summary>
-    public bool Check_MoreThanTheSameTokenInTheSamePosition(int same) {
+    public bool Check_MoreThanTheSameTokenInTheSamePosition(int point) {
         counter_NumberOfTokensInTheSamePoint = -1;
         for (int i = 0; i < myTokens.Length; i++) {
-            if (myTokens[i].currentPoint == same) {
+            if (myTokens[i].currentPoint == point) {
                 counter_NumberOfTokensInTheSamePoint++;
             }
         }
