@@ -264,7 +264,7 @@ public class Dice : MonoBehaviour
 
             // A six was rolled but there are no free tokens and no prisoned token, and play is
             // impossible, so the turn passes.
-            if (!GameManager._gameManager.Check__playerHasFreeTokensThatCanBePlayed() && !GameManager._gameManager.CheckPlayerHasPrisonedToken() && GameManager._gameManager.CheckImpossibleToPlay_())
+            if (!GameManager._gameManager.Check__playerHasFreeTokensThatCanBePlayed() && !GameManager._gameManager.CheckPlayerHasPrisonedToken() && GameManager._gameManager.CheckImpossibleToPlay())
             {
                 if (SkipThisTurn())
                 {

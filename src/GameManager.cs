@@ -325,7 +325,7 @@ public class GameManager : MonoBehaviour
         return TurnPlayer().Check_existance_PrisonedToken();
     }
 
-    public bool CheckImpossibleToPlay_()
+    public bool CheckImpossibleToPlay()
     {
         return TurnPlayer().ImpossibleToPlay();
     }
