@@ -413,12 +413,12 @@ public class GameManager : MonoBehaviour
         {
             return;
         }
-        GameObject obj = GameObject.Find(lastTokenPressedname);
-        if (obj == null)
+        GameObject tokenObject = GameObject.Find(lastTokenPressedname);
+        if (tokenObject == null)
         {
             return;
         }
-        Token tok = obj.GetComponent<Token>();
+        Token tok = tokenObject.GetComponent<Token>();
         Player p = TurnPlayer();
         if (tok == null || tok.myBase != p.myBase)
         {
