@@ -515,17 +515,17 @@ default:
     }
 
     /// <summary>
-    /// amount is a finishing place, not raw experience. Experience is added one point at a time so
+    /// place is the finishing place, not raw experience. Experience is added one point at a time so
     /// a single gain can cross several levels, and each level-up resets CurrentExp to 0. Places 4
     /// and above add nothing.
     /// </summary>
-    public void IncreaseExperiance(int amount)
+    public void IncreaseExperiance(int place)
     {
         VIpChecker();
         if (Level < maxlevel)
         {
             expcounter = 0;
-            float expamount = (int)(ComputeScoreEXPAmount(amount) * vipIncremntalValue);
+            float expamount = (int)(ComputeScoreEXPAmount(place) * vipIncremntalValue);
 
             while (expcounter < expamount)
             {
@@ -601,9 +601,9 @@ default:
         return (4 - Winplace) * 5;
     }
 
-    public void increasePlayerScore(int amount)
+    public void increasePlayerScore(int place)
     {
-        _instance.Score += ComputeScorePoints(amount);
+        _instance.Score += ComputeScorePoints(place);
         // Only the upper side is capped; a score lowered by a negative amount is kept as it is.
         if (_instance.Score >= 9999999)
         {
@@ -616,9 +616,9 @@ default:
         _Php_DataHandler._instance._MaionFunction_Post_UserData();
     }
 
-    public void increasePlayerScore_League(int amount)
+    public void increasePlayerScore_League(int place)
     {
-        _instance.Score_League += ComputeScorePoints_Leage(amount);
+        _instance.Score_League += ComputeScorePoints_Leage(place);
         if (_instance.Score_League >= 9999999)
         {
             _instance.Score_League = 9999999;
