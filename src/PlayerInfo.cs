@@ -542,9 +542,9 @@ default:
 
         // The loop checks the level cap only before it starts, so the level is clamped to 100
         // here.
-        if (Level >= 100)
+        if (Level >= maxlevel)
         {
-            Level = 100;
+            Level = maxlevel;
             // At level 100, experience is capped at that level's threshold of 1,000,000.
             if (CurrentExp >= ComputeExperiencePoints(Level))
             {
