@@ -42,8 +42,8 @@ public class RewardPanel : MonoBehaviour
 
         if (Panel.gameObject.activeSelf)
         {
-            // Enum value 0 pays only first place.
-            if ((int)Config.config._NumberOfPlayers == 0)
+            // NumberOfPlayers.One pays only first place.
+            if (Config.config._NumberOfPlayers == NumberOfPlayers.One)
             {
                 Reward1.text = (PlayerInfo.MainGold_GameFinalReward * 2).ToString();
                 Reward2.text = "0";
