@@ -144,7 +144,7 @@ public class Config : MonoBehaviour
             Debug.Log("Chaaaat " + PlayerPrefs.GetString("ChatActive"));
             // Any stored value other than "true", in any letter case, turns chat off; with no
             // saved key the default true stays.
-            if (PlayerPrefs.GetString("ChatActive").ToString().ToLower() == "true")
+            if (PlayerPrefs.GetString("ChatActive").ToLower() == "true")
             {
                 _ChatActive = true;
             }
