@@ -219,13 +219,13 @@ public class SacrificeMoney : MonoBehaviour {
         }
     }
 
-    public void __Button__Play(int scase)
+    public void __Button__Play(int mode)
     {
         // Buttons act only inside the Photon lobby and when gold covers the stake. Every mode also
         // needs player data from the database check.
         if (PhotonNetwork.insideLobby && PlayerInfo._instance.Gold >= DecrementValue)
         {
-            switch (scase)
+            switch (mode)
             {
                 case 0: //Offline
                     if (!_Php_DataHandler._instance.check_dataobtainfromdatabase_PlayerData())
