@@ -9,7 +9,7 @@ public class Player : MonoBehaviour {
     public Team _team;
     public bool playerskipedaturn;
     public int numberofturnsIdle;
-    private int isOneFree = -1;
+    private int freeTokenIndex = -1;
     private int friendBase = 1;
     private int _diceNumber = 1;
     private bool isTheTokenWeWantToMoveIsFree;
@@ -40,18 +40,18 @@ public class Player : MonoBehaviour {
     }
 
     public void AutomaticalluyMoveTokenByDice(Player player) {
-        movePlyerToken(player, isOneFree);
+        movePlyerToken(player, freeTokenIndex);
     }
 
     /// <summary>
-    /// The isOneFree parameter is overwritten before use, so the value passed in never matters.
+    /// The freeTokenIndex parameter is overwritten before use, so the value passed in never matters.
     /// </summary>
-    private void movePlyerToken(Player player, int isOneFree) {
+    private void movePlyerToken(Player player, int freeTokenIndex) {
         isTheTokenWeWantToMoveIsFree = false;
-        isOneFree = -1;
+        freeTokenIndex = -1;
         // This call can change the active dice slot through SetDiceTurn, so it must run before the
         // six test below reads diceTurn.
-        isOneFree = player.DiceSearch_findFreeToken_xAF_();
+        freeTokenIndex = player.DiceSearch_findFreeToken();
         // A six on the dice slot currently in use (diceTurn 1..3) is the only case that frees a
         // held token; without a six, only tokens already on the board are considered.
         if (GameManager._gameManager.dice.DiceValue_1 == 6 && GameManager._gameManager.diceTurn == 1 || GameManager._gameManager.dice.DiceValue_2 == 6 && GameManager._gameManager.diceTurn == 2 || GameManager._gameManager.dice.DiceValue_3 == 6 && GameManager._gameManager.diceTurn == 3) {
@@ -67,8 +67,8 @@ public class Player : MonoBehaviour {
             // Always true here, since the loop above returns as soon as it frees a token, so this
             // branch runs only when no token was held.
             if (!isTheTokenWeWantToMoveIsFree) {
-                if (isOneFree != -1) {
-                    player.myTokens[isOneFree].OnMouseDown__(player);
+                if (freeTokenIndex != -1) {
+                    player.myTokens[freeTokenIndex].OnMouseDown__(player);
                     return;
                 }
                 // Passing the turn happens only when neither the search nor the playable check
@@ -81,8 +81,8 @@ public class Player : MonoBehaviour {
                 return;
             }
         }
-        if (isOneFree >= 0) {
-            player.myTokens[isOneFree].OnMouseDown__(player);
+        if (freeTokenIndex >= 0) {
+            player.myTokens[freeTokenIndex].OnMouseDown__(player);
             return;
         }
         if (player.Check_FindPlayableToken() == -1)
@@ -141,27 +141,27 @@ public class Player : MonoBehaviour {
     /// token; a token that only fits a later die is not counted.
     /// </summary>
     public int NumberOfFreeTorkens() {
-        int num = 0;
+        int count = 0;
         for (int i = 1; i <= 4; i++) {
             if (myTokens[i - 1].isFree && !myTokens[i - 1].isFinish && !myTokens[i - 1].isAttack) {
                 if (GameManager._gameManager.dice.DiceValue_1 != -1) {
                     if (myTokens[i - 1].totalEndPoint >= GameManager._gameManager.dice.DiceValue_1) {
-                        num++;
+                        count++;
                     }
                     continue;
                 }
                 if (GameManager._gameManager.dice.DiceValue_2 != -1) {
                     if (myTokens[i - 1].totalEndPoint >= GameManager._gameManager.dice.DiceValue_2) {
-                        num++;
+                        count++;
                     }
                     continue;
                 }
                 if (GameManager._gameManager.dice.DiceValue_3 != -1 && myTokens[i - 1].totalEndPoint >= GameManager._gameManager.dice.DiceValue_3) {
-                    num++;
+                    count++;
                 }
             }
         }
-        return num;
+        return count;
     }
 
     /// <summary>
@@ -201,7 +201,7 @@ public class Player : MonoBehaviour {
     /// Returns the index of a board token that can use some dice value, or -1; a value of -1 marks
     /// an unused or spent die and is never matched.
     /// </summary>
-    public int DiceSearch_findFreeToken_xAF_() {
+    public int DiceSearch_findFreeToken() {
         int result = -1;
         for (int i = 1; i <= 4; i++) {
             if (myTokens[i - 1].isFree && !myTokens[i - 1].isFinish && !myTokens[i - 1].isAttack) {
@@ -302,10 +302,10 @@ public class Player : MonoBehaviour {
     /// The counter starts at -1, so true means at least two tokens sit on the same point. Example:
     /// two matches give 1, one match gives 0.
     /// </summary>
-    public bool Check_MoreThanTheSameTokenInTheSamePosition(int same) {
+    public bool Check_MoreThanTheSameTokenInTheSamePosition(int point) {
         counter_NumberOfTokensInTheSamePoint = -1;
         for (int i = 0; i < myTokens.Length; i++) {
-            if (myTokens[i].currentPoint == same) {
+            if (myTokens[i].currentPoint == point) {
                 counter_NumberOfTokensInTheSamePoint++;
             }
         }
