@@ -431,7 +431,7 @@ public class GameManager : MonoBehaviour
         }
         SetDiceTurn(slot);
         hasPlayedThisTurn = true;
-        tok.OnMouseDown__(p);
+        tok.PlayToken(p);
     }
 
     // -------------------------------------------------------------

@@ -59,7 +59,7 @@ public class Player : MonoBehaviour {
             // myTokens holding at least four entries.
             for (int i = 1; i <= 4; i++) {
                 if (!player.myTokens[i - 1].isFree && !player.myTokens[i - 1].isFinish) {
-                    player.myTokens[i - 1].OnMouseDown__(player);
+                    player.myTokens[i - 1].PlayToken(player);
                     isTheTokenWeWantToMoveIsFree = true;
                     return;
                 }
@@ -68,7 +68,7 @@ public class Player : MonoBehaviour {
             // branch runs only when no token was held.
             if (!isTheTokenWeWantToMoveIsFree) {
                 if (isOneFree != -1) {
-                    player.myTokens[isOneFree].OnMouseDown__(player);
+                    player.myTokens[isOneFree].PlayToken(player);
                     return;
                 }
                 // Passing the turn happens only when neither the search nor the playable check
@@ -82,7 +82,7 @@ public class Player : MonoBehaviour {
             }
         }
         if (isOneFree >= 0) {
-            player.myTokens[isOneFree].OnMouseDown__(player);
+            player.myTokens[isOneFree].PlayToken(player);
             return;
         }
         if (player.Check_FindPlayableToken() == -1)

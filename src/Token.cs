@@ -145,19 +145,19 @@ public class Token : MonoBehaviour
             if (GameManager._gameManager.players[GameManager._gameManager.playerTurn - 1]._playerType ==
                 PlayerType.AI)
             {
-                OnMouseDown__(GameManager._gameManager.players[GameManager._gameManager.playerTurn - 1]);
+                PlayToken(GameManager._gameManager.players[GameManager._gameManager.playerTurn - 1]);
             }
             else if (GameManager._gameManager.dice.DiceValue_1 == 6)
             {
-                OnMouseDown__(GameManager._gameManager.players[GameManager._gameManager.playerTurn - 1]);
+                PlayToken(GameManager._gameManager.players[GameManager._gameManager.playerTurn - 1]);
             }
             else if (GameManager._gameManager.dice.DiceValue_2 == 6)
             {
-                OnMouseDown__(GameManager._gameManager.players[GameManager._gameManager.playerTurn - 1]);
+                PlayToken(GameManager._gameManager.players[GameManager._gameManager.playerTurn - 1]);
             }
             else if (GameManager._gameManager.dice.DiceValue_3 == 6)
             {
-                OnMouseDown__(GameManager._gameManager.players[GameManager._gameManager.playerTurn - 1]);
+                PlayToken(GameManager._gameManager.players[GameManager._gameManager.playerTurn - 1]);
             }
         }
 
@@ -168,18 +168,18 @@ public class Token : MonoBehaviour
         {
             if (GameManager._gameManager.players[friendBase - 1]._playerType ==
                 PlayerType.AI)
-                OnMouseDown__(GameManager._gameManager.players[friendBase - 1]);
+                PlayToken(GameManager._gameManager.players[friendBase - 1]);
             else if (GameManager._gameManager.dice.DiceValue_1 == 6)
             {
-                OnMouseDown__(GameManager._gameManager.players[friendBase - 1]);
+                PlayToken(GameManager._gameManager.players[friendBase - 1]);
             }
             else if (GameManager._gameManager.dice.DiceValue_2 == 6)
             {
-                OnMouseDown__(GameManager._gameManager.players[friendBase - 1]);
+                PlayToken(GameManager._gameManager.players[friendBase - 1]);
             }
             else if (GameManager._gameManager.dice.DiceValue_3 == 6)
             {
-                OnMouseDown__(GameManager._gameManager.players[friendBase - 1]);
+                PlayToken(GameManager._gameManager.players[friendBase - 1]);
             }
         }
 
@@ -190,7 +190,7 @@ public class Token : MonoBehaviour
 
 
     
-    public void OnMouseDown__(Player _p)
+    public void PlayToken(Player player)
      {
          
         if (!GameManager._gameManager.dice.AllowedToPlay)
