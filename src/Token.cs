@@ -42,8 +42,8 @@ public class Token : MonoBehaviour
     [HideInInspector] public bool beingmoved; 
 
 
-    private int player1_base; 
-    private int player2_base; 
+    private int otherBase; 
+    private int ownBase; 
 
     private bool wasMoved; 
     private Touch touch;
@@ -302,15 +302,15 @@ public class Token : MonoBehaviour
                             allToken[i].GetComponent<Token>().RestToken();
                             NetworkGameManager.networkManager.netResetTokPos(allToken[i].GetComponent<Token>().name);
 
-                            var _kkillTok = allToken[i].GetComponent<Token>();
+                            var capturedToken = allToken[i].GetComponent<Token>();
                             isAttack = true;
 
                             if (Config.config.gameMode == GameMode.Online)
-                                NetworkGameManager.networkManager.SendTokenDetails(_kkillTok.transform.name,
-                                    _kkillTok.transform.position, _kkillTok.isFree, _kkillTok.isFinish,
-                                    _kkillTok.isAttack, (short) _kkillTok.totalEndPoint,
-                                    (short) _kkillTok.currentPoint,
-                                    (short) _kkillTok.CurrentPosition);
+                                NetworkGameManager.networkManager.SendTokenDetails(capturedToken.transform.name,
+                                    capturedToken.transform.position, capturedToken.isFree, capturedToken.isFinish,
+                                    capturedToken.isAttack, (short) capturedToken.totalEndPoint,
+                                    (short) capturedToken.currentPoint,
+                                    (short) capturedToken.CurrentPosition);
                             Camera.main.GetComponent<AudioSource>().Play();
                             CheckIfThereIsATokenToMoveAfterPositionHasBeenReached();
 
@@ -325,14 +325,14 @@ public class Token : MonoBehaviour
             if (safePoints[j] - 1 == currentPoint)
                 return true;
 
-        player1_base = (int) allToken[i].GetComponent<Token>().myBase;
-        player2_base = (int) myBase;
+        otherBase = (int) allToken[i].GetComponent<Token>().myBase;
+        ownBase = (int) myBase;
 
         // In team mode, pieces of two players on the same team never capture each other.
         if (Config.config.gameType == GameType.Team) //team mode
         {
-            if (GameManager._gameManager.players[player1_base - 1]._team ==
-                GameManager._gameManager.players[player2_base - 1]._team)
+            if (GameManager._gameManager.players[otherBase - 1]._team ==
+                GameManager._gameManager.players[ownBase - 1]._team)
                 return true;
         }
 
@@ -352,10 +352,10 @@ public class Token : MonoBehaviour
     }
 
 
-    bool CheckIfTwoTokensExisitsSamePlace(int tokenvalue,int targetvalue,int playernumber)
+    bool CheckIfTwoTokensExisitsSamePlace(int tokenIndex,int baseNumber,int playerIndex)
     {
-        if ((int)allToken[tokenvalue].GetComponent<Token>().myBase == targetvalue &&
-            GameManager._gameManager.players[playernumber].Check_MoreThanTheSameTokenInTheSamePosition(currentPoint))
+        if ((int)allToken[tokenIndex].GetComponent<Token>().myBase == baseNumber &&
+            GameManager._gameManager.players[playerIndex].Check_MoreThanTheSameTokenInTheSamePosition(currentPoint))
             return true;
 
         return false;
@@ -920,25 +920,25 @@ public class Token : MonoBehaviour
             else if (GameManager._gameManager.playerTurn == 1)
             {
                 if (PhotonNetwork.player.ID == 1)
-                    inspect_1_ripple("P1");
+                    UpdateRipple("P1");
             }
 
             else if (GameManager._gameManager.playerTurn == 2)
             {
                 if (PhotonNetwork.player.ID == 2)
-                    inspect_1_ripple("P2");
+                    UpdateRipple("P2");
             }
 
             else if (GameManager._gameManager.playerTurn == 3)
             {
                 if (PhotonNetwork.player.ID == 3)
-                    inspect_1_ripple("P3");
+                    UpdateRipple("P3");
             }
 
             else if (GameManager._gameManager.playerTurn == 4)
             {
                 if (PhotonNetwork.player.ID == 4)
-                    inspect_1_ripple("P4");
+                    UpdateRipple("P4");
             }
 
             else
@@ -963,16 +963,16 @@ public class Token : MonoBehaviour
             }
 
             else if (GameManager._gameManager.playerTurn == 1)
-                inspect_1_ripple("P1");
+                UpdateRipple("P1");
 
             else if (GameManager._gameManager.playerTurn == 2)
-                inspect_1_ripple("P2");
+                UpdateRipple("P2");
 
             else if (GameManager._gameManager.playerTurn == 3)
-                inspect_1_ripple("P3");
+                UpdateRipple("P3");
 
             else if (GameManager._gameManager.playerTurn == 4)
-                inspect_1_ripple("P4");
+                UpdateRipple("P4");
 
             else
             {
@@ -985,11 +985,11 @@ public class Token : MonoBehaviour
         }
     }
 
-    void inspect_1_ripple(string Tokenname)
+    void UpdateRipple(string playerTag)
     {
 
         // Pieces are matched to a player by the "P1" to "P4" text in their object name.
-        if (name.Contains(Tokenname) && GameManager._gameManager.dice.AllowedToPlay)
+        if (name.Contains(playerTag) && GameManager._gameManager.dice.AllowedToPlay)
         {
             if (!isFinish)
             {
