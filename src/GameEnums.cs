@@ -1,6 +1,6 @@
 /// <summary>
 /// Whether a match is played over the network (Online) or on this device (offline).
-/// Online stays first: tokenIndicator reads the value 0 as online.
+/// Online stays first (value 0).
 /// </summary>
 public enum GameMode
 {

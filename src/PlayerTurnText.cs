@@ -11,6 +11,6 @@ public class PlayerTurnText : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		text.text = ((int)GameManager._gameManager.playerTurn  + "     :  " + LanguageManager.Translate("_player_turn"));
+		text.text = (GameManager._gameManager.playerTurn  + "     :  " + LanguageManager.Translate("_player_turn"));
 	}
 }

@@ -806,7 +806,7 @@ public class Token : MonoBehaviour
 
     public void ShowPopToken_Dice()
     {
-        if (Config.config.gameMode == GameMode.Online && PhotonNetwork.player.ID != (int)GameManager._gameManager.playerTurn)
+        if (Config.config.gameMode == GameMode.Online && PhotonNetwork.player.ID != GameManager._gameManager.playerTurn)
         {
             return;
         }

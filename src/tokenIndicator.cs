@@ -17,7 +17,7 @@ public class tokenIndicator : MonoBehaviour
     {
         // Mode 0 shows only tokens whose name contains the local player's tag, e.g. ID 2 needs P2;
         // other modes show only P1 tokens.
-        if ((int)Config.config.gameMode == 0)
+        if (Config.config.gameMode == GameMode.Online)
         {
             if (PhotonNetwork.player.ID == 1 && _token.name.Contains("P1") == false)
             {
