@@ -370,7 +370,7 @@ public class Dice : MonoBehaviour
         }
     }
     // -------------------------------------------------------------
-    private bool checkAllowedToJoinAnotherPlayer(ref bool _bool, int numberOfPlayer)
+    private bool checkAllowedToJoinAnotherPlayer(ref bool alreadyGranted, int numberOfPlayer)
     {
         // Player numbers here are 0-based, while playerTurn is 1-based. Partners are 0 with 2 and
         // 1 with 3.
@@ -382,9 +382,9 @@ public class Dice : MonoBehaviour
                 {
                     // The flag makes sure the join is granted and sent over the network only once
                     // per pairing.
-                    if (!(_bool))
+                    if (!(alreadyGranted))
                     {
-                        _bool = true;
+                        alreadyGranted = true;
 
                         GameManager._gameManager.players[numberOfPlayer].CanJoinPlayer2 = true;
 
@@ -401,24 +401,24 @@ public class Dice : MonoBehaviour
     }
 
     //-------------------------------------------------------------
-    void gen_Set_Value_ofDices_1(int value)
+    void ShowRollInSlot(int slot)
     {
         counter_++;
         // Slot 0, the large die, always shows the latest roll. For example, rolls of 6 then 6
         // leave slot 1 and slot 2 both at face index 5.
         GameManager._gameManager.dice1Number = DiceMainRandomValue;
 
-        if (value == 1)
+        if (slot == 1)
         {
             changedicespritesandcolor(Color.white, 1, DiceValue_1 - 1);
             changedicespritesandcolor(Color.white, 0, DiceValue_1 - 1);
         }
-        else if (value == 2)
+        else if (slot == 2)
         {
             changedicespritesandcolor(Color.white, 2, DiceValue_2 - 1);
             changedicespritesandcolor(Color.white, 0, DiceValue_2 - 1);
         }
-        else if (value == 3)
+        else if (slot == 3)
         {
             changedicespritesandcolor(Color.white, 3, DiceValue_3 - 1);
             changedicespritesandcolor(Color.white, 0, DiceValue_3 - 1);
@@ -442,7 +442,7 @@ public class Dice : MonoBehaviour
             // Cleared so the repeated turn can be played again.
             GameManager._gameManager.hasPlayedThisTurn = false;
 
-            gen_Set_Value_ofDices_1(1);
+            ShowRollInSlot(1);
 
             GameManager._gameManager.RepeatNextTurn();
 
@@ -467,7 +467,7 @@ public class Dice : MonoBehaviour
 
                 GameManager._gameManager.hasPlayedThisTurn = false;
 
-                gen_Set_Value_ofDices_1(2);
+                ShowRollInSlot(2);
 
                 GameManager._gameManager.RepeatNextTurn();
 
@@ -487,7 +487,7 @@ public class Dice : MonoBehaviour
 
                 DiceValue_3 = DiceMainRandomValue;
 
-                gen_Set_Value_ofDices_1(3);
+                ShowRollInSlot(3);
 
                 return false;
             }
@@ -724,7 +724,7 @@ public class Dice : MonoBehaviour
     }
 
     // -------------------------------------------------------------
-    public void ThrowDiceNetworkDice(int d1, int diceValue_1, int diceValue_2, int diceValue_3)
+    public void ThrowDiceNetworkDice(int mainDiceValue, int diceValue_1, int diceValue_2, int diceValue_3)
     {
         try
         {
@@ -732,7 +732,7 @@ public class Dice : MonoBehaviour
             // once, and the timer stops the random faces and shows the roll on the large die again.
             InvokeRepeating("AnimateDice", 0.1f, 0.1f);
             Invoke("justcancelanimation", GameManager._gameManager.GeneralMovmentSpeedForAnimation);
-            diceNetwork1 = d1;
+            diceNetwork1 = mainDiceValue;
             DiceValue_1_Net = diceValue_1;
             DiceValue_2_Net = diceValue_2;
             DiceValue_3_Net = diceValue_3;
