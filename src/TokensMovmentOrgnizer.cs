@@ -37,7 +37,7 @@ public class TokensMovmentOrgnizer : MonoBehaviour
         {
             if (tokens[a].beingmoved)
             {
-                StartCoroutine(MyFunction(tok, normalMovment, dicenumber, 0.4f));
+                StartCoroutine(MoveTheTokenAfter(tok, normalMovment, dicenumber, 0.4f));
                 return false;
             }
         }
@@ -57,7 +57,7 @@ public class TokensMovmentOrgnizer : MonoBehaviour
         return true;
     }
 
-    IEnumerator MyFunction(Token tok, bool normalMovment, int dicenumber, float delayTime)
+    IEnumerator MoveTheTokenAfter(Token tok, bool normalMovment, int dicenumber, float delayTime)
     {
         yield return new WaitForSeconds(delayTime);
         MoveTheToken(tok, normalMovment, dicenumber);

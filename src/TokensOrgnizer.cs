@@ -10,7 +10,7 @@ public class TokensOrgnizer : MonoBehaviour
     public int[] OriginalLayers;
     float tempcount;
     float tempcount_end;
-    List<int> ints = new List<int>();
+    List<int> sharedSquares = new List<int>();
 
     public int similarToken_P1_1 = -1;
     public int similarToken_P1_2 = -1;
@@ -72,7 +72,7 @@ public class TokensOrgnizer : MonoBehaviour
 
     public void MasterOrgnizer()
     {
-        ints.Clear();
+        sharedSquares.Clear();
         for (int i = 0; i < GameManager._gameManager.players.Length; i++)
         {
             for (int j = 0; j < GameManager._gameManager.players[i].myTokens.Length; j++)
@@ -85,32 +85,32 @@ public class TokensOrgnizer : MonoBehaviour
                         && GameManager._gameManager.players[i].myTokens[j].isFree
                         && !GameManager._gameManager.players[i].myTokens[j].isFinish)
                     {
-                        ints.Add(SquareOf(i, GameManager._gameManager.players[i].myTokens[j]));
+                        sharedSquares.Add(SquareOf(i, GameManager._gameManager.players[i].myTokens[j]));
                     }
                 }
             }
         }
-        ints.Sort();
+        sharedSquares.Sort();
         tempcount = 0;
         tempcount_end = 0;
-        for (int j = 0; j < ints.Count; j++)
+        for (int j = 0; j < sharedSquares.Count; j++)
         {
             for (int i = 0; i < GameManager._gameManager.players.Length; i++)
             {
                 for (int k = 0; k < GameManager._gameManager.players[i].myTokens.Length; k++)
                 {
-                    if (SquareOf(i, GameManager._gameManager.players[i].myTokens[k]) == ints[j]
+                    if (SquareOf(i, GameManager._gameManager.players[i].myTokens[k]) == sharedSquares[j]
                         && GameManager._gameManager.players[i].myTokens[k].isFree
                         && !GameManager._gameManager.players[i].myTokens[k].isFinish)
                     {
                         if (GameManager._gameManager.players[i].myTokens[k].totalEndPoint >= 6)
                         {
-                            reee(GameManager._gameManager.players[i].myTokens[k], tempcount);
+                            PlaceOnTrack(GameManager._gameManager.players[i].myTokens[k], tempcount);
                             tempcount += incrementvalue;
                         }
                         else
                         {
-                            reee_endpoints(GameManager._gameManager.players[i].myTokens[k], tempcount_end);
+                            PlaceOnHomeStretch(GameManager._gameManager.players[i].myTokens[k], tempcount_end);
                             tempcount_end += incrementvalue;
                         }
                         GameManager._gameManager.players[i].myTokens[k].ScaledDown = true;
@@ -189,12 +189,12 @@ public class TokensOrgnizer : MonoBehaviour
     }
 
 
-    void reee(Token tok, float value)
+    void PlaceOnTrack(Token tok, float offsetX)
     {
         if (tok.isFree && !tok.isFinish)
         {
             tok.transform.position =
-                new Vector3(tok.points[tok.currentPoint].position.x + value,
+                new Vector3(tok.points[tok.currentPoint].position.x + offsetX,
                 tok.points[tok.currentPoint].position.y,
                 tok.points[tok.currentPoint].position.z);
         }
@@ -206,12 +206,12 @@ public class TokensOrgnizer : MonoBehaviour
                 tok.points[tok.currentPoint].position.z);
         }
     }
-    void reee_endpoints(Token tok, float value)
+    void PlaceOnHomeStretch(Token tok, float offsetX)
     {
         if (tok.isFree && !tok.isFinish)
         {
             tok.transform.position =
-                new Vector3(tok.pointsEnd[tok.currentPoint].position.x + value,
+                new Vector3(tok.pointsEnd[tok.currentPoint].position.x + offsetX,
                 tok.pointsEnd[tok.currentPoint].position.y,
                 tok.pointsEnd[tok.currentPoint].position.z);
         }
