@@ -50,9 +50,9 @@ public class OutlineBlink : MonoBehaviour
         }
     }
 
-    public void AllowedtoBlink(bool _true)
+    public void AllowedtoBlink(bool allowed)
     {
-        allowedToBlink = _true;
+        allowedToBlink = allowed;
     }
 
     private void OnMouseUp()

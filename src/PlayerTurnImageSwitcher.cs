@@ -45,8 +45,8 @@ public class PlayerTurnImageSwitcher : MonoBehaviour {
 		}
 	}
 
-	public  void setPlayerColorVisible (bool _true, ref Image img, ref OutlineBlink blinker) {
-		if(_true) {
+	public  void setPlayerColorVisible (bool visible, ref Image img, ref OutlineBlink blinker) {
+		if(visible) {
 			if(img.color != Color.white || img.color != blinker.cFaded) {
 				img.color = cWhite;
 			}
@@ -58,8 +58,8 @@ public class PlayerTurnImageSwitcher : MonoBehaviour {
 		
 	}
 
-	public  void setPlayerColorVisible (bool _true, ref Image img) {
-		if(_true) {
+	public  void setPlayerColorVisible (bool visible, ref Image img) {
+		if(visible) {
 			if(img.color != Color.white) {
 				img.color = cWhite;
 			}
