@@ -71,19 +71,19 @@ public class MagicBox : MonoBehaviour
 
         // Picks the next player after the current turn, wrapping player 4 back to 1; players are
         // numbered from 1.
-        int i = GameManager._gameManager.playerTurn +1;
-        if (i > 4 )
+        int nextPlayer = GameManager._gameManager.playerTurn +1;
+        if (nextPlayer > 4 )
         {
-            i = 1;
+            nextPlayer = 1;
 
 
         }
       
         Debug.Log("Force Called");
 
-        GameManager._gameManager.players[i-1].markedbyspecialbox = true;
+        GameManager._gameManager.players[nextPlayer-1].markedbyspecialbox = true;
 
-        NetworkGameManager.networkManager._SendSpecialBoxForcedDice(i);
+        NetworkGameManager.networkManager._SendSpecialBoxForcedDice(nextPlayer);
 
     }
     public void Excute_DoubleSpeed() {
