@@ -120,7 +120,7 @@ public class AddFriendsCustom : MonoBehaviour {
 
 		
 		NetworkGameManager.networkManager.RequestFriendship(PhotonNetwork.player.NickName,id,PhotonNetwork.player.ID);
-		_mm._SendFriendRequest____________();
+		_mm.SendFriendRequest();
 		__CheckMail(id);
 
 		SaveList();
@@ -204,7 +204,7 @@ public class AddFriendsCustom : MonoBehaviour {
 
 
 		NetworkGameManager.networkManager._Accept(PhotonNetwork.player.NickName,_requestID);
-		_mm._SendFriendRequest____________();
+		_mm.SendFriendRequest();
 
 		Friends.Add(friendname.ToString());
 		__CheckMail(_FriendId);
@@ -231,7 +231,7 @@ public class AddFriendsCustom : MonoBehaviour {
 			}
 
 
-			_mm._SendFriendRequest____________();
+			_mm.SendFriendRequest();
 
 			Friends.Add(name.ToString());
 			__CheckMail(targetID);

@@ -222,7 +222,7 @@ public class _MessageManager : MonoBehaviour
         NetworkGameManager.networkManager.SendChangingClientMessage(true);
     }
 
-    public void _SendFriendRequest____________()
+    public void SendFriendRequest()
     {
         _SendFriendRequest = true;
     }
