@@ -907,36 +907,34 @@ public class NetworkGameManager : MonoBehaviour
 	public void SortPlayers()
 	{
 		if (players.Length != PhotonNetwork.playerList.Length) {
-		PhotonPlayer[] _tempPlayers = new PhotonPlayer[PhotonNetwork.playerList.Length];
-		List <PhotonPlayer> _bubbble = new List<PhotonPlayer> ();
-		_bubbble.Add (PhotonNetwork.playerList [0]);
+		List <PhotonPlayer> sortedPlayers = new List<PhotonPlayer> ();
+		sortedPlayers.Add (PhotonNetwork.playerList [0]);
 		if (PhotonNetwork.playerList [0].ID == PhotonNetwork.player.ID) {
 			SetPlayerNumberPropertier (0);
 
 
 		}
 		for (int i = 1; i < PhotonNetwork.playerList.Length; i++) {
-			for (int j = 0; j < _bubbble.Count; j++) {
-				if (PhotonNetwork.playerList [i].ID < _bubbble [j].ID) {
-					_bubbble.Insert (j, PhotonNetwork.playerList [i]);
+			for (int j = 0; j < sortedPlayers.Count; j++) {
+				if (PhotonNetwork.playerList [i].ID < sortedPlayers [j].ID) {
+					sortedPlayers.Insert (j, PhotonNetwork.playerList [i]);
 					if (PhotonNetwork.playerList [i].ID == PhotonNetwork.player.ID) {
 						SetPlayerNumberPropertier (j);
-					} else if (_bubbble.FindIndex (p => p.ID == PhotonNetwork.player.ID) > j) {
+					} else if (sortedPlayers.FindIndex (p => p.ID == PhotonNetwork.player.ID) > j) {
 						// The local player, placed earlier, moved one seat on.
-						SetPlayerNumberPropertier (_bubbble.FindIndex (p => p.ID == PhotonNetwork.player.ID));
+						SetPlayerNumberPropertier (sortedPlayers.FindIndex (p => p.ID == PhotonNetwork.player.ID));
 					}
 					break;
-				}else if (j == _bubbble.Count - 1) {
-					_bubbble.Add (PhotonNetwork.playerList [i]);
+				}else if (j == sortedPlayers.Count - 1) {
+					sortedPlayers.Add (PhotonNetwork.playerList [i]);
 					if (PhotonNetwork.playerList [i].ID == PhotonNetwork.player.ID) {
-						SetPlayerNumberPropertier (_bubbble.Count-1);
+						SetPlayerNumberPropertier (sortedPlayers.Count-1);
 					}
 					break;
 				}
 			}
 		}
-		players = new PhotonPlayer[PhotonNetwork.playerList.Length];
-		players = _bubbble.ToArray ();
+		players = sortedPlayers.ToArray ();
 		}
 	}
 		
