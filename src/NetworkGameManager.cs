@@ -624,7 +624,6 @@ public class NetworkGameManager : MonoBehaviour
 	public void SendReduceMoney()
 	{
 		if (Config.config.gameMode == GameMode.Online) {
-			float UDID = Time.time;
 			if(PhotonNetwork.connected)
 				ScenePhotonView.RPC ("GetReduceMoney", PhotonTargets.OthersBuffered);
 		}
@@ -637,7 +636,6 @@ public class NetworkGameManager : MonoBehaviour
 	public void SendPlayerHasSentAnEmoji(int value)
 	{
 		if (Config.config.gameMode == GameMode.Online) {
-			float UDID = Time.time;
 			if(PhotonNetwork.connected)
 				ScenePhotonView.RPC ("GetPlayerHasSentAnEmoji", PhotonTargets.Others, PhotonNetwork.player.ID,value);
 		}
@@ -650,7 +648,6 @@ public class NetworkGameManager : MonoBehaviour
 	public void SendPlayerHasSentBubbleText (int value)
 	{
 		if (Config.config.gameMode == GameMode.Online) {
-			float UDID = Time.time;
 			if(PhotonNetwork.connected)
 				ScenePhotonView.RPC ("GetPlayerHasSentBubbleText", PhotonTargets.Others, PhotonNetwork.player.ID,value);
 		}
@@ -665,7 +662,6 @@ public class NetworkGameManager : MonoBehaviour
 	public void SendSetRewardMoneyMoney(int rewardmoney)
 	{
 		if (Config.config.gameMode == GameMode.Online) {
-			float UDID = Time.time;
 			if(PhotonNetwork.connected)
 				ScenePhotonView.RPC ("GetRewardMoneyValue", PhotonTargets.OthersBuffered, rewardmoney);
 		}
@@ -796,7 +792,6 @@ public class NetworkGameManager : MonoBehaviour
 	public void SendGameFinished()
 	{
 		if (Config.config.gameMode == GameMode.Online) {
-			float UDID = Time.time;
 			ScenePhotonView.RPC ("GameFinishedNow" , PhotonTargets.OthersBuffered);
 		}
 	}
