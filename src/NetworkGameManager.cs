@@ -90,26 +90,26 @@ public class NetworkGameManager : MonoBehaviour
 
 	public void CreateRoom(string name, string password)
 	{
-		ExitGames.Client.Photon.Hashtable passwordPropertie = new ExitGames.Client.Photon.Hashtable();
+		ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
 		if (password.Length > 0 && password != "Password")
-			passwordPropertie.Add(RoomKeys.Password.ToString(), PasswordHash(name, password));
+			roomProperties.Add(RoomKeys.Password.ToString(), PasswordHash(name, password));
 		else
-			passwordPropertie.Add(RoomKeys.Password.ToString(), string.Empty);
+			roomProperties.Add(RoomKeys.Password.ToString(), string.Empty);
 
-		passwordPropertie.Add (RoomKeys.GameMode.ToString (), true);
-		passwordPropertie.Add (RoomKeys.State.ToString (), "Waiting");
+		roomProperties.Add (RoomKeys.GameMode.ToString (), true);
+		roomProperties.Add (RoomKeys.State.ToString (), "Waiting");
 
-		passwordPropertie.Add ("AllowedToLookForThisRoom", "False");
+		roomProperties.Add ("AllowedToLookForThisRoom", "False");
 
-		passwordPropertie.Add ("BoardSize", "True");
+		roomProperties.Add ("BoardSize", "True");
 		if (Config.config._SpecialGameType == SpecialGameType.Classic) {
-			passwordPropertie.Add ("SpecialGameType", "True");
+			roomProperties.Add ("SpecialGameType", "True");
 		} else {
-			passwordPropertie.Add ("SpecialGameType", "False");
+			roomProperties.Add ("SpecialGameType", "False");
 		}
 
 		PhotonNetwork.CreateRoom(name, new RoomOptions() { maxPlayers = 4, isVisible = true, isOpen = true,
-			customRoomProperties = passwordPropertie,
+			customRoomProperties = roomProperties,
 			customRoomPropertiesForLobby = new string[]{ RoomKeys.Password.ToString (),RoomKeys.State.ToString(),RoomKeys.GameMode.ToString() ,"BoardSize","SpecialGameType"}
 
 		}, null);
@@ -117,24 +117,24 @@ public class NetworkGameManager : MonoBehaviour
 
 	public void CreateChatRoom(string name, string password)
 	{
-		ExitGames.Client.Photon.Hashtable passwordPropertie = new ExitGames.Client.Photon.Hashtable();
+		ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
 		if (password.Length > 0 && password != "Password")
-			passwordPropertie.Add(RoomKeys.Password.ToString(), PasswordHash(name, password));
+			roomProperties.Add(RoomKeys.Password.ToString(), PasswordHash(name, password));
 		else
-			passwordPropertie.Add(RoomKeys.Password.ToString(), string.Empty);
+			roomProperties.Add(RoomKeys.Password.ToString(), string.Empty);
 
-		passwordPropertie.Add (RoomKeys.GameMode.ToString (), true);
-		passwordPropertie.Add (RoomKeys.State.ToString (), "Waiting");
+		roomProperties.Add (RoomKeys.GameMode.ToString (), true);
+		roomProperties.Add (RoomKeys.State.ToString (), "Waiting");
 
-		passwordPropertie.Add ("BoardSize", "True");
+		roomProperties.Add ("BoardSize", "True");
 		if (Config.config._SpecialGameType == SpecialGameType.Classic) {
-			passwordPropertie.Add ("SpecialGameType", "True");
+			roomProperties.Add ("SpecialGameType", "True");
 		} else {
-			passwordPropertie.Add ("SpecialGameType", "False");
+			roomProperties.Add ("SpecialGameType", "False");
 		}
 
 		PhotonNetwork.CreateRoom(name, new RoomOptions() { maxPlayers = 20, isVisible = true, isOpen = true,
-			customRoomProperties = passwordPropertie,
+			customRoomProperties = roomProperties,
 			customRoomPropertiesForLobby = new string[]{ RoomKeys.Password.ToString (),RoomKeys.State.ToString(),RoomKeys.GameMode.ToString(),"BoardSize","SpecialGameType"}
 
 		}, null);
