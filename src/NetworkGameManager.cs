@@ -304,16 +304,16 @@ public class NetworkGameManager : MonoBehaviour
 		Application.LoadLevel(level);
 	}
 
-	public void SetNumberOfPlayersNetwork(int mumb)
+	public void SetNumberOfPlayersNetwork(int numberOfPlayers)
 	{
 		if(PhotonNetwork.connected)
-			ScenePhotonView.RPC("GetNumberOfPlayersNetwork",PhotonTargets.All,mumb);
+			ScenePhotonView.RPC("GetNumberOfPlayersNetwork",PhotonTargets.All,numberOfPlayers);
 	}
 
 	[PunRPC]
-	public void GetNumberOfPlayersNetwork(int mumb)
+	public void GetNumberOfPlayersNetwork(int numberOfPlayers)
 	{
-		UIManager.uiManager.SetNumberOfPlayers (mumb);
+		UIManager.uiManager.SetNumberOfPlayers (numberOfPlayers);
 	}
 	public void RequestFriendship (string name ,int targetID,int requesterID ){
 		if(Config.config.gameMode==GameMode.Online){
@@ -589,16 +589,16 @@ public class NetworkGameManager : MonoBehaviour
 
 
 
-	public void SendSpecialGameType(bool _Large)
+	public void SendSpecialGameType(bool isClassic)
 	{
 		if (!PhotonNetwork.isMasterClient)
 			return;
 		
 		if (Config.config.gameMode == GameMode.Online) {
 			float UDID = Time.time;
-			ScenePhotonView.RPC ("GetSpecialGameType", PhotonTargets.AllBuffered, PhotonNetwork.player.ID, _Large, UDID);
+			ScenePhotonView.RPC ("GetSpecialGameType", PhotonTargets.AllBuffered, PhotonNetwork.player.ID, isClassic, UDID);
 			ExitGames.Client.Photon.Hashtable gameType = new ExitGames.Client.Photon.Hashtable ();
-			if (_Large) {
+			if (isClassic) {
 				gameType.Add ("SpecialGameType", "True");
 			} else {
 				gameType.Add ("SpecialGameType", "False");
@@ -607,12 +607,12 @@ public class NetworkGameManager : MonoBehaviour
 		}
 	}
 	[PunRPC]
-	public void GetSpecialGameType(int actorID, bool _Large, float UDID)
+	public void GetSpecialGameType(int actorID, bool isClassic, float UDID)
 	{
 
 		if (PhotonNetwork.player.ID != actorID) {
 			if (oldDiceRoll != UDID) {
-				if (_Large)
+				if (isClassic)
 					Config.config._SpecialGameType = SpecialGameType.Classic;
 				else
 					Config.config._SpecialGameType = SpecialGameType.RandomBox;
