@@ -114,7 +114,7 @@ public class KeysHolder : MonoBehaviour
 
             // Room name is prefix + reward + "_" + key, matching the first-pass search above; returns
             // false even though a room is being created.
-            NetworkGameManager.networkManager.CreateRoom(roomName_OneVsOne + PlayerInfo.MainGold_GameFinalReward + "_" + instance.GetGeneralKey().ToString(),string.Empty);
+            NetworkGameManager.networkManager.CreateRoom(roomName_OneVsOne + PlayerInfo.MainGold_GameFinalReward + "_" + instance.GetGeneralKey(),string.Empty);
             
         }
 
@@ -133,7 +133,7 @@ public class KeysHolder : MonoBehaviour
 
         if (!PhotonNetwork.inRoom) {
 
-            NetworkGameManager.networkManager.CreateRoom(roomName_Tables + instance.GetGeneralKey().ToString(), string.Empty);
+            NetworkGameManager.networkManager.CreateRoom(roomName_Tables + instance.GetGeneralKey(), string.Empty);
 
         }
 
@@ -170,7 +170,7 @@ public class KeysHolder : MonoBehaviour
         if (!PhotonNetwork.inRoom)
         {
 
-            NetworkGameManager.networkManager.CreateRoom(roomName_FriendTeamUp + instance.GetGeneralKey().ToString(), string.Empty);
+            NetworkGameManager.networkManager.CreateRoom(roomName_FriendTeamUp + instance.GetGeneralKey(), string.Empty);
 
         }
 
@@ -277,7 +277,7 @@ public class KeysHolder : MonoBehaviour
             if (!PhotonNetwork.inRoom)
             {
                
-                    NetworkGameManager.networkManager.CreateRoom(roomName_FourPlayers + instance.GetGeneralKey().ToString(), string.Empty);
+                    NetworkGameManager.networkManager.CreateRoom(roomName_FourPlayers + instance.GetGeneralKey(), string.Empty);
                 
             }
         }
@@ -330,7 +330,7 @@ public class KeysHolder : MonoBehaviour
                    return true;
                 }
             }
-            NetworkGameManager.networkManager.CreateRoom(roomName_League + instance.GetGeneralKey().ToString(), string.Empty);
+            NetworkGameManager.networkManager.CreateRoom(roomName_League + instance.GetGeneralKey(), string.Empty);
             return true;
 
 
