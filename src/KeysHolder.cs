@@ -140,7 +140,7 @@ public class KeysHolder : MonoBehaviour
     }
   
 
-    public bool JoinRoom_Table(string keynumber)
+    public bool JoinRoom_Table(string roomName)
     {
         Config.config.isLeague = false;
 
@@ -150,7 +150,7 @@ public class KeysHolder : MonoBehaviour
             {
                 // Table rooms are matched by exact name, so the caller must pass the full room
                 // name, not just the key.
-                if (PhotonNetwork.GetRoomList()[i].name == keynumber && lookRoom(i, 4))
+                if (PhotonNetwork.GetRoomList()[i].name == roomName && lookRoom(i, 4))
                 {
                     return true;
                 }
@@ -187,7 +187,7 @@ public class KeysHolder : MonoBehaviour
         }
     }
 
-    public bool JoinRoom_2Friends(string keynumber)
+    public bool JoinRoom_2Friends(string roomName)
     {
         Config.config.isLeague = false;
 
@@ -197,7 +197,7 @@ public class KeysHolder : MonoBehaviour
                 for (int i = 0; i < PhotonNetwork.GetRoomList().Length; i++)
                 {
                     // A friends room is joinable only while it holds exactly one player.
-                    if (PhotonNetwork.GetRoomList()[i].Name == keynumber && lookRoom_Single(i))
+                    if (PhotonNetwork.GetRoomList()[i].Name == roomName && lookRoom_Single(i))
                     {
                         return true;
 
