@@ -34,9 +34,9 @@ public class ActiveChat : MonoBehaviour
     /// Stored as the text "true" or "false", not as an int. Whatever reads the "ChatActive" key
     /// must parse it the same way.
     /// </summary>
-    public void __ValueChnaged(bool _b)
+    public void __ValueChnaged(bool isOn)
     {
-        if(_b)
+        if(isOn)
         {
             PlayerPrefs.SetString("ChatActive", "true");
             Config.config._ChatActive = true;

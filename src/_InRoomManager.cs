@@ -52,12 +52,12 @@ public class _InRoomManager : MonoBehaviour
 
 
 
-    public void SetImagesColorVisible(bool _bool)
+    public void SetImagesColorVisible(bool visible)
     {
-        img1.gameObject.SetActive(_bool);
-        img2.gameObject.SetActive(_bool);
-        img3.gameObject.SetActive(_bool);
-        img4.gameObject.SetActive(_bool);
+        img1.gameObject.SetActive(visible);
+        img2.gameObject.SetActive(visible);
+        img3.gameObject.SetActive(visible);
+        img4.gameObject.SetActive(visible);
     }
 
 
