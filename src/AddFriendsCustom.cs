@@ -119,7 +119,7 @@ public class AddFriendsCustom : MonoBehaviour {
 
 		
 		NetworkGameManager.networkManager.RequestFriendship(PhotonNetwork.player.NickName,id,PhotonNetwork.player.ID);
-		_mm._SendFriendRequest____________();
+		_mm.SendFriendRequest();
 		CheckMail(id);
 
 		SaveList();
@@ -203,7 +203,7 @@ public class AddFriendsCustom : MonoBehaviour {
 
 
 		NetworkGameManager.networkManager._Accept(PhotonNetwork.player.NickName,_requestID);
-		_mm._SendFriendRequest____________();
+		_mm.SendFriendRequest();
 
 		Friends.Add(friendname.ToString());
 		CheckMail(_FriendId);
@@ -230,7 +230,7 @@ public class AddFriendsCustom : MonoBehaviour {
 			}
 
 
-			_mm._SendFriendRequest____________();
+			_mm.SendFriendRequest();
 
 			Friends.Add(name.ToString());
 			CheckMail(targetID);

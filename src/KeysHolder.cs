@@ -114,7 +114,7 @@ public class KeysHolder : MonoBehaviour
 
             // Room name is prefix + reward + "_" + key, matching the first-pass search above; returns
             // false even though a room is being created.
-            NetworkGameManager.networkManager.CreateRoom(roomName_OneVsOne + PlayerInfo.MainGold_GameFinalReward + "_" + instance.GetGeneralKey().ToString(),string.Empty);
+            NetworkGameManager.networkManager.CreateRoom(roomName_OneVsOne + PlayerInfo.MainGold_GameFinalReward + "_" + instance.GetGeneralKey(),string.Empty);
             
         }
 
@@ -133,14 +133,14 @@ public class KeysHolder : MonoBehaviour
 
         if (!PhotonNetwork.inRoom) {
 
-            NetworkGameManager.networkManager.CreateRoom(roomName_Tables + instance.GetGeneralKey().ToString(), string.Empty);
+            NetworkGameManager.networkManager.CreateRoom(roomName_Tables + instance.GetGeneralKey(), string.Empty);
 
         }
 
     }
   
 
-    public bool JoinRoom_Table(string keynumber)
+    public bool JoinRoom_Table(string roomName)
     {
         Config.config.isLeague = false;
 
@@ -150,7 +150,7 @@ public class KeysHolder : MonoBehaviour
             {
                 // Table rooms are matched by exact name, so the caller must pass the full room
                 // name, not just the key.
-                if (PhotonNetwork.GetRoomList()[i].name == keynumber && lookRoom(i, 4))
+                if (PhotonNetwork.GetRoomList()[i].name == roomName && lookRoom(i, 4))
                 {
                     return true;
                 }
@@ -170,7 +170,7 @@ public class KeysHolder : MonoBehaviour
         if (!PhotonNetwork.inRoom)
         {
 
-            NetworkGameManager.networkManager.CreateRoom(roomName_FriendTeamUp + instance.GetGeneralKey().ToString(), string.Empty);
+            NetworkGameManager.networkManager.CreateRoom(roomName_FriendTeamUp + instance.GetGeneralKey(), string.Empty);
 
         }
 
@@ -187,7 +187,7 @@ public class KeysHolder : MonoBehaviour
         }
     }
 
-    public bool JoinRoom_2Friends(string keynumber)
+    public bool JoinRoom_2Friends(string roomName)
     {
         Config.config.isLeague = false;
 
@@ -197,7 +197,7 @@ public class KeysHolder : MonoBehaviour
                 for (int i = 0; i < PhotonNetwork.GetRoomList().Length; i++)
                 {
                     // A friends room is joinable only while it holds exactly one player.
-                    if (PhotonNetwork.GetRoomList()[i].Name == keynumber && lookRoom_Single(i))
+                    if (PhotonNetwork.GetRoomList()[i].Name == roomName && lookRoom_Single(i))
                     {
                         return true;
 
@@ -277,7 +277,7 @@ public class KeysHolder : MonoBehaviour
             if (!PhotonNetwork.inRoom)
             {
                
-                    NetworkGameManager.networkManager.CreateRoom(roomName_FourPlayers + instance.GetGeneralKey().ToString(), string.Empty);
+                    NetworkGameManager.networkManager.CreateRoom(roomName_FourPlayers + instance.GetGeneralKey(), string.Empty);
                 
             }
         }
@@ -330,7 +330,7 @@ public class KeysHolder : MonoBehaviour
                    return true;
                 }
             }
-            NetworkGameManager.networkManager.CreateRoom(roomName_League + instance.GetGeneralKey().ToString(), string.Empty);
+            NetworkGameManager.networkManager.CreateRoom(roomName_League + instance.GetGeneralKey(), string.Empty);
             return true;
 
 

@@ -90,26 +90,26 @@ public class NetworkGameManager : MonoBehaviour
 
 	public void CreateRoom(string name, string password)
 	{
-		ExitGames.Client.Photon.Hashtable passwordPropertie = new ExitGames.Client.Photon.Hashtable();
+		ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
 		if (password.Length > 0 && password != "Password")
-			passwordPropertie.Add(RoomKeys.Password.ToString(), PasswordHash(name, password));
+			roomProperties.Add(RoomKeys.Password.ToString(), PasswordHash(name, password));
 		else
-			passwordPropertie.Add(RoomKeys.Password.ToString(), string.Empty);
+			roomProperties.Add(RoomKeys.Password.ToString(), string.Empty);
 
-		passwordPropertie.Add (RoomKeys.GameMode.ToString (), true);
-		passwordPropertie.Add (RoomKeys.State.ToString (), "Waiting");
+		roomProperties.Add (RoomKeys.GameMode.ToString (), true);
+		roomProperties.Add (RoomKeys.State.ToString (), "Waiting");
 
-		passwordPropertie.Add ("AllowedToLookForThisRoom", "False");
+		roomProperties.Add ("AllowedToLookForThisRoom", "False");
 
-		passwordPropertie.Add ("BoardSize", "True");
+		roomProperties.Add ("BoardSize", "True");
 		if (Config.config._SpecialGameType == SpecialGameType.Classic) {
-			passwordPropertie.Add ("SpecialGameType", "True");
+			roomProperties.Add ("SpecialGameType", "True");
 		} else {
-			passwordPropertie.Add ("SpecialGameType", "False");
+			roomProperties.Add ("SpecialGameType", "False");
 		}
 
 		PhotonNetwork.CreateRoom(name, new RoomOptions() { maxPlayers = 4, isVisible = true, isOpen = true,
-			customRoomProperties = passwordPropertie,
+			customRoomProperties = roomProperties,
 			customRoomPropertiesForLobby = new string[]{ RoomKeys.Password.ToString (),RoomKeys.State.ToString(),RoomKeys.GameMode.ToString() ,"BoardSize","SpecialGameType"}
 
 		}, null);
@@ -117,24 +117,24 @@ public class NetworkGameManager : MonoBehaviour
 
 	public void CreateChatRoom(string name, string password)
 	{
-		ExitGames.Client.Photon.Hashtable passwordPropertie = new ExitGames.Client.Photon.Hashtable();
+		ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
 		if (password.Length > 0 && password != "Password")
-			passwordPropertie.Add(RoomKeys.Password.ToString(), PasswordHash(name, password));
+			roomProperties.Add(RoomKeys.Password.ToString(), PasswordHash(name, password));
 		else
-			passwordPropertie.Add(RoomKeys.Password.ToString(), string.Empty);
+			roomProperties.Add(RoomKeys.Password.ToString(), string.Empty);
 
-		passwordPropertie.Add (RoomKeys.GameMode.ToString (), true);
-		passwordPropertie.Add (RoomKeys.State.ToString (), "Waiting");
+		roomProperties.Add (RoomKeys.GameMode.ToString (), true);
+		roomProperties.Add (RoomKeys.State.ToString (), "Waiting");
 
-		passwordPropertie.Add ("BoardSize", "True");
+		roomProperties.Add ("BoardSize", "True");
 		if (Config.config._SpecialGameType == SpecialGameType.Classic) {
-			passwordPropertie.Add ("SpecialGameType", "True");
+			roomProperties.Add ("SpecialGameType", "True");
 		} else {
-			passwordPropertie.Add ("SpecialGameType", "False");
+			roomProperties.Add ("SpecialGameType", "False");
 		}
 
 		PhotonNetwork.CreateRoom(name, new RoomOptions() { maxPlayers = 20, isVisible = true, isOpen = true,
-			customRoomProperties = passwordPropertie,
+			customRoomProperties = roomProperties,
 			customRoomPropertiesForLobby = new string[]{ RoomKeys.Password.ToString (),RoomKeys.State.ToString(),RoomKeys.GameMode.ToString(),"BoardSize","SpecialGameType"}
 
 		}, null);
@@ -304,16 +304,16 @@ public class NetworkGameManager : MonoBehaviour
 		Application.LoadLevel(level);
 	}
 
-	public void SetNumberOfPlayersNetwork(int mumb)
+	public void SetNumberOfPlayersNetwork(int numberOfPlayers)
 	{
 		if(PhotonNetwork.connected)
-			ScenePhotonView.RPC("GetNumberOfPlayersNetwork",PhotonTargets.All,mumb);
+			ScenePhotonView.RPC("GetNumberOfPlayersNetwork",PhotonTargets.All,numberOfPlayers);
 	}
 
 	[PunRPC]
-	public void GetNumberOfPlayersNetwork(int mumb)
+	public void GetNumberOfPlayersNetwork(int numberOfPlayers)
 	{
-		UIManager.uiManager.SetNumberOfPlayers (mumb);
+		UIManager.uiManager.SetNumberOfPlayers (numberOfPlayers);
 	}
 	public void RequestFriendship (string name ,int targetID,int requesterID ){
 		if(Config.config.gameMode==GameMode.Online){
@@ -589,16 +589,16 @@ public class NetworkGameManager : MonoBehaviour
 
 
 
-	public void SendSpecialGameType(bool _Large)
+	public void SendSpecialGameType(bool isClassic)
 	{
 		if (!PhotonNetwork.isMasterClient)
 			return;
 		
 		if (Config.config.gameMode == GameMode.Online) {
 			float UDID = Time.time;
-			ScenePhotonView.RPC ("GetSpecialGameType", PhotonTargets.AllBuffered, PhotonNetwork.player.ID, _Large, UDID);
+			ScenePhotonView.RPC ("GetSpecialGameType", PhotonTargets.AllBuffered, PhotonNetwork.player.ID, isClassic, UDID);
 			ExitGames.Client.Photon.Hashtable gameType = new ExitGames.Client.Photon.Hashtable ();
-			if (_Large) {
+			if (isClassic) {
 				gameType.Add ("SpecialGameType", "True");
 			} else {
 				gameType.Add ("SpecialGameType", "False");
@@ -607,12 +607,12 @@ public class NetworkGameManager : MonoBehaviour
 		}
 	}
 	[PunRPC]
-	public void GetSpecialGameType(int actorID, bool _Large, float UDID)
+	public void GetSpecialGameType(int actorID, bool isClassic, float UDID)
 	{
 
 		if (PhotonNetwork.player.ID != actorID) {
 			if (oldDiceRoll != UDID) {
-				if (_Large)
+				if (isClassic)
 					Config.config._SpecialGameType = SpecialGameType.Classic;
 				else
 					Config.config._SpecialGameType = SpecialGameType.RandomBox;
@@ -624,7 +624,6 @@ public class NetworkGameManager : MonoBehaviour
 	public void SendReduceMoney()
 	{
 		if (Config.config.gameMode == GameMode.Online) {
-			float UDID = Time.time;
 			if(PhotonNetwork.connected)
 				ScenePhotonView.RPC ("GetReduceMoney", PhotonTargets.OthersBuffered);
 		}
@@ -637,7 +636,6 @@ public class NetworkGameManager : MonoBehaviour
 	public void SendPlayerHasSentAnEmoji(int value)
 	{
 		if (Config.config.gameMode == GameMode.Online) {
-			float UDID = Time.time;
 			if(PhotonNetwork.connected)
 				ScenePhotonView.RPC ("GetPlayerHasSentAnEmoji", PhotonTargets.Others, PhotonNetwork.player.ID,value);
 		}
@@ -650,7 +648,6 @@ public class NetworkGameManager : MonoBehaviour
 	public void SendPlayerHasSentBubbleText (int value)
 	{
 		if (Config.config.gameMode == GameMode.Online) {
-			float UDID = Time.time;
 			if(PhotonNetwork.connected)
 				ScenePhotonView.RPC ("GetPlayerHasSentBubbleText", PhotonTargets.Others, PhotonNetwork.player.ID,value);
 		}
@@ -665,7 +662,6 @@ public class NetworkGameManager : MonoBehaviour
 	public void SendSetRewardMoneyMoney(int rewardmoney)
 	{
 		if (Config.config.gameMode == GameMode.Online) {
-			float UDID = Time.time;
 			if(PhotonNetwork.connected)
 				ScenePhotonView.RPC ("GetRewardMoneyValue", PhotonTargets.OthersBuffered, rewardmoney);
 		}
@@ -796,7 +792,6 @@ public class NetworkGameManager : MonoBehaviour
 	public void SendGameFinished()
 	{
 		if (Config.config.gameMode == GameMode.Online) {
-			float UDID = Time.time;
 			ScenePhotonView.RPC ("GameFinishedNow" , PhotonTargets.OthersBuffered);
 		}
 	}
@@ -907,36 +902,34 @@ public class NetworkGameManager : MonoBehaviour
 	public void SortPlayers()
 	{
 		if (players.Length != PhotonNetwork.playerList.Length) {
-		PhotonPlayer[] _tempPlayers = new PhotonPlayer[PhotonNetwork.playerList.Length];
-		List <PhotonPlayer> _bubbble = new List<PhotonPlayer> ();
-		_bubbble.Add (PhotonNetwork.playerList [0]);
+		List <PhotonPlayer> sortedPlayers = new List<PhotonPlayer> ();
+		sortedPlayers.Add (PhotonNetwork.playerList [0]);
 		if (PhotonNetwork.playerList [0].ID == PhotonNetwork.player.ID) {
 			SetPlayerNumberPropertier (0);
 
 
 		}
 		for (int i = 1; i < PhotonNetwork.playerList.Length; i++) {
-			for (int j = 0; j < _bubbble.Count; j++) {
-				if (PhotonNetwork.playerList [i].ID < _bubbble [j].ID) {
-					_bubbble.Insert (j, PhotonNetwork.playerList [i]);
+			for (int j = 0; j < sortedPlayers.Count; j++) {
+				if (PhotonNetwork.playerList [i].ID < sortedPlayers [j].ID) {
+					sortedPlayers.Insert (j, PhotonNetwork.playerList [i]);
 					if (PhotonNetwork.playerList [i].ID == PhotonNetwork.player.ID) {
 						SetPlayerNumberPropertier (j);
-					} else if (_bubbble.FindIndex (p => p.ID == PhotonNetwork.player.ID) > j) {
+					} else if (sortedPlayers.FindIndex (p => p.ID == PhotonNetwork.player.ID) > j) {
 						// The local player, placed earlier, moved one seat on.
-						SetPlayerNumberPropertier (_bubbble.FindIndex (p => p.ID == PhotonNetwork.player.ID));
+						SetPlayerNumberPropertier (sortedPlayers.FindIndex (p => p.ID == PhotonNetwork.player.ID));
 					}
 					break;
-				}else if (j == _bubbble.Count - 1) {
-					_bubbble.Add (PhotonNetwork.playerList [i]);
+				}else if (j == sortedPlayers.Count - 1) {
+					sortedPlayers.Add (PhotonNetwork.playerList [i]);
 					if (PhotonNetwork.playerList [i].ID == PhotonNetwork.player.ID) {
-						SetPlayerNumberPropertier (_bubbble.Count-1);
+						SetPlayerNumberPropertier (sortedPlayers.Count-1);
 					}
 					break;
 				}
 			}
 		}
-		players = new PhotonPlayer[PhotonNetwork.playerList.Length];
-		players = _bubbble.ToArray ();
+		players = sortedPlayers.ToArray ();
 		}
 	}
 		
